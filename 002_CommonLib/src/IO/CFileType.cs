@@ -1,0 +1,9 @@
+namespace CommonLib.IO
+{
+	/// <summary>
+	/// Summary description for CFileType.
+	/// </summary>
+    public class CFileType
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using MathNet.Numerics.LinearAlgebra;
+using LowLevelGraphics;
+using LowLevelGraphics.Exceptions;
+
+namespace LowLevelGraphics.Filter.FX
+{
+    /// <summary>
+    /// Holds no members besides an empty constructor.
+    /// </summary>
+    internal class Caleidoscope
+    {
+        public Caleidoscope()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace LowLevelGraphics.Filter.FX
+{
+	/// <summary>
+	/// Holds no members; constructing it has no effect.
+	/// </summary>
+	internal class Vignette
+	{
+		public Vignette()
+		{
+		}
+	}
+}

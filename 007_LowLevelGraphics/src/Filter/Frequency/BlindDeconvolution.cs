@@ -1,0 +1,20 @@
+using UPixel = LowLevelGraphics.Pixel;
+using LowLevelGraphics.Extensions;
+using LowLevelGraphics.Histograms;
+using LowLevelGraphics.ColorSpaces;
+using LowLevelGraphics.Drawing.Kernels;
+
+
+namespace LowLevelGraphics.Filter.Frequency
+{
+    /// <summary>
+    /// Holds only a constructor and has no members.
+    /// </summary>
+    internal class BlindDeconvolution
+    {
+        public BlindDeconvolution()
+        {
+
+        }
+    }
+}

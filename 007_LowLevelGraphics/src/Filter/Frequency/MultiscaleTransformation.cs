@@ -1,0 +1,45 @@
+using System;
+using UPixel = LowLevelGraphics.Pixel;
+using LowLevelGraphics.Extensions;
+using LowLevelGraphics.Histograms;
+using LowLevelGraphics.ColorSpaces;
+using LowLevelGraphics.Drawing;
+using LowLevelGraphics.MachineVision;
+using LowLevelGraphics.Drawing.Kernels;
+
+
+namespace LowLevelGraphics.Filter.Frequency
+{
+    /// <summary>
+    /// Declares no members and no Execute override; base behavior applies.
+    /// </summary>
+    public class MultiscaleTransformation : BaseImageFilter
+    {
+        #region members
+        #endregion
+        #region ctor
+        public MultiscaleTransformation() { }
+
+        /// <summary>
+        /// Has no state, so the copy constructor is empty.
+        /// </summary>
+        internal MultiscaleTransformation(MultiscaleTransformation _multiscaleTransformation)
+        {
+
+        }
+        #endregion
+        #region methods
+
+
+
+
+        #endregion
+        #region ICloneable Members
+
+        public override object Clone()
+        {
+            return new MultiscaleTransformation(this);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,33 @@
+namespace LowLevelGraphics.Filter
+{
+  /// <summary>
+  /// An unset field reads as GRAYSCALE1 (0), not DEFAULT. DEFAULT has the value 11.
+  /// </summary>
+  public enum GRAYSCALE
+  {
+    GRAYSCALE1,
+    GRAYSCALE2,
+    GRAYSCALE_MEDIAN,
+    GRAYSCALE_MEAN,
+    GRAYSCALE_MINCHANNEL,
+    GRAYSCALE_MAXCHANNEL,
+    GRAYSCALE_SATURATION,
+    GRAYSCALE_BRIGHTNESS,
+    GRAYSCALE_RED_CHANNEL,
+    GRAYSCALE_GREEN_CHANNEL,
+    GRAYSCALE_BLUE_CHANNEL,
+    DEFAULT,
+    ENHANCED_LIGHTNESS_MODEL,
+    GRAYSCALE_HUE,
+    CUSTOM,
+    RED_FILTER,
+    GREEN_FILTER,
+    BLUE_FILTER,
+    ORANGE_FILTER,
+    YELLOW_FILTER,
+    INFRARE,
+    BT709,
+    RMY,
+    Y,
+  }
+}

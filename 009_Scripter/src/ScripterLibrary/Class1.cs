@@ -1,0 +1,9 @@
+namespace ScripterLibrary
+{
+    /// <summary>
+    /// Empty class with no members. Nothing shown here refers to it.
+    /// </summary>
+    public class Class1
+    {
+    }
+}
