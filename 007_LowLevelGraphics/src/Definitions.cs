@@ -177,7 +177,6 @@ namespace LowLevelGraphics
         using LowLevelGraphics.Extensions;
         using LowLevelGraphics.Extractors;
         using LowLevelGraphics.Histograms;
-        using LowLevelGraphics.Statistics;
         using LowLevelGraphics.Types;
 
         public class ScripterScript : BaseImageFilter

@@ -5,10 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LowLevelGraphics;
 using LowLevelGraphics.Filter;
-using LowLevelGraphics.Filter.ColorFilter;
 using System.Drawing.Imaging;
-using LowLevelGraphics.Filter.ColorFilter.Experimental;
-using LowLevelGraphics.Filter.ColorFilter.Experimental.Test;
 
 namespace LowLevelGraphics
 {

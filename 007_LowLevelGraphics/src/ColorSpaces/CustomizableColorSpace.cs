@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using ScriptCompiler2;
 
 namespace LowLevelGraphics.ColorSpaces
 {

@@ -1,9 +1,6 @@
-using LowLevelGraphics.Figures;
 using LowLevelGraphics.Drawing;
-using LowLevelGraphics.Contracts;
 using LowLevelGraphics.Types;
 using LowLevelGraphics.ColorSpaces;
-using LowLevelGraphics.Figures.Algorithm;
 
 namespace LowLevelGraphics.Extractors
 {

@@ -1,11 +1,7 @@
 using System.Drawing.Imaging;
-using LowLevelGraphics.Contracts;
 using LowLevelGraphics.Filter;
 using LowLevelGraphics.Histograms;
-using LowLevelGraphics.Seeds;
-using LowLevelGraphics.Statistics;
 using LowLevelGraphics.Types;
-using SimpleImaging;
 
 namespace LowLevelGraphics.Extractors
 {

@@ -1,4 +1,3 @@
-using LowLevelGraphics.Enum;
 using MathNet.Numerics.LinearAlgebra;
 using LowLevelGraphics;
 

@@ -1,5 +1,4 @@
 using System;
-using LowLevelGraphics.Gui.Interfaces;
 
 namespace LowLevelGraphics.Filter
 {

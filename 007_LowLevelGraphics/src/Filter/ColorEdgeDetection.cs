@@ -1,5 +1,4 @@
 using System.Drawing;
-using ScriptCompiler;
 
 namespace LowLevelGraphics.Filter
 {

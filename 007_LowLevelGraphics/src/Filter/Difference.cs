@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Imaging;
-using LowLevelGraphics.BlobAnalysis;
 using System.Diagnostics;
 
 namespace LowLevelGraphics.Filter

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System;
-using ScriptCompiler;
 using System.Drawing.Imaging;
 
 namespace LowLevelGraphics.Filter

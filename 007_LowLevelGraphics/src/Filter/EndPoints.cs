@@ -1,6 +1,4 @@
 using System.Drawing;
-using LowLevelGraphics.Gui;
-using LowLevelGraphics.Gui.Interfaces;
 
 namespace LowLevelGraphics.Filter
 {

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using LowLevelGraphics.BlobAnalysis;
 
 namespace LowLevelGraphics.Filter
 {

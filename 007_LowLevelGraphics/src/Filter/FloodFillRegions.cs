@@ -4,12 +4,10 @@ using System.Drawing;
 using LowLevelGraphics;
 using LowLevelGraphics.Drawing;
 using LowLevelGraphics.Drawing.FloodFillModes;
-using LowLevelGraphics.MachineVision;
 using UPixel = LowLevelGraphics.Pixel;
 using LowLevelGraphics.Extensions;
 using LowLevelGraphics.Histograms;
 using LowLevelGraphics.ColorSpaces;
-using LowLevelGraphics.Drawing.Kernels;
 
 namespace LowLevelGraphics.Filter
 {

@@ -1,4 +1,3 @@
-using LowLevelGraphics.Pixel9;
 using UPixel = LowLevelGraphics.Pixel;
 using LowLevelGraphics.Extensions;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Drawing.Imaging;
-using LowLevelGraphics.Filter.Interfaces;
-using LowLevelGraphics.Gui.Interfaces;
 
 namespace LowLevelGraphics.Filter
 {

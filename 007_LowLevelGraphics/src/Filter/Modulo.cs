@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using LowLevelGraphics.Filter.Algebraic;
 
 namespace LowLevelGraphics.Filter
 {

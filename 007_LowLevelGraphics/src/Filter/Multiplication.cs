@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using LowLevelGraphics.Gui;
-using LowLevelGraphics.Gui.Interfaces;
 
 namespace LowLevelGraphics.Filter
 {

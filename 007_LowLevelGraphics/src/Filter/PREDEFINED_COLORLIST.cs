@@ -1,5 +1,3 @@
-using LowLevelGraphics.Table;
-using LowLevelGraphics.Types.Base;
 
 namespace LowLevelGraphics.Filter
 {

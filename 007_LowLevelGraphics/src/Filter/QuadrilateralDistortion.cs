@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using ScriptCompiler;
 
 namespace LowLevelGraphics.Filter {
 

@@ -1,4 +1,3 @@
-using ScriptCompiler;
 
 namespace LowLevelGraphics.Filter {
   /// <summary>

@@ -1,6 +1,5 @@
 using MathNet.Numerics.LinearAlgebra;
 using LowLevelGraphics;
-using LowLevelGraphics.Exceptions;
 
 namespace LowLevelGraphics.Filter.FX
 {

@@ -2,7 +2,6 @@ using UPixel = LowLevelGraphics.Pixel;
 using LowLevelGraphics.Extensions;
 using LowLevelGraphics.Histograms;
 using LowLevelGraphics.ColorSpaces;
-using LowLevelGraphics.Drawing.Kernels;
 
 
 namespace LowLevelGraphics.Filter.Frequency

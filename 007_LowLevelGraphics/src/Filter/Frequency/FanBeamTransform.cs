@@ -4,8 +4,6 @@ using LowLevelGraphics.Extensions;
 using LowLevelGraphics.Histograms;
 using LowLevelGraphics.ColorSpaces;
 using LowLevelGraphics.Drawing;
-using LowLevelGraphics.MachineVision;
-using LowLevelGraphics.Drawing.Kernels;
 
 
 namespace LowLevelGraphics.Filter.Frequency
