@@ -412,12 +412,11 @@ namespace LowLevelGraphics
         }
 
         /// <summary>
-        /// Gray value 0..255 of the pixel (mean of R, G and B).
+        /// Gray value 0..255 of the pixel (ColorFunctions.Gray).
         /// </summary>
         public int GetGrayPixelValue(int x, int y)
         {
-            Color color = GetPixel(x, y);
-            return (color.R + color.G + color.B) / 3;
+            return ColorFunctions.Gray(GetPixel(x, y));
         }
 
         public Color GetGrayPixel(int x, int y)
