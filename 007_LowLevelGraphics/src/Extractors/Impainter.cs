@@ -126,7 +126,7 @@ namespace LowLevelGraphics.Extractors
                     bDst.Dispose();
                     bMask.Dispose();
 
-                    _bitmapMask = (UnsafeBitmap)(Bitmap)_bitmapSource.Clone();
+                    _bitmapMask = (UnsafeBitmap)_bitmapSource.Clone();
                     
                     Contrast contrast = new Contrast((sbyte)90);
                     contrast.Execute(_bitmapMask);

@@ -23,6 +23,8 @@ namespace LowLevelGraphics.Filter
         protected NEIGHBOUR m_NeighbourOption = NEIGHBOUR.EIGHT;
         protected Color m_ColorBackground = Definitions.Black;
         protected Color m_ColorForeground = Definitions.White;
+        protected double m_dGradient = 1;
+        protected double m_dConstant = 0;
 
         public BaseForeBackgroundColorFilter()
         {

@@ -12,7 +12,7 @@ namespace LowLevelGraphics.Filter
     public class ChannelMinMax : BaseImageFilter
     {
         protected CHANNEL_MODE M_MODE = CHANNEL_MODE.MIN;
-        protected AbstractColorSpace m_ColorSpace = new RGB(Color.Black);
+        protected AbstractColorSpace m_ColorSpace = new ColorSpaces.RGB(Color.Black);
 
         public ChannelMinMax()
             : this(CHANNEL_MODE.MIN)

@@ -43,7 +43,7 @@ namespace LowLevelGraphics.Filter
         /// 
         ///
 
-        protected Color[] aColor = LowLevelGraphics.Filter.Definitions.KnownColors;
+        protected Color[] aColor = LowLevelGraphics.Definitions.KnownColors;
 
         ///
 

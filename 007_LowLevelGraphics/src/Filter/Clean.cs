@@ -36,8 +36,8 @@ namespace LowLevelGraphics.Filter
 
             int nBackgroundPointNumber = 0;
 
-            // m_aNeighbour comes from the base class; its count fixes the size of the array.
-            int nEnvironment = m_aNeighbour[m_NEIGHBOUR].Count;
+            // environmentPointResolverMap comes from the base class; its count fixes the size of the array.
+            int nEnvironment = environmentPointResolverMap[m_NEIGHBOUR].Count;
             Color[] newColor = new Color[nEnvironment];
             int removePix = 7;
 
@@ -54,7 +54,7 @@ namespace LowLevelGraphics.Filter
                         continue;
 
 
-                    newColor = Segmentation.GetEnvironmentPixelColorArray(bitmap, x, y, m_aNeighbour[m_NEIGHBOUR], newColor);
+                    newColor = Segmentation.GetEnvironmentPixelColorArray(bitmap, x, y, environmentPointResolverMap[m_NEIGHBOUR], newColor);
 
                     nBackgroundPointNumber = 0;
 

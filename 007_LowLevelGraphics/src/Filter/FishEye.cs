@@ -86,7 +86,7 @@ namespace LowLevelGraphics.Filter
             // gray before sampling.
             if (fPixelFormat == PixelFormat.Format8bppIndexed)
             {
-                outBmp = (Bitmap)_bitmap.Clone();
+                outBmp = (Bitmap)_bitmap.InternalBitmap.Clone();
                 m_Grayscale.Execute(_bitmap);
             }
             else

@@ -9,5 +9,10 @@ namespace LowLevelGraphics.Filter
         public FuzzyThreshold()
         {
         }
+
+        public override object Clone()
+        {
+            return new FuzzyThreshold();
+        }
     }
 }

@@ -140,8 +140,8 @@ namespace LowLevelGraphics.Filter
         public Exponential(float _fExponent, float _fOffset, float _fScale) : this(_fExponent, _fOffset, _fScale, false) { }
         public Exponential(float _fExponent, float _fOffset, float _fScale, bool _bConvertToGrayScale) {
             m_fExponent = _fExponent;
-            m_fOffset = _fOffset;
-            m_fScaleVal = _fScale;
+            Offset = _fOffset;
+            Scale = _fScale;
             m_bConvertToGrayscale = _bConvertToGrayScale;
         }
         public Exponential(bool _bConvertToGrayScale) {
@@ -181,7 +181,7 @@ namespace LowLevelGraphics.Filter
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
 
-            ApplyExponential(_bitmap, _bitmap.Width, _bitmap.Height, m_fExponent, m_fScaleVal, m_fOffset);
+            ApplyExponential(_bitmap, _bitmap.Width, _bitmap.Height, m_fExponent, Scale, Offset);
             return _bitmap;
         }
 
@@ -282,8 +282,8 @@ namespace LowLevelGraphics.Filter
             // Whatever base this constructor sets, Execute overwrites it from m_fRootExponent,
             // which this constructor leaves at 0.
             m_fExponent = 1f / _fRootExponent;
-            m_fScaleVal = _fScaleVal;
-            m_fOffset = _fOffset;
+            Scale = _fScaleVal;
+            Offset = _fOffset;
             m_bConvertToGrayscale = _bConvertToGrayScale;
         }
         public Radical(bool _bConvertToGrayScale) : base(_bConvertToGrayScale) { }

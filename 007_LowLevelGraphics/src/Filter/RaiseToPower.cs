@@ -24,14 +24,14 @@ namespace LowLevelGraphics.Filter
         /// </summary>
         public RaiseToPower() { }
         /// <summary>
-        /// scaleval and offsetval are inherited fields; the parameterless constructor leaves them
+        /// Scale and Offset are inherited properties; the parameterless constructor leaves them
         /// at their inherited values.
         /// </summary>
         public RaiseToPower(double _dExponent, float _fScaleVal, float _fOffsetVal)
         {
             m_dExponent = _dExponent;
-            scaleval = _fScaleVal;
-            offsetval = _fOffsetVal;
+            Scale = _fScaleVal;
+            Offset = _fOffsetVal;
         }
         #endregion
         #region Properties
@@ -50,7 +50,7 @@ namespace LowLevelGraphics.Filter
         #region Standard
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
-            ApplyRaise(_bitmap, m_dExponent, scaleval, offsetval);
+            ApplyRaise(_bitmap, m_dExponent, Scale, Offset);
             return _bitmap;
         }
         /// <summary>

@@ -16,9 +16,9 @@ namespace LowLevelGraphics.Filter
         {
             // The colour space is always RGB here, so the type check below is never true and
             // ColorFunctions.RotateChannels is always used.
-            this.imgColorSpace = new LowLevelGraphics.ColorSpaces.RGB(Color.Transparent);
+            this.AbstractColorSpace = new LowLevelGraphics.ColorSpaces.RGB(Color.Transparent);
             rotateChannelsDelegate = new RotateChannelsDelegate(ColorFunctions.RotateChannels);
-            if (this.imgColorSpace.GetType() != typeof(RGB))
+            if (this.AbstractColorSpace.GetType() != typeof(ColorSpaces.RGB))
             {
                 rotateChannelsDelegate = new RotateChannelsDelegate(this.RotateChannelsColorSpace);
             }
@@ -51,13 +51,13 @@ namespace LowLevelGraphics.Filter
         /// </summary>
         private Color RotateChannelsColorSpace(Color _color)
         {
-            object[] colorValues = this.imgColorSpace.GetValues();
+            object[] colorValues = this.AbstractColorSpace.GetValues();
             object temp = colorValues[0];
             colorValues[0] = colorValues[1];
             colorValues[1] = colorValues[2];
             colorValues[2] = temp;
-            this.imgColorSpace.SetValues(colorValues);
-            return this.imgColorSpace.ToColor();
+            this.AbstractColorSpace.SetValues(colorValues);
+            return this.AbstractColorSpace.ToColor();
         }
         public override object Clone()
         {

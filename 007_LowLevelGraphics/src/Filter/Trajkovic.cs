@@ -41,8 +41,8 @@ namespace LowLevelGraphics.Filter
 
         protected bool UseOnly4Neighbours
         {
-            get { return (bt == NEIGHBOUR.FOUR); }
-            set { bt = (value ? NEIGHBOUR.FOUR : NEIGHBOUR.EIGHT); }
+            get { return (m_NeighbourOption == NEIGHBOUR.FOUR); }
+            set { m_NeighbourOption = (value ? NEIGHBOUR.FOUR : NEIGHBOUR.EIGHT); }
         }
 
         #region ICornerFinder Members

@@ -100,15 +100,15 @@ namespace LowLevelGraphics.Filter
 			Color cLo = Definitions.White;
 			// The statistics are sorted by luminance, so the last entry is the brightest colour.
 			// That colour is the default reference.
-			Histograms.Statistics s = new Histograms.Statistics(_bitmap);
+			LowLevelGraphics.Histograms.Statistics s = new LowLevelGraphics.Histograms.Statistics(_bitmap);
 			s.SortBy(LowLevelGraphics.PROCESSING_MODE.Luminance);
-			Histograms.StatisticValue sv = s[s.Count - 1];
+			LowLevelGraphics.Histograms.StatisticValue sv = s[s.Count - 1];
 			Color colorHighLuminance = sv.Color;
 			UnsafeBitmap bitmap = _bitmap;
 			int nWidth = bitmap.Width;
 			int nHeight = bitmap.Height;
 			// YCbCr mode works on its own and returns before any other reference selection.
-			if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.USE_YCBCR_MODE)
+			if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.USE_YCBCR_MODE)
 			{
 				YCbCrMode(bitmap, m_nPhi);
 				return _bitmap;
@@ -116,7 +116,7 @@ namespace LowLevelGraphics.Filter
 
 			// Walks from the brightest colour downward to the first one that is not white. If
 			// every entry is white, the image is returned unchanged.
-			if (!(M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.ONLY_WHITE_COLOR))
+			if (!(M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.ONLY_WHITE_COLOR))
 			{
 				bool bFound = false;
 				int i = 0;
@@ -137,22 +137,22 @@ namespace LowLevelGraphics.Filter
 				}
 			}
 
-			if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.NORMALIZE_AND_REMOVE)
+			if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.NORMALIZE_AND_REMOVE)
 			{
 				NormalizeAndRemove(bitmap);
 				return _bitmap;
 			}
-			if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.COLOR_CAST)
+			if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.COLOR_CAST)
 			{
 				colorHighLuminance = Color.FromArgb(s.MaxR,s.MaxG,s.MaxB);
 			}
-			if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.DOMINANT_COLOR)
+			if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.DOMINANT_COLOR)
 			{
 				s.SortBy(LowLevelGraphics.PROCESSING_MODE.ColorCount);
 				colorHighLuminance = s.ColorList[s.ColorList.Count - 1].Key;
 			}
 
-			if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.ONLY_WHITE_COLOR)
+			if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.ONLY_WHITE_COLOR)
 			{
 				if (colorHighLuminance == cLo)
 				{
@@ -162,7 +162,7 @@ namespace LowLevelGraphics.Filter
 
 
 
-			if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.FIND_NEARLY_WHITE_SPOTS)
+			if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.FIND_NEARLY_WHITE_SPOTS)
 			{
 				List<Point> lPoint = Definitions.EnvironmentPointListClockwise;
 				// For every pixel, neighbours within colour distance 120 of white are averaged
@@ -171,7 +171,7 @@ namespace LowLevelGraphics.Filter
 
 				Color[] cArray = new Color[8];
 				List<Color> ccList = new List<Color>();
-				List<Histograms.StatisticValue> statValues = new List<Histograms.StatisticValue>();
+				List<LowLevelGraphics.Histograms.StatisticValue> statValues = new List<LowLevelGraphics.Histograms.StatisticValue>();
 
 				for (int y = 0; y < tempBitmap.Height; y++)
 				{
@@ -188,11 +188,11 @@ namespace LowLevelGraphics.Filter
 						if (ccList.Count > 0)
 						{
 							Color cAvg = ColorFunctions.AverageColor(ccList.ToArray());
-							statValues.Add(new Histograms.StatisticValue(cAvg));
+							statValues.Add(new LowLevelGraphics.Histograms.StatisticValue(cAvg));
 						}
 					}
 				}
-				Histograms.Statistics statsFiltered = new Histograms.Statistics(statValues);
+				LowLevelGraphics.Histograms.Statistics statsFiltered = new LowLevelGraphics.Histograms.Statistics(statValues);
 				s.SortBy(LowLevelGraphics.PROCESSING_MODE.Luminance);
 				colorHighLuminance = s[s.Count - 1].Color;
 				if (colorHighLuminance == cLo)
@@ -201,7 +201,7 @@ namespace LowLevelGraphics.Filter
 				}
 			}
 
-			if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.CUSTOM)
+			if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.CUSTOM)
 			{
 				if (!(M_PROCESSING_MODE == LowLevelGraphics.PROCESSING_MODE.None))
 				{
@@ -214,7 +214,7 @@ namespace LowLevelGraphics.Filter
 				}
 			}
 
-			if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.JAMESON_HURVICH)
+			if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.JAMESON_HURVICH)
 			{
 				JamesonHurvich(_bitmap);
 				return _bitmap;
@@ -233,14 +233,14 @@ namespace LowLevelGraphics.Filter
 				double greenMul = 255f / colorHighLuminance.G;
 				double blueMul = 255f / colorHighLuminance.B;
 
-				if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.WHITE_DAYLIGHT)
+				if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.WHITE_DAYLIGHT)
 				{
 					redMul = white[0];
 					greenMul = white[1];
 					blueMul = white[2];
 				}
 
-				if (M_WHITECOLORBALANCE_MODE == Filter.WHITECOLORBALANCE_MODE.WHITE_LIGHTBULB)
+				if (M_WHITECOLORBALANCE_MODE == WHITECOLORBALANCE_MODE.WHITE_LIGHTBULB)
 				{
 					redMul = yellow[0];
 					greenMul = yellow[1];

@@ -111,5 +111,11 @@ namespace LowLevelGraphics.ImageFormats
         return "svg";
       }
     }
+
+    public override bool Save(string _sFileName)
+    {
+      // Saving is not supported; this always reports failure.
+      return false;
+    }
   }
 }

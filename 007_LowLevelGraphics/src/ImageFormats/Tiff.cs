@@ -69,5 +69,11 @@ namespace LowLevelGraphics.ImageFormats
         {
             get { return "tif";  }
         }
+
+        public override bool Save(string _sFileName)
+        {
+            // Saving is not supported; this always reports failure.
+            return false;
+        }
     }
 }
