@@ -460,8 +460,8 @@ namespace SearchAndReplace
 
         public static int PercentCompare2(this string s, string _sString)
         {
-            // Calls itself with the same arguments; this recurses until the stack overflows.
-            return PercentCompare2(s, _sString);
+            // Percentage of the characters of _sString that also occur in s.
+            return ContainsChars(s, _sString) * 100 / _sString.Length;
         }
 
         /// <summary>
@@ -628,10 +628,9 @@ namespace SearchAndReplace
 
             if (!bInclude)
             {
-                // This adjusts the indexes by one character, not by the marker lengths, so
+                // This adjusts the start by one character, not by the marker length, so
                 // exclusion works as intended only for one-character markers.
                 nStart++;
-                nEnd--;
             }
             if ((nStart != -1) && (nEnd != -1) && (nStart < nEnd))
             {
@@ -655,11 +654,11 @@ namespace SearchAndReplace
             if (!bInclude)
             {
                 start_index += sFrom.Length;
-                len -= sTo.Length;
+                len -= sFrom.Length + 1;
             }
 
             // The +1 includes the first character of sTo in the result; with bInclude false, the
-            // subtraction removes the whole of sTo. Throws if either marker is missing.
+            // subtraction removes sFrom and that character. Throws if either marker is missing.
             return sText.Substring(start_index, len+1);
         }
 
@@ -685,8 +684,7 @@ namespace SearchAndReplace
 
         public static int Skip(this string s, char chString)
         {
-            // Calls itself with the same arguments; this recurses until the stack overflows.
-            return Skip(s, chString);
+            return Skip(s, chString, 0);
         }
 
         /// <summary>
@@ -772,9 +770,7 @@ namespace SearchAndReplace
 
             for (int nLetter = nIndex; nLetter < sString.Length; nLetter++)
             {
-                // Unlike the other overloads, this returns the first position that matches chChar,
-                // not one that differs from it.
-                if (sString[nLetter] == chChar)
+                if (sString[nLetter] != chChar)
                 {
                     return nLetter;
                 }
