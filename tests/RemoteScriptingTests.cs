@@ -1,0 +1,95 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using RemoteScriptingLibrary;
+using Xunit;
+
+namespace Tests
+{
+    public class RemoteScriptingTests
+    {
+        /// <summary>
+        /// Serves one HTTP request on 127.0.0.1 per accepted connection: the body names the
+        /// requested path; the declared Content-Length is _nDeclaredLength, or the body length.
+        /// </summary>
+        static int StartHttpServer(int _nConnections, int _nDeclaredLength = -1)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                for (int i = 0; i < _nConnections; i++)
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    {
+                        NetworkStream stream = client.GetStream();
+                        byte[] aBuffer = new byte[4096];
+                        string sRequest = Encoding.ASCII.GetString(aBuffer, 0, stream.Read(aBuffer, 0, aBuffer.Length));
+                        string sBody = "you asked for " + sRequest.Split(' ')[1];
+                        string sResponse = "HTTP/1.0 200 OK\r\nContent-Length: " + (_nDeclaredLength < 0 ? sBody.Length : _nDeclaredLength) + "\r\nConnection: close\r\n\r\n" + sBody;
+                        byte[] aResponse = Encoding.ASCII.GetBytes(sResponse);
+                        stream.Write(aResponse, 0, aResponse.Length);
+                    }
+                listener.Stop();
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
+        }
+
+        [Fact]
+        public void GetCommandsFromTypeListsParameterCounts()
+        {
+            var commands = AssemblyHelper.GetCommandsFromType(typeof(StringBuilder));
+            Assert.Equal(new[] { 1, 2, 3 }, commands["Append"].ToArray().OrderBy());
+            Assert.Equal(new[] { 0, 2 }, commands["ToString"].ToArray().OrderBy());
+        }
+
+        [Fact]
+        public void PrintMethodInfoDescribesMethods()
+        {
+            string sText = AssemblyHelper.PrintMethodInfo(typeof(string).GetMethod("IsNullOrEmpty"), null, typeof(string).GetMethod("Trim", Type.EmptyTypes));
+            Assert.Equal("Static Method: IsNullOrEmpty\n\tReturns System.Boolean\n\tParameter List:\n\t\tSystem.String value\n\nMethod: Trim\n\tReturns System.String\n\tNo Parameters\n", sText.Replace("\r\n", "\n"));
+        }
+
+        [Fact]
+        public void RetrieveDataReadsPage()
+        {
+            int nPort = StartHttpServer(1);
+            Assert.Equal("you asked for /page.html", BrowserHelper.RetrieveData("http://127.0.0.1:" + nPort + "/page.html"));
+        }
+
+        [Fact]
+        public void RetrieveDataSkipsLargePages()
+        {
+            int nPort = StartHttpServer(1, 200000);
+            Assert.Equal("", BrowserHelper.RetrieveData("http://127.0.0.1:" + nPort + "/big.html"));
+        }
+
+        [Fact]
+        public void SocketSendReceiveReadsToClose()
+        {
+            int nPort = StartHttpServer(1);
+            string sPage = GetSocket.SocketSendReceive("GET /index.html HTTP/1.1\r\nHost: ", "127.0.0.1", nPort);
+            Assert.StartsWith("Default HTML page on 127.0.0.1:\r\nHTTP/1.0 200 OK\r\n", sPage);
+            Assert.EndsWith("\r\n\r\nyou asked for /index.html", sPage);
+        }
+
+        [Fact]
+        public void TrayTipShowsBalloon()
+        {
+            string sIconFile = System.IO.Path.GetTempFileName();
+            ToolTipHelper.TrayTip("tray tip text", sIconFile);
+            System.Windows.Forms.Application.DoEvents();
+            System.IO.File.Delete(sIconFile);
+        }
+    }
+
+    static class ArrayExtensions
+    {
+        public static int[] OrderBy(this int[] _aValues)
+        {
+            Array.Sort(_aValues);
+            return _aValues;
+        }
+    }
+}
