@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -81,6 +83,30 @@ namespace Tests
             ToolTipHelper.TrayTip("tray tip text", sIconFile);
             System.Windows.Forms.Application.DoEvents();
             System.IO.File.Delete(sIconFile);
+        }
+    }
+
+    public class SerialDeviceTests
+    {
+        [Fact]
+        public void SerialSendsAndCollectsTheReply()
+        {
+            // the stand-in (a loopback plug) answers under the name the code opens: COM2 in the working directory
+            Process device = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "serialdevice"), "COM2") { UseShellExecute = false, RedirectStandardOutput = true });
+            device.StandardOutput.ReadLine();
+            try
+            {
+                using (new Stubs.MonoSerialEvents(SerialDevice.serialPort1))
+                {
+                    Assert.Equal("hello" + Environment.NewLine + "world" + Environment.NewLine, SerialDevice.Serial("hello", "world"));
+                    Assert.Equal("AT", SerialDevice.Serial(false, "AT"));
+                }
+            }
+            finally
+            {
+                device.Kill();
+                File.Delete("COM2");
+            }
         }
     }
 

@@ -141,8 +141,9 @@ namespace RemoteScriptingLibrary
             if (form.IsDisposed) form = new Form();
             tb.Multiline = true;
             tb.Dock = DockStyle.Fill;
-            // A new text box is added to the form on every call, placed in front of earlier ones.
+            // A new text box is added to the form on every call and brought in front of earlier ones.
             tb.Parent = form;
+            tb.BringToFront();
             tb.ScrollBars = ScrollBars.Both;
             if (!form.Visible) form.Show();
             return tb;
