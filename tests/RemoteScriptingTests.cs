@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -42,8 +43,8 @@ namespace Tests
         public void GetCommandsFromTypeListsParameterCounts()
         {
             var commands = AssemblyHelper.GetCommandsFromType(typeof(StringBuilder));
-            Assert.Equal(new[] { 1, 2, 3 }, commands["Append"].ToArray().OrderBy());
-            Assert.Equal(new[] { 0, 2 }, commands["ToString"].ToArray().OrderBy());
+            Assert.Equal(new[] { 1, 2, 3 }, commands["Append"].OrderBy(n => n));
+            Assert.Equal(new[] { 0, 2 }, commands["ToString"].OrderBy(n => n));
         }
 
         [Fact]
@@ -100,6 +101,8 @@ namespace Tests
                 {
                     Assert.Equal("hello" + Environment.NewLine + "world" + Environment.NewLine, SerialDevice.Serial("hello", "world"));
                     Assert.Equal("AT", SerialDevice.Serial(false, "AT"));
+                    System.Windows.Forms.Form console = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Single(f => f.TopMost);
+                    Assert.EndsWith("world" + Environment.NewLine + Environment.NewLine + Environment.NewLine + "AT" + Environment.NewLine + Environment.NewLine, console.Controls[0].Text);
                 }
             }
             finally
@@ -107,15 +110,6 @@ namespace Tests
                 device.Kill();
                 File.Delete("COM2");
             }
-        }
-    }
-
-    static class ArrayExtensions
-    {
-        public static int[] OrderBy(this int[] _aValues)
-        {
-            Array.Sort(_aValues);
-            return _aValues;
         }
     }
 }

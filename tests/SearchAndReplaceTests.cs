@@ -76,6 +76,22 @@ namespace Tests
         }
 
         [Fact]
+        public void LetterClasses()
+        {
+            Assert.True(CStaticVars.IsVowel('e'));
+            Assert.False(CStaticVars.IsConsonant('e'));
+            Assert.Equal("dctn", "education".GetOnlyConsonants());
+        }
+
+        [Fact]
+        public void MetaClassStripsFillerWords()
+        {
+            SearchAndReplaceMetaClass meta = new SearchAndReplaceMetaClass();
+            Assert.Equal("  cat,  dog", meta.SearchAndReplace("That's THE cat, this dog"));
+            Assert.Equal("  cat,  dog", meta.Values());
+        }
+
+        [Fact]
         public void TableSplitsRowsAndColumns()
         {
             Table table = new Table("name, age\nann, 31\nbob , 42\n");
