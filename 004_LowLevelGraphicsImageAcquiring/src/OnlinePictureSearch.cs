@@ -38,7 +38,7 @@ namespace LowLevelGraphics.ImageAcquiring
         /// <summary>
         /// Occurs when a file was downloaded. The sender contains the stream of the downloaded file
         /// </summary>
-        public event EventHandler FileDownloaded
+        public virtual event EventHandler FileDownloaded
         {
             // The compare-exchange loop adds the handler without a lock. If another thread changed
             // the field between the read and the swap, CompareExchange returns the newer list and
@@ -100,12 +100,13 @@ namespace LowLevelGraphics.ImageAcquiring
         #endregion
 
         /// <summary>
-        /// Gets or sets the host.
+        /// Gets or sets the host. The setting ONLINE_SEARCH_HOST (environment), when given, stands
+        /// for every provider's host, e.g. "127.0.0.1:8765" for a local stand-in of the search sites.
         /// </summary>
         /// <value>The host.</value>
         public string Host
         {
-            get { return m_sHost; }
+            get { return Environment.GetEnvironmentVariable("ONLINE_SEARCH_HOST") ?? m_sHost; }
             set { m_sHost = value; }
         }
         /// <summary>
@@ -520,17 +521,6 @@ namespace LowLevelGraphics.ImageAcquiring
                 osp.FileDownloaded += new EventHandler(test_FileDownloaded);
             }
 
-            Altavista.FileDownloaded += new EventHandler(test_FileDownloaded);
-            Bilderspeicher.FileDownloaded += new EventHandler(test_FileDownloaded);
-            Flickr.FileDownloaded += new EventHandler(test_FileDownloaded);
-            Google.FileDownloaded += new EventHandler(test_FileDownloaded);
-            Picasa.FileDownloaded += new EventHandler(test_FileDownloaded);
-            PicSearch.FileDownloaded += new EventHandler(test_FileDownloaded);
-            Webde.FileDownloaded += new EventHandler(test_FileDownloaded);
-            WebShots.FileDownloaded += new EventHandler(test_FileDownloaded);
-            Yahoo.FileDownloaded += new EventHandler(test_FileDownloaded);
-            Zooomr.FileDownloaded += new EventHandler(test_FileDownloaded);
-
             // Index 2 selects Flickr from the list above. This also means SelectedItem is never
             // null when Start is first pressed.
             cobPlatform.SelectedIndex = 2;
@@ -637,10 +627,9 @@ namespace LowLevelGraphics.ImageAcquiring
                 {
                     try
                     {
-                        // Image.FromStream needs the stream to stay readable for as long as the
-                        // image is used. A stream that is not a valid image is logged and leaves
-                        // the tile empty.
-                        pb.BackgroundImage = Image.FromStream(str);
+                        // The picture is copied, so the stream (and its connection) can be closed.
+                        // A stream that is not a valid image is logged and leaves the tile empty.
+                        using (str) pb.BackgroundImage = new Bitmap(Image.FromStream(str));
                     }
                     catch (Exception ex)
                     {
@@ -714,8 +703,6 @@ namespace LowLevelGraphics.ImageAcquiring
             }
             Console.WriteLine("Start...");
             OnlineSearchProvider osp = (OnlineSearchProvider)cobPlatform.SelectedItem;
-
-            osp.FileDownloaded += new EventHandler(test_FileDownloaded);
             // This binds the DownloadFiles(object) overload through the base type, so virtual
             // dispatch picks the provider's override.
             m_Thread = new Thread(osp.DownloadFiles);
@@ -769,11 +756,11 @@ namespace LowLevelGraphics.ImageAcquiring
     public class FlickrOnlineSearchProvider : OnlineSearchProvider
     {
         /// <summary>
-        /// This field and the event below hide the base event. Only handlers added through a
-        /// FlickrOnlineSearchProvider reference are stored here, and only this class raises them.
+        /// This field and the event below override the base event, so handlers added through an
+        /// OnlineSearchProvider reference are stored here too, and this class raises them.
         /// </summary>
         private EventHandler FileDownloadedEvent = null;
-        public new event EventHandler FileDownloaded
+        public override event EventHandler FileDownloaded
         {
             add
             {
@@ -922,7 +909,7 @@ namespace LowLevelGraphics.ImageAcquiring
         /// <summary>
         /// Occurs when a file was downloaded. The sender contains the stream of the downloaded file
         /// </summary>
-        public new event EventHandler FileDownloaded
+        public override event EventHandler FileDownloaded
         {
             add
             {
@@ -962,7 +949,7 @@ namespace LowLevelGraphics.ImageAcquiring
         public ZooomrOnlineSearchProvider()
             : base()
         {
-            Host = "http://picsearch.com";
+            Host = "picsearch.com";
         }
 
 
