@@ -2,7 +2,7 @@ namespace CommonLib
 {
     using System;
     using System.Windows.Forms;
-    using Win32API;
+    using Win32 = Win32API.Win32;
 
     /// <summary>
     /// EventArgs for the ClipboardDataEvent

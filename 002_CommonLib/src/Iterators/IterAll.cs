@@ -1,7 +1,6 @@
 using System.Collections;
 using CommonLib.Iterators.Interfaces;
 using CommonLib.Iterators.Predicates;
-using CommonLib.Iterators.UnaryFunctions;
 
 namespace CommonLib.Iterators
 {

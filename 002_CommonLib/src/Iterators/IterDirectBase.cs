@@ -1,6 +1,5 @@
 using System.Collections;
 using CommonLib.Iterators.Interfaces;
-using CommonLib.Reflection.ClaPrj;
 
 namespace CommonLib.Iterators
 {

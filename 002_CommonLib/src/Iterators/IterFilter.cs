@@ -2,13 +2,14 @@ namespace CommonLib.Iterators
 {
     using System;
     using System.Collections;
+    using CommonLib.Iterators.Interfaces;
     using CommonLib.Iterators.Predicates;
 
     /// <summary>
     /// IEnumerator wrapping a "safe" enumerator over an enumerable sequence
     /// filtered by a predicate.
     /// </summary>
-    class IterFilter : IterDirectBase
+    class IterFilter : IterDirectBase, IDirectIterator
     {
         #region Fields
         /// <summary>The <c>Predicate</c> to filter the incoming sequence.</summary>

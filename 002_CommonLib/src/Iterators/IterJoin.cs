@@ -1,10 +1,11 @@
 namespace CommonLib.Iterators
 {
     using System.Collections;
+    using CommonLib.Iterators.Interfaces;
     /// <summary>
     /// IEnumerator wrapping the enumerators of a group of IEnumerables.
     /// </summary>
-    class IterJoin : IterDirectBase
+    class IterJoin : IterDirectBase, IDirectIterator
     {
         /// <summary>
         /// Enumerables are walked in array order; m_nCurrColl is the array position of the one

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using CommonLib.Iterators.Interfaces;
 using CommonLib.Iterators.Predicates;
-using CommonLib.Iterators.UnaryFunctions;
 using System.IO;
 using System.Text;
 

@@ -2,12 +2,13 @@ namespace CommonLib.Iterators
 {
     using System;
     using System.Collections;
+    using CommonLib.Iterators.Interfaces;
     using CommonLib.Iterators.Predicates;
     /// <summary>
     /// IEnumerator wrapping an enumerator over elements from an enumerable
     /// sequence until the first one (if any) that is rejected by a predicate.
     /// </summary>
-    class IterWhile : IterDirectBase
+    class IterWhile : IterDirectBase, IDirectIterator
     {
     #region Fields
         /// <summary>The <c>Predicate</c> to filter the incoming sequence.</summary>

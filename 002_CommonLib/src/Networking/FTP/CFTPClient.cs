@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 
 
 namespace CommonLib.Networking.FTP
@@ -40,9 +42,22 @@ namespace CommonLib.Networking.FTP
             return base.DeleteFile(_sFile);
         }
 
+        /// <summary>
+        /// Lists the entries of the current directory whose names match the mask ("*", "?").
+        /// </summary>
         public CFTPDirectoryEntry[] GetFiles(string _sFile)
         {
-            return null;
+            Regex regexMask = new Regex("^" + Regex.Escape(_sFile).Replace(@"\*", ".*").Replace(@"\?", ".") + "$");
+            List<CFTPDirectoryEntry> aEntry = new List<CFTPDirectoryEntry>();
+            foreach (string sLine in ListDirectoryDetails())
+            {
+                // Unix listing: "drwxr-xr-x 1 owner group size month day time name"
+                Match match = Regex.Match(sLine, @"^(\S)\S*(\s+\S+){7}\s+(.+)$");
+                string sName = match.Groups[3].Value;
+                if (!match.Success || sName == "." || sName == ".." || !regexMask.IsMatch(sName)) continue;
+                aEntry.Add(new CFTPDirectoryEntry(sName, match.Groups[1].Value == "d" ? FTPDIRECTORYENTRYTYPE.FOLDER : FTPDIRECTORYENTRYTYPE.FILE));
+            }
+            return aEntry.ToArray();
         }
 
 
@@ -53,7 +68,8 @@ namespace CommonLib.Networking.FTP
 
         public void SaveFile(string _sFileName, FileStream _fileStream)
         {
-            UploadFile(_sFileName);
+            UploadFile(_sFileName, _fileStream);
+            _fileStream.Close();
         }
     }
 }

@@ -1,7 +1,7 @@
 namespace CommonLib.Networking.FTP
 {
     /// <summary>
-    /// Both fields keep their defaults, NONE and null, because nothing in this class assigns them.
+    /// One entry of a folder listing; the parameterless constructor leaves NONE and null.
     /// </summary>
     class CFTPDirectoryEntry
     {
@@ -11,6 +11,12 @@ namespace CommonLib.Networking.FTP
         public CFTPDirectoryEntry()
         {
             
+        }
+
+        public CFTPDirectoryEntry(string _sName, FTPDIRECTORYENTRYTYPE _entryType)
+        {
+            m_sName = _sName;
+            M_ENTRYTYPE = _entryType;
         }
 
         public FTPDIRECTORYENTRYTYPE EntryType
