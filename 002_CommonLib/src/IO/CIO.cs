@@ -29,7 +29,7 @@ namespace CommonLib.IO
         public static void MoveFile(string sFileName, string sDestDir)
         {
             string sDestFileName = Path.GetFileName(sFileName);
-            string sDestFile = sDestDir + "\\" + sDestFileName;
+            string sDestFile = sDestDir + Path.DirectorySeparatorChar + sDestFileName;
 
             if (!File.Exists(sDestFile))
             {
@@ -93,8 +93,9 @@ namespace CommonLib.IO
                         }
                         break;
 
-                    // Works on the client's current directory; the path argument is not used here.
+                    // Works on the remote folder path, or on the client's current directory when path is empty.
                     case FILETRANSFERTYPE.FTP:
+                        if (path.Length > 0) client.CurrentDirectory = path;
                         CFTPDirectoryEntry[] entries = client.GetFiles("*");
                         foreach (CFTPDirectoryEntry entry in entries)
                         {
@@ -118,9 +119,9 @@ namespace CommonLib.IO
                                         // removed from its parent.
                                         client.CurrentDirectory = entry.Name;
                                         CDebugLog.WriteLine("Leere Ordner " + client.CurrentDirectory);
-                                        // The recursive call creates a new client, so it does not
-                                        // share the current directory set here.
-                                        ClearDirectory(_transferType,"");
+                                        // The recursive call creates a new client, so it gets the
+                                        // folder's full path.
+                                        ClearDirectory(_transferType, client.CurrentDirectory);
                                         client.CurrentDirectory = "..";
                                         client.RemoveDirectory(entry.Name);
                                     }
@@ -142,7 +143,7 @@ namespace CommonLib.IO
         /// </summary>
         public static void CopyDirectory(FILETRANSFERTYPE _transferType, string source, string destination)
         {
-            CFTPClient client = null;
+            CFTPClient client = new CFTPClient();
             CDebugLog.WriteLine("Erstelle Directory " + destination);
             if (_transferType == FILETRANSFERTYPE.COPY)
             {
@@ -171,14 +172,14 @@ namespace CommonLib.IO
                     CDebugLog.WriteLine("Kopiere Datei " + file);
                     if (_transferType == FILETRANSFERTYPE.COPY)
                 {
-                    // The substring keeps the leading backslash, so "C:\a\b.txt" copied to "D:\x"
+                    // The substring keeps the leading separator, so "C:\a\b.txt" copied to "D:\x"
                     // gives "D:\x\b.txt".
-                    string destinationFile = destination + file.Substring(file.LastIndexOf("\\"));
+                    string destinationFile = destination + file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar));
                        File.Copy(file, destinationFile, true);
                 }
                     else
                     {
-                        string fileName = file.Substring(file.LastIndexOf("\\") + 1);
+                        string fileName = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                         // The stream from File.Open is handed to SaveFile and is not closed here.
                         client.SaveFile(fileName, File.Open(file,FileMode.Open));
 
@@ -190,9 +191,9 @@ namespace CommonLib.IO
             foreach (string subDirectory in directories)
             {
                 string newSourceDirectory = subDirectory;
-                // Keeps the leading backslash again: subfolder "C:\a\sub" with destination "D:\x"
+                // Keeps the leading separator again: subfolder "C:\a\sub" with destination "D:\x"
                 // becomes "D:\x\sub".
-                string newDestinationDirectory = destination + subDirectory.Substring(subDirectory.LastIndexOf("\\"));
+                string newDestinationDirectory = destination + subDirectory.Substring(subDirectory.LastIndexOf(Path.DirectorySeparatorChar));
                 CopyDirectory(_transferType, newSourceDirectory, newDestinationDirectory);
             }
             // Returns to the parent remote directory after the subtree is done, undoing the
@@ -207,7 +208,7 @@ namespace CommonLib.IO
         /// </summary>
         public static void DeleteEmptyFolders(FILETRANSFERTYPE _transferType, string rootFolder)
         {
-            CFTPClient client = null;
+            CFTPClient client = new CFTPClient();
             switch (_transferType)
             {
                 case FILETRANSFERTYPE.COPY:
@@ -229,6 +230,7 @@ namespace CommonLib.IO
                     break;
 
                 case FILETRANSFERTYPE.FTP:
+                    if (rootFolder.Length > 0) client.CurrentDirectory = rootFolder;
                     CFTPDirectoryEntry[] entries = client.GetFiles("*");
                     foreach (CFTPDirectoryEntry entry in entries)
                     {

@@ -166,7 +166,7 @@ namespace CommonLib.Maths.Formulas
             this.m_CompilerParameters = new System.CodeDom.Compiler.CompilerParameters();
             this.m_CompilerParameters.GenerateInMemory = true;
             this.m_CompilerParameters.GenerateExecutable = false;
-            this.m_CompilerParameters.ReferencedAssemblies.Add("system.dll");
+            this.m_CompilerParameters.ReferencedAssemblies.Add("System.dll");
             this.m_CompilerParameters.ReferencedAssemblies.Add("mscorlib.dll");
 		}
 
