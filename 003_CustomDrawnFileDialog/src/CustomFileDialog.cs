@@ -61,18 +61,18 @@ namespace CustomDrawnFileDialog
          this.m_CustomComboBox.SelectedIndexChanged += new EventHandler( m_CustomComboBox_SelectedIndexChanged );
          
          this.cbLevelUp.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-         // These paths are relative to the working directory; a missing icon file throws here and
-         // the dialog cannot be built.
-         this.cbLevelUp.Image = Image.FromFile("folderdialogicons\\levelup.gif");
+         // These icons are loaded from the FolderDialogIcons folder beside the program; a missing
+         // icon file throws here and the dialog cannot be built.
+         this.cbLevelUp.Image = Image.FromFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FolderDialogIcons/levelup.gif"));
 
          this.cbNewFolder.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-         this.cbNewFolder.Image = Image.FromFile("folderdialogicons\\newfolder.gif");	
+         this.cbNewFolder.Image = Image.FromFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FolderDialogIcons/newfolder.gif"));	
 
          // Set after InitializeComponent so DoNavigate handles typed paths by default.
          this.CheckFileExists = true;
 
          this.cbBack.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-         this.cbBack.Image = Image.FromFile("folderdialogicons\\back.gif");
+         this.cbBack.Image = Image.FromFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FolderDialogIcons/back.gif"));
          this.cbBack.Enabled = false;
       }
 

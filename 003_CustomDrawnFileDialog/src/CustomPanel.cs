@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace CustomDrawnFileDialog
@@ -11,14 +12,13 @@ namespace CustomDrawnFileDialog
 		{
 			m_CustomListBox.Dock       = DockStyle.Fill;
 			m_CustomListBox.Parent     = this;
-			// Images are loaded relative to the working directory, so the FolderDialogIcons folder
-			// must be found there or Image.FromFile throws and the panel is not built. A \r\n in a
-			// label splits it across two lines.
-			m_CustomListBox.Items.Add(new CListBoxItem("verwendete\r\nDokumente",PathNavigator.Recent,Image.FromFile("FolderDialogIcons\\recentdocuments.gif")));
-			m_CustomListBox.Items.Add(new  CListBoxItem("Desktop",PathNavigator.Desktop,Image.FromFile("FolderDialogIcons\\Desktop.gif")));
-			m_CustomListBox.Items.Add(new  CListBoxItem("Eigene Dateien",PathNavigator.MyDocuments,Image.FromFile("FolderDialogIcons\\MyDocuments.png")));
-			m_CustomListBox.Items.Add(new  CListBoxItem("Arbeitsplatz",PathNavigator.MyComputer,Image.FromFile("FolderDialogIcons\\workplace.gif")));
-			m_CustomListBox.Items.Add(new  CListBoxItem("Netzwerk-\r\numgebung",PathNavigator.Network,Image.FromFile("FolderDialogIcons\\network.gif")));
+			// Images are loaded from the FolderDialogIcons folder beside the program, or Image.FromFile
+			// throws and the panel is not built. A \r\n in a label splits it across two lines.
+			m_CustomListBox.Items.Add(new CListBoxItem("verwendete\r\nDokumente",PathNavigator.Recent,Image.FromFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FolderDialogIcons/recentdocuments.gif"))));
+			m_CustomListBox.Items.Add(new  CListBoxItem("Desktop",PathNavigator.Desktop,Image.FromFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FolderDialogIcons/Desktop.gif"))));
+			m_CustomListBox.Items.Add(new  CListBoxItem("Eigene Dateien",PathNavigator.MyDocuments,Image.FromFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FolderDialogIcons/MyDocuments.png"))));
+			m_CustomListBox.Items.Add(new  CListBoxItem("Arbeitsplatz",PathNavigator.MyComputer,Image.FromFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FolderDialogIcons/workplace.gif"))));
+			m_CustomListBox.Items.Add(new  CListBoxItem("Netzwerk-\r\numgebung",PathNavigator.Network,Image.FromFile(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FolderDialogIcons/network.gif"))));
 			this.DoubleBuffered = true;
 		}
 
