@@ -63,6 +63,7 @@ namespace CustomDrawnFileDialog
         public void Read()
         {
             Read(m_sInitialDirectory);
+            m_sActualDirectory = m_sInitialDirectory;
         }
 
         public string InitialDirectory

@@ -30,14 +30,14 @@ namespace System.IO
         }
 
         /// <summary>
-        /// Drops the last backslash-separated part, e.g. "C:\a\b" gives "C:\a"; a trailing
-        /// backslash only drops the empty last part, so "C:\a\" gives "C:\a".
+        /// Drops the last separator-separated part, e.g. "C:\a\b" gives "C:\a"; a trailing
+        /// separator only drops the empty last part, so "C:\a\" gives "C:\a".
         /// </summary>
         public static string GetPreviousLevelDirectory(string sDir)
         {
             string sRet = sDir;
-            string [] sPart = sRet.Split(new char [] {'\\'});
-            string sRes = string.Join("\\",sPart,0,sPart.GetLength(0)-1);
+            string [] sPart = sRet.Split(new char [] {Path.DirectorySeparatorChar});
+            string sRes = string.Join(Path.DirectorySeparatorChar.ToString(),sPart,0,sPart.GetLength(0)-1);
             
             return sRes;
         }
@@ -103,8 +103,8 @@ namespace CustomDrawnFileDialog
             m_aFileElement.Clear();
             if (string.IsNullOrEmpty(sDir))
             {
-                // An empty or null directory falls back to drive C.
-                sDir = "C:\\";
+                // An empty or null directory falls back to the root of the current drive.
+                sDir = Path.GetPathRoot(Environment.CurrentDirectory);
             }
 
             string[] saFiles = null;
