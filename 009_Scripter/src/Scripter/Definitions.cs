@@ -1,4 +1,3 @@
-using LowLevelGraphics.StatisticData;
 
 namespace Scripter
 {

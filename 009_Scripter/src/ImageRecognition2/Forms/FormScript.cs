@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using LowLevelGraphics;
 using LowLevelGraphics.Filter;
 using ScriptCompiler2;
-using LowLevelGraphics.StatisticData;
 
 
 namespace ImageRecognition2.Forms

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Parser;
 using LowLevelGraphics;
 using System.Drawing;
 using System.IO;
@@ -11,10 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
-using LowLevelGraphics.Filter.ArtisticFilter;
-using LowLevelGraphics.Filter.BlurSharpenFilter;
 using Scripter.Interpreter;
-using CodeDomAnalyzer;
 using System.CodeDom.Compiler;
 using System.CodeDom;
 
