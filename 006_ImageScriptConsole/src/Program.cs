@@ -182,15 +182,19 @@ namespace ImageScriptConsole
 
             aCommand.Add("script gui", delegate
             {
-                FormScript f = new FormScript();
+                // The loaded picture is handed on unlocked, so the script's filters change it in place.
+                runtimeInterpreter.Bitmap.UnlockImage();
+                FormScript f = new FormScript(new PictureBox { BackgroundImage = runtimeInterpreter.Bitmap.InternalBitmap });
                 f.ShowDialog();
+                runtimeInterpreter.Bitmap.LockImage();
             });
 
             aCommand.Add("run script", delegate
             {
-                // Replaces the interpreter without subscribing the error event or refilling
-                // AllowedCommands, so later lines use this new instance.
+                // Replaces the interpreter; later lines use this new instance.
                 runtimeInterpreter = new RuntimeInterpreter(sScript, assembly);
+                runtimeInterpreter.RuntimeInterpreterEvent += new RuntimeInterpreter.RuntimeInterpreterEventHandler(runtimeInterpreter_RuntimeInterpreterEvent);
+                InitializeAllowedCommands(aCommand);
                 runtimeInterpreter.Interpret();
             });
 

@@ -233,6 +233,7 @@ namespace ImageRecognition2.Forms
 
 
         protected CReflectiveEvaluator m_ReflectiveEvaluator = new CReflectiveEvaluator();
+        protected PictureBox m_PictureBox = null;
 
         public FormScript()
         {
@@ -245,6 +246,7 @@ namespace ImageRecognition2.Forms
         public FormScript(PictureBox _pictureBox)
         {
             InitializeComponent();
+            m_PictureBox = _pictureBox;
             InitializeCompiler();
 
             // The filter types are taken from the assembly that defines BaseImageFilter.
@@ -345,7 +347,7 @@ namespace ImageRecognition2.Forms
         {
             string[] s = textBox1.Lines;
 
-            Bitmap bitmap = null;
+            Bitmap bitmap = (Bitmap)m_PictureBox.BackgroundImage;
 
             UnsafeBitmap unsafeBitmap = ExecuteCompiledScript(bitmap);
             unsafeBitmap.Dispose();
@@ -407,7 +409,7 @@ namespace ImageRecognition2.Forms
 
         private void cbExecuteSelectedFilter_Click(object sender, EventArgs e)
         {
-            Bitmap bmp = null;
+            Bitmap bmp = (Bitmap)m_PictureBox.BackgroundImage;
             var filter = comboBox1.SelectedItem as IFilter;
             if (filter != null)
             {

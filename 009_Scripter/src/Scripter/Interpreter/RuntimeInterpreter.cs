@@ -90,7 +90,7 @@ namespace Scripter.Interpreter
       // Arguments are ignored. The last path accepted by Load is opened again.
       aCommand.Add("reload", (_aElement) =>
       {
-        bExecutionSuccess = Load(new string[] { m_sLastLoaded });
+        bExecutionSuccess = Load(new string[] { "reload", m_sLastLoaded });
       });
 
       aCommand.Add("display", (_aElement) =>
@@ -436,7 +436,9 @@ namespace Scripter.Interpreter
     {
       // Needs a path element and a loaded bitmap.
       string sImagePath = aElement[1].Trim();
+      this.m_Bitmap.UnlockImage();
       this.m_Bitmap.InternalBitmap.Save(sImagePath);
+      this.m_Bitmap.LockImage();
       OnEvent(new RunTimeInterpreterEventArgs(false, false));
       return true;
     }
