@@ -12,15 +12,9 @@ using ImageRecognition2.Forms;
 using ImageRecognition2.MouseImageTools;
 using LowLevelGraphics;
 using LowLevelGraphics.Analysis;
-using LowLevelGraphics.CornerDetectors;
 using LowLevelGraphics.Extractors;
 using LowLevelGraphics.Filter;
-using LowLevelGraphics.Filter.Abstract;
-using LowLevelGraphics.Filter.Convolutions;
-using LowLevelGraphics.FilterStructures;
 using LowLevelGraphics.Histograms;
-using LowLevelGraphics.Tracker;
-using LowLevelGraphics.Utilities;
 using Point = System.Drawing.Point;
 
 namespace ImageRecognition2
@@ -96,7 +90,7 @@ namespace ImageRecognition2
         private void cbTest4_Click(object sender, EventArgs e)
         {
             var pic = (Bitmap)MainFormSingleton.ActivePictureBox.BackgroundImage;
-            var con = new ConnectedComponents(pic);
+            var con = new LowLevelGraphics.Filter.ConnectedComponents(pic);
             con.ObjectIsolation((UnsafeBitmap)pic);
         }
 

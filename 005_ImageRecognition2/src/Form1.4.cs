@@ -9,23 +9,12 @@ using LowLevelGraphics;
 using LowLevelGraphics.Filter;
 using LowLevelGraphics.Forms;
 using ImageRecognition2.Forms;
-using LowLevelGraphics.ImageSearching;
-using ASCIIFilter = LowLevelGraphics.Filter.ASCII;
 using Microsoft.Win32;
-using LowLevelGraphics.Exceptions;
-using LowLevelGraphics.Sensors;
 using ImageRecognition2.Action;
-using LowLevelGraphics.Resizing;
-using LowLevelGraphics.PixelStream;
 using System.Diagnostics;
 
-using LowLevelGraphics.Generator;
-using LowLevelGraphics.Scanner;
-using LowLevelGraphics.Quantizing;
 using LowLevelGraphics.Histograms;
 using System.Linq;
-using LowLevelGraphics.Intersection;
-using LowLevelGraphics.Modelling;
 using LowLevelGraphics.ImageAcquiring;
 
 

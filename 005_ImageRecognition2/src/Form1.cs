@@ -1,15 +1,10 @@
 using System.Windows.Forms;
 using LowLevelGraphics;
-using LowLevelGraphics.Include;
 using System.Runtime.Serialization.Formatters.Binary;
 using LowLevelGraphics.Filter;
-using LowLevelGraphics.RedirectFilter;
-using CustomDialogs;
 using ImageRecognition2.Action;
 using ScriptCompiler2;
 using ImageAcquiring;
-using LowLevelGraphics.Include.Parameter;
-using LowLevelGraphics.Parameter;
 
 namespace ImageRecognition2
 {

@@ -1,4 +1,3 @@
-using NodeProcessing;
 
 namespace ImageRecognition2.Forms
 {

@@ -1,5 +1,4 @@
 using ImageRecognition2.CustomControls;
-using CustomDialogs;
 
 namespace ImageRecognition2.Forms
 {

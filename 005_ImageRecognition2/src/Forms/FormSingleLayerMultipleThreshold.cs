@@ -4,7 +4,6 @@ using System.Drawing;
 using LowLevelGraphics;
 using LowLevelGraphics.Filter;
 using ImageRecognition2.CustomControls;
-using CustomDialogs;
 using System.Collections.Generic;
 using LowLevelGraphics.Types.Interval;
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using NodeProcessing;
 
 namespace ImageRecognition2.Forms
 {

@@ -72,7 +72,7 @@ namespace ImageRecognition2.Forms
             {
                 for (x = 0; x < nWidth; x++)
                 {
-                    bitmap.GetPixelDirect(x, y, ref bPixelValue, ref  R, ref  G, ref  B);
+                    bitmap.GetPixelDirect(x, y, out bPixelValue, out  R, out  G, out  B);
                     int  RMore = R + m_nRedDiff;
                     int BMore = B + m_nBlueDiff;
                     int GMore = G + m_nGreenDiff;
