@@ -121,7 +121,15 @@ namespace LowLevelGraphics
 		PerChannelBrightness,
 		PerChannelLuminance,
 		PerChannelSaturation,
-		PerChannelHue
+		PerChannelHue,
+		// names the desktop program (005) uses
+		LUMINANCE = Luminance,
+		RED_GREEN_BLUE_MEAN = SumRGB,
+		PROCESS_PARALLELY,
+		PROCESSING_PREVIEWS,
+		UNSAFE_RGB,
+		hueKreuz,
+		luminanceProfile
 	}
 	public enum RANGE_COMPARER_MODE
 	{

@@ -14,7 +14,11 @@ namespace LowLevelGraphics.Filter
         HalfColor,
         Gray,
         Color,
-        Optimized
+        Optimized,
+        // names the desktop program (005) uses
+        Disable = None,
+        TrueColour = True,
+        GrayScaleCompare = Gray
     }
 
 	public enum BACKGROUNDBYCOLOR_MODE
@@ -139,7 +143,8 @@ namespace LowLevelGraphics.Filter
 		HORIZONTAL=1,
 		AUTO_REPOSITIONING=2,
 		INTERPOLATE=3,
-		REPOSITIONING=4
+		REPOSITIONING=4,
+		EVENODD
 	}
 	public enum DEPTH_MAP_MODE
 	{
@@ -174,7 +179,8 @@ namespace LowLevelGraphics.Filter
         LSSD,
         NCC,
         ZNCC,
-        SHD
+        SHD,
+        CORRELATION = NCC
     }
     public enum DISTANCE_MAP_MODE
     {

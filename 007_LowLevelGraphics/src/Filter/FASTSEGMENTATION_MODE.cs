@@ -9,6 +9,7 @@ namespace LowLevelGraphics.Filter
    VERTICAL,
    HORIZONTAL,
    BOTH,
+   Segmentate,
   }
 
 }

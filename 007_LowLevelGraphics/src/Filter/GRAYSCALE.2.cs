@@ -29,5 +29,6 @@ namespace LowLevelGraphics.Filter
     BT709,
     RMY,
     Y,
+    LUMINOSITY = BT709,
   }
 }
