@@ -39,10 +39,10 @@ namespace ImageRecognition2.MouseImageTools
         {
             base.OnMouseUp(sender, e);
             UnsafeBitmap unsafeBitmap = (UnsafeBitmap)MainFormSingleton.ActivePictureBox.BackgroundImage;
-            // The click point is used directly as a pixel position, so it only matches when the
-            // image is drawn unscaled at the origin.
-            m_FloodFillMode.Fill(unsafeBitmap, e.Location.X, e.Location.Y, m_Color);
+            Point point = ControlToImage(e.Location);
+            m_FloodFillMode.Fill(unsafeBitmap, point.X, point.Y, m_Color);
             unsafeBitmap.UnlockImage();
+            MainFormSingleton.ActivePictureBox.Invalidate();
         }
         #endregion
     }
