@@ -34,6 +34,8 @@ namespace ImageRecognition2.Action
             if (bmpNew != null)
             {
                 bmpNew.Dispose();
+                MainFormSingleton.ActivePictureBox.BackgroundImage = bmpNew.InternalBitmap;
+                MainFormSingleton.ActivePictureBox.Invalidate();
             }
             else
             {

@@ -18,12 +18,10 @@ namespace ImageRecognition2.Action
 		{
             Bitmap bmp = m_Delegate.Invoke(
                 (Bitmap)MainFormSingleton.ActivePictureBox.BackgroundImage);
-            // m_PictureBox is never assigned in this class, so this line throws.
-            m_PictureBox.BackgroundImage = bmp;
+            MainFormSingleton.ActivePictureBox.BackgroundImage = bmp;
 		}
 
         #region private fields
-        private PictureBox m_PictureBox = null;
         private BitmapDelegate m_Delegate = null;
         #endregion
     }
