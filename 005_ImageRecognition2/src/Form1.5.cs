@@ -54,10 +54,10 @@ namespace ImageRecognition2
             Bind(prewittToolStripMenuItem, new ActionEdge(2));
             Bind(konvolutionToolStripMenuItem, new ActionEdge(3));
             Bind(sobelToolStripMenuItem, FilterCommand(new Sobel()));
-            Bind(schnellToolStripMenuItem, new ActionEdgeFilterCommand(new EdgeDetectQuick()));
-            Bind(homogenToolStripMenuItem, new ActionEdgeFilterCommand(new EdgeDetectHomogenity()));
-            Bind(differenzToolStripMenuItem, new ActionEdgeFilterCommand(new EdgeDetectDifference()));
-            Bind(emphasizeToolStripMenuItem, new ActionEdgeFilterCommand(new EdgeEnhance()));
+            Bind(schnellToolStripMenuItem, new ActionEdgeFilter(new EdgeDetectQuick()));
+            Bind(homogenToolStripMenuItem, new ActionEdgeFilter(new EdgeDetectHomogenity()));
+            Bind(differenzToolStripMenuItem, new ActionEdgeFilter(new EdgeDetectDifference()));
+            Bind(emphasizeToolStripMenuItem, new ActionEdgeFilter(new EdgeEnhance()));
             Bind(horizontalToolStripMenuItem, FilterCommand(new EdgeDetectHorizontal()));
             Bind(verticalToolStripMenuItem, FilterCommand(new EdgeDetectVertical()));
             Bind(differenz2ToolStripMenuItem, FilterCommand(new Difference2()));
@@ -115,7 +115,7 @@ namespace ImageRecognition2
             Bind(gaussianUnsharpToolStripMenuItem, FilterCommand(new Unsharp()));
             Bind(gaussianUnsharpSubToolStripMenuItem, new ActionExecuteDelegate(new VoidDelegate(UBitmapJaggedToLine)));
             Bind(unsharpMaskToolStripMenuItem, new ActionUnsharpMask());
-            Bind(medianToolStripMenuItem, FilterCommand(new medfilt2()));
+            Bind(medianToolStripMenuItem, FilterCommand(new LowLevelGraphics.Filter.Matlabrelated.medfilt2()));
             Bind(meanToolStripMenuItem, FilterCommand(new MeanFilter()));
             Bind(durchschnittToolStripMenuItem, FilterCommand(new Average()));
             Bind(konservativGlättenToolStripMenuItem, FilterCommand(new ConservativeSmoothing()));
