@@ -15,7 +15,8 @@ namespace LowLevelGraphics.Drawing.FloodFillModes {
 		#region [ Methodes ]
 
 		protected void FloodFill( UnsafeBitmap bitmap, int x, int y, Color color ) {
-			System.Drawing.Imaging.BitmapData data = bitmap.BitmapData;
+			// The pixels are handled as 32-bit values, so the bitmap is locked as 32bpp ARGB.
+			System.Drawing.Imaging.BitmapData data = bitmap.InternalBitmap.LockBits( new Rectangle( 0, 0, bitmap.Width, bitmap.Height ), System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb );
 			// The row length in ints is stride / 4, which treats every pixel as one 32-bit value.
 			int[] bits = new int[data.Stride / 4 * data.Height];
 			System.Runtime.InteropServices.Marshal.Copy( data.Scan0, bits, 0, bits.Length );
@@ -51,6 +52,7 @@ namespace LowLevelGraphics.Drawing.FloodFillModes {
 			}
 			// The whole buffer is written back, including pixels the fill did not touch.
 			System.Runtime.InteropServices.Marshal.Copy( bits, 0, data.Scan0, bits.Length );
+			bitmap.InternalBitmap.UnlockBits( data );
 		}
 		#endregion
 

@@ -97,18 +97,12 @@ namespace LowLevelGraphics.Drawing.FloodFillModes {
 
 		public static UnsafeBitmap Fill( UnsafeBitmap img, Point pos, Color color ) {
 
-			UnsafeBitmap bmp = img;
-
-			// The byte offsets above assume 4 bytes per pixel, which only the 32bpp ARGB format
-			// guarantees.
-			if( img.PixelFormat != PixelFormat.Format32bppArgb ) {
-				bmp = (UnsafeBitmap)new Bitmap( img.Width, img.Height, PixelFormat.Format32bppArgb );
-			}
-			BitmapData data = bmp.BitmapData;
+			// The byte offsets above assume 4 bytes per pixel, so the bitmap is locked as 32bpp ARGB.
+			BitmapData data = img.InternalBitmap.LockBits( new Rectangle( 0, 0, img.Width, img.Height ), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb );
 			Color orgColor = GetPixel( pos, data );
 			FillPixel( pos, data, color, orgColor );
-			bmp.Dispose();
-			return bmp;
+			img.InternalBitmap.UnlockBits( data );
+			return img;
 		}
 		#endregion
 
