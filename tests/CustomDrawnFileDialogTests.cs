@@ -14,7 +14,7 @@ namespace Tests
     // Needs DISPLAY. Each test shows the dialog on a folder made here and acts on it once it lists.
     public class CustomDrawnFileDialogTests : IDisposable
     {
-        private readonly string m_sDir = Path.Combine(Path.GetTempPath(), "cdfd-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_sDir = Path.Combine(Path.GetTempPath(), "cdfd-" + Guid.NewGuid().ToString("N"), "ordner");
 
         public CustomDrawnFileDialogTests()
         {
@@ -26,7 +26,7 @@ namespace Tests
 
         public void Dispose()
         {
-            Directory.Delete(m_sDir, true);
+            Directory.Delete(Path.GetDirectoryName(m_sDir), true);
         }
 
         private static T Field<T>(object _object, string _sName)
@@ -49,18 +49,24 @@ namespace Tests
         {
             Exception error = null;
             _dialog.InitialDirectory = m_sDir;
-            _dialog.Shown += (s, e) => _dialog.BeginInvoke(new Action(() =>
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            _dialog.Shown += (s, e) => timer.Start();
+            timer.Tick += (s, e) =>
             {
+                if (!_dialog.Modal) return;
+                timer.Stop();
                 try
                 {
                     ListView list = Field<ListView>(_dialog, "m_CustomListView");
-                    for (int i = 0; i < 250 && list.Items.Count == 0; i++) { Application.DoEvents(); Thread.Sleep(20); }
+                    for (int i = 0; i < 250 && (list.Items.Count == 0 || i < 10); i++) { Application.DoEvents(); Thread.Sleep(20); }
                     _act(list);
                 }
                 catch (Exception ex) { error = ex; }
-                if (_dialog.Visible) _dialog.Close();
-            }));
+                if (_dialog.Visible) _dialog.DialogResult = DialogResult.Cancel;
+            };
             DialogResult result = _dialog.ShowDialog();
+            timer.Dispose();
+            _dialog.Dispose();
             if (error != null) throw new Exception("in the dialog", error);
             return result;
         }
