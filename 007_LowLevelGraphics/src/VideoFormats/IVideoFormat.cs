@@ -1,0 +1,9 @@
+namespace LowLevelGraphics.VideoFormats
+{
+	/// <summary>
+	/// Marks the video format classes.
+	/// </summary>
+	public interface IVideoFormat
+	{
+	}
+}
