@@ -6,14 +6,14 @@ namespace LowLevelGraphics.ImageFormats
     public class Dicom : AbstractImageFormat 
     {
         /// <summary>
-        /// Builds a decoder with the file name but always returns null.
+        /// Reads the file through DicomDecoder; null when it holds no picture the decoder can show.
         /// </summary>
         public static UnsafeBitmap Create(string _sFileName)
         {
             DicomDecoder dicomDecoder = new DicomDecoder();
             dicomDecoder.DicomFileName = _sFileName;
 
-            return null;
+            return dicomDecoder.Bitmap;
         }
         #region Abstract Implementation
 

@@ -111,5 +111,13 @@ namespace LowLevelGraphics.ImageFormats
         return "svg";
       }
     }
+
+    /// <summary>
+    /// Saving is not supported; this always reports failure, as Txt does.
+    /// </summary>
+    public override bool Save(string _sFileName)
+    {
+      return false;
+    }
   }
 }

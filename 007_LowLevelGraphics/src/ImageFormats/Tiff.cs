@@ -69,5 +69,13 @@ namespace LowLevelGraphics.ImageFormats
         {
             get { return "tif";  }
         }
+
+        /// <summary>
+        /// Saving is not supported; this always reports failure, as Txt does.
+        /// </summary>
+        public override bool Save(string _sFileName)
+        {
+            return false;
+        }
     }
 }
