@@ -22,17 +22,17 @@ namespace LowLevelGraphics
             UnsafeBitmap _currentBitmap = _bitmap;
             // Each side is rounded up to the next power of two, e.g. 300 x 200 becomes 512 x 256.
             Size _szNewSize = new Size((int)Math.Pow(2, Math.Ceiling(Math.Log(_currentBitmap.Width, 2))), (int)Math.Pow(2, Math.Ceiling(Math.Log(_currentBitmap.Height, 2))));
-            if (_szNewSize != _currentBitmap.Size)
+            // The pixels are read below as one int each, row after row, so the picture is brought to
+            // the padded size (scaled) and locked as 32 bits.
+            if (_szNewSize != _currentBitmap.Size || _currentBitmap.BytesPerPixelCount != 4)
             {
-                
+                _currentBitmap = new UnsafeBitmap(new Bitmap(_currentBitmap.InternalBitmap, _szNewSize), PixelFormat.Format32bppArgb);
             }
             size = _szNewSize;
             // One complex value per pixel of the padded size.
             this.aData = new ComplexF[Width * Height];
             Rectangle bmr = new Rectangle(0, 0, Width, Height);
 
-            // The pixels are read as 32-bit integers over the padded size, so this relies on the
-            // source bitmap's layout and extent.
             int* p = (int*)_currentBitmap.BitmapData.Scan0.ToPointer();
 
             for (int i = 0; i < Width * Height; i++)

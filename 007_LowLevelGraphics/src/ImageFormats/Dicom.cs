@@ -13,7 +13,7 @@ namespace LowLevelGraphics.ImageFormats
             DicomDecoder dicomDecoder = new DicomDecoder();
             dicomDecoder.DicomFileName = _sFileName;
 
-            return dicomDecoder.Bitmap;
+            return dicomDecoder.Bitmap != null ? new UnsafeBitmap(dicomDecoder.Bitmap) : null;
         }
         #region Abstract Implementation
 
