@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ConnectedComponents;
 using FourierTools.DSP;
 using LowLevelGraphics;
+using LowLevelGraphics.Extractors;
 using LowLevelGraphics.ImageFormats;
 using LowLevelGraphics.VideoFormats;
 using Xunit;
@@ -196,6 +197,157 @@ namespace Tests
 
             Assert.Equal(Screen.PrimaryScreen.Bounds.Size, desktop.Size);
             Assert.Equal(Color.Lime.ToArgb(), desktop.GetPixel(140, 110).ToArgb());
+        }
+
+        private static UnsafeBitmap TwoBlobs()
+        {
+            // black picture, two white squares: 3x3 at (2,2) and 4x2 at (10,5)
+            Bitmap bitmap = new Bitmap(16, 10);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.Black);
+                g.FillRectangle(Brushes.White, 2, 2, 3, 3);
+                g.FillRectangle(Brushes.White, 10, 5, 4, 2);
+            }
+            return bitmap;
+        }
+
+        [Fact]
+        public void SVGReader_Create_DrawsTheShapesOfTheFile()
+        {
+            string sFile = TempFile(".svg");
+            File.WriteAllText(sFile, "<svg xmlns=\"http://www.w3.org/2000/svg\"><rect x=\"10\" y=\"10\" width=\"50\" height=\"40\" style=\"fill:rgb(255,0,0);stroke-width:1\"/>"
+                + "<rect x=\"100\" y=\"10\" width=\"50\" height=\"40\" rx=\"10\" ry=\"10\" style=\"fill:rgb(0,0,255)\"/><circle cx=\"300\" cy=\"200\" r=\"40\" fill=\"green\"/></svg>");
+
+            UnsafeBitmap bitmap = SVGReader.Create(sFile);
+
+            Assert.Equal(new Size(1024, 768), bitmap.Size);
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(30, 30).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(125, 30).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(101, 11).ToArgb());
+            Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(300, 200).ToArgb());
+        }
+
+        [Fact]
+        public void PSD_Create_ReturnsThePicture()
+        {
+            UnsafeBitmap bitmap = PSD.Create(WritePsd());
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(0, 0).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(3, 1).ToArgb());
+        }
+
+        [Fact]
+        public void Tiff_Create_ReadsTheFile()
+        {
+            string sFile = TempFile(".tif");
+            Bitmap bitmap = new Bitmap(8, 6);
+            bitmap.SetPixel(5, 4, Color.Lime);
+            bitmap.Save(sFile, System.Drawing.Imaging.ImageFormat.Tiff);
+
+            UnsafeBitmap tiff = Tiff.Create(sFile);
+
+            Assert.Equal(new Size(8, 6), tiff.Size);
+            Assert.Equal(Color.Lime.ToArgb(), tiff.GetPixel(5, 4).ToArgb());
+        }
+
+        [Fact]
+        public void Txt_Create_DrawsTheText()
+        {
+            string sFile = TempFile(".txt");
+            File.WriteAllText(sFile, "WWWW");
+            UnsafeBitmap bitmap = Txt.Create(sFile);
+            int nDark = 0;
+            for (int y = 0; y < 20; y++) for (int x = 0; x < 60; x++) if (bitmap.GetPixel(x, y).R < 128) nDark++;
+            Assert.True(nDark > 20);
+            Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(500, 500).ToArgb());
+        }
+
+        [Fact]
+        public void Dicom_Create_WindowsMonochromePixels()
+        {
+            MemoryStream m = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(m);
+            w.Write(new byte[128]); w.Write(Encoding.ASCII.GetBytes("DICM"));
+            Action<ushort, ushort, string, byte[]> element = (g, e, vr, value) =>
+            {
+                w.Write(g); w.Write(e); w.Write(Encoding.ASCII.GetBytes(vr));
+                if (vr == "OW") { w.Write((ushort)0); w.Write(value.Length); } else w.Write((ushort)value.Length);
+                w.Write(value);
+            };
+            element(0x0002, 0x0010, "UI", Encoding.ASCII.GetBytes("1.2.840.10008.1.2.1\0"));
+            element(0x0028, 0x0010, "US", BitConverter.GetBytes((ushort)1));
+            element(0x0028, 0x0011, "US", BitConverter.GetBytes((ushort)3));
+            element(0x0028, 0x0100, "US", BitConverter.GetBytes((ushort)16));
+            element(0x0028, 0x1050, "DS", Encoding.ASCII.GetBytes("500 "));
+            element(0x0028, 0x1051, "DS", Encoding.ASCII.GetBytes("200 "));
+            element(0x7FE0, 0x0010, "OW", new byte[] { 0x2C, 0x01, 0xF4, 0x01, 0xE8, 0x03 }); // 300, 500, 1000
+            string sFile = TempFile(".dcm");
+            File.WriteAllBytes(sFile, m.ToArray());
+
+            UnsafeBitmap bitmap = Dicom.Create(sFile);
+
+            Assert.Equal(new Size(3, 1), bitmap.Size);
+            Assert.Equal(0, bitmap.GetPixel(0, 0).R);
+            Assert.Equal(128, bitmap.GetPixel(1, 0).R);
+            Assert.Equal(255, bitmap.GetPixel(2, 0).R);
+        }
+
+        [Theory]
+        [InlineData("png")]
+        [InlineData("bmp")]
+        [InlineData("gif")]
+        [InlineData("tif")]
+        [InlineData("jpg")]
+        public void KnownImageFormats_Save_WritesTheCurrentPixels(string _sExtension)
+        {
+            UnsafeBitmap bitmap = new Bitmap(32, 16);
+            bitmap.Clear(Color.White);
+            for (int y = 0; y < 16; y++) for (int x = 0; x < 16; x++) bitmap.SetPixel(x, y, Color.Blue);
+            string sFile = TempFile("." + _sExtension);
+
+            new KnownImageFormats().Save(sFile, bitmap);
+
+            using (Bitmap saved = new Bitmap(sFile))
+            {
+                Assert.True(saved.GetPixel(8, 8).B > 200 && saved.GetPixel(8, 8).R < 60);
+                Assert.True(saved.GetPixel(24, 8).R > 200);
+            }
+        }
+
+        [Fact]
+        public void KnownImageFormats_Save_UnknownExtensionThrows()
+        {
+            Assert.Throws<KeyNotFoundException>(() => new KnownImageFormats().Save(TempFile(".xyz"), new Bitmap(2, 2)));
+        }
+
+        [Fact]
+        public void UnsafeFourierBitmap_ForwardAndBackwardGivesThePictureBack()
+        {
+            Bitmap picture = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(picture)) { g.Clear(Color.Black); g.FillRectangle(Brushes.Gray, 4, 4, 8, 6); }
+            UnsafeFourierBitmap fourier = new UnsafeFourierBitmap(picture);
+            Bitmap before = fourier.ToBitmap();
+
+            Fourier.FFT2(fourier.Data, fourier.Width, fourier.Height, FourierDirection.Forward);
+            Fourier.FFT2(fourier.Data, fourier.Width, fourier.Height, FourierDirection.Backward);
+            for (int i = 0; i < fourier.Data.Length; i++) fourier.Data[i] *= 1f / fourier.Data.Length;
+            Bitmap after = fourier.ToBitmap();
+
+            Assert.InRange(after.GetPixel(6, 6).R - before.GetPixel(6, 6).R, -1, 1);
+            Assert.InRange(after.GetPixel(1, 1).R - before.GetPixel(1, 1).R, -1, 1);
+            Assert.True(before.GetPixel(6, 6).R > 60);
+        }
+
+        [Fact]
+        public void BlobExtractor_Detect_FindsTheKnownBlobs()
+        {
+            Blob[] aBlob = new BlobExtractor(TwoBlobs()).Detect();
+            // blob 0 is the background
+            Assert.Equal(3, aBlob.Length);
+            Assert.Equal(16 * 10 - 17, aBlob[0].Points.Count);
+            Assert.Contains(new Point(2, 2), aBlob[1].Points);
+            Assert.Equal(9, aBlob[1].Points.Count);
+            Assert.Equal(8, aBlob[2].Points.Count);
         }
     }
 }

@@ -253,14 +253,14 @@ namespace LowLevelGraphics.Extractors
         }
       }
 
-      int nCountBlob = 0;
+      // Blob number 0 is the background (label 0); the roots are numbered from 1.
+      int nCountBlob = 1;
       nLabel = 1;
       for (; nLabel < nNextLabel; ++nLabel)
       {
         if (labelTable[nLabel] == nLabel)
         {
-          // Roots get consecutive blob numbers from 0. Since label 1 is always a root when any
-          // foreground exists, root label 1 takes number 0, the same number as background label 0.
+          // Roots get consecutive blob numbers from 1.
           labelTable[nLabel] = nCountBlob++;
         }
         else
@@ -289,8 +289,7 @@ namespace LowLevelGraphics.Extractors
         {
           int nBlobLabel = m_aLabel[nIndex, nIndexWithoutOffset];
           int nBlobNameTable = labelTable[nBlobLabel];
-          // Background pixels have label 0, which maps to blob 0, so blob 0 collects background
-          // points as well.
+          // Background pixels have label 0, which maps to blob 0.
           blobList[nBlobNameTable].Points.Add(new Point(nIndex, nIndexWithoutOffset));
         }
       }
