@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ConnectedComponents;
 using FourierTools.DSP;
 using LowLevelGraphics;
+using LowLevelGraphics.Analysis;
 using LowLevelGraphics.Extractors;
 using LowLevelGraphics.ImageFormats;
 using LowLevelGraphics.VideoFormats;
@@ -348,6 +349,61 @@ namespace Tests
             Assert.Contains(new Point(2, 2), aBlob[1].Points);
             Assert.Equal(9, aBlob[1].Points.Count);
             Assert.Equal(8, aBlob[2].Points.Count);
+        }
+
+        [Fact]
+        public void Segmentator_FastSegmentation_PaintsRunsWithTheirAverage()
+        {
+            Bitmap bitmap = new Bitmap(12, 4);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.FromArgb(10, 10, 10));
+                g.FillRectangle(new SolidBrush(Color.FromArgb(200, 200, 200)), 6, 0, 6, 4);
+            }
+            bitmap.SetPixel(3, 1, Color.FromArgb(14, 14, 14));
+
+            new ImageRecognition2.Segmentator(bitmap, 10, 10, 10).FastSegmentation();
+
+            Assert.Equal(bitmap.GetPixel(2, 1), bitmap.GetPixel(3, 1));
+            Assert.Equal(bitmap.GetPixel(2, 1), bitmap.GetPixel(4, 1));
+            Assert.Equal(200, bitmap.GetPixel(10, 1).R);
+        }
+
+        [Fact]
+        public void DrawPixelColorDependencyLine_AndBoundingBox_FindTheObject()
+        {
+            Bitmap bitmap = new Bitmap(20, 10);
+            using (Graphics g = Graphics.FromImage(bitmap)) { g.Clear(Color.White); g.FillRectangle(Brushes.Blue, 5, 3, 6, 4); }
+            List<Point> aPoint = new List<Point>();
+            for (int y = 0; y < 10; y++) for (int x = 0; x < 20; x++) if (bitmap.GetPixel(x, y).B == 255 && bitmap.GetPixel(x, y).R == 0) aPoint.Add(new Point(x, y));
+
+            DrawPixelColorDependencyLine dependency = new DrawPixelColorDependencyLine(bitmap);
+            dependency.Analyse();
+            BoundingBoxEstimator estimator = new BoundingBoxEstimator(aPoint);
+            UnsafeBitmap picture = bitmap;
+            Assert.Equal(new Rectangle(5, 3, 6, 4), estimator.Estimate(picture));
+            picture.UnlockImage();
+
+            Assert.Contains(new Point(5, 3), dependency.ConnectionPoints);
+            Assert.Contains(new Point(11, 6), dependency.ConnectionPoints);
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(8, 4).ToArgb());
+            estimator.Draw(Pens.Lime, bitmap);
+            Assert.Equal(Color.Lime.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
+        }
+
+        [Fact]
+        public void ImageTools_TakeScreenshot_CapturesTheNamedWindow()
+        {
+            Form form = new Form { Text = "fmt007 screenshot", StartPosition = FormStartPosition.Manual, Location = new Point(300, 200), Size = new Size(160, 120), BackColor = Color.Magenta };
+            form.Show();
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+
+            Bitmap window = ImageRecognition2.ImageTools.TakeScreenshot("fmt007 screenshot", false);
+            Bitmap desktop = ImageRecognition2.ImageTools.TakeScreenshot(null, true);
+            form.Close();
+
+            Assert.Equal(Color.Magenta.ToArgb(), window.GetPixel(window.Width / 2, window.Height / 2).ToArgb());
+            Assert.Equal(Screen.PrimaryScreen.Bounds.Size, desktop.Size);
         }
     }
 }
