@@ -112,11 +112,9 @@ namespace LowLevelGraphics.ImageFormats
       }
     }
 
-    /// <summary>
-    /// Saving is not supported; this always reports failure, as Txt does.
-    /// </summary>
     public override bool Save(string _sFileName)
     {
+      // Saving is not supported; this always reports failure.
       return false;
     }
   }

@@ -70,11 +70,9 @@ namespace LowLevelGraphics.ImageFormats
             get { return "tif";  }
         }
 
-        /// <summary>
-        /// Saving is not supported; this always reports failure, as Txt does.
-        /// </summary>
         public override bool Save(string _sFileName)
         {
+            // Saving is not supported; this always reports failure.
             return false;
         }
     }
