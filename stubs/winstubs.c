@@ -267,6 +267,21 @@ static unsigned int *read_window(Window window, int x, int y, int width, int hei
     if (!image)
         return NULL;
     pixels = malloc((size_t)width * height * 4);
+    if (!image->red_mask || !image->green_mask || !image->blue_mask) {
+        /* a visual with a colour map (8 bit): look each pixel value up */
+        XWindowAttributes attributes;
+        XColor color;
+        XGetWindowAttributes(d, window, &attributes);
+        for (j = 0; j < height; j++) {
+            for (i = 0; i < width; i++) {
+                color.pixel = XGetPixel(image, i, j);
+                XQueryColor(d, attributes.colormap ? attributes.colormap : DefaultColormap(d, DefaultScreen(d)), &color);
+                pixels[j * width + i] = 0xFF000000u | ((color.red >> 8) << 16) | ((color.green >> 8) << 8) | (color.blue >> 8);
+            }
+        }
+        XDestroyImage(image);
+        return pixels;
+    }
     for (j = 0; j < height; j++) {
         for (i = 0; i < width; i++) {
             unsigned long p = XGetPixel(image, i, j);

@@ -189,15 +189,17 @@ namespace Tests
         [Fact]
         public void GetDesktop_CapturesTheXScreen()
         {
-            Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(40, 40), Size = new Size(200, 150), BackColor = Color.Lime, FormBorderStyle = FormBorderStyle.None };
+            Size screen = Screen.PrimaryScreen.Bounds.Size;
+            Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(screen.Width - 240, screen.Height - 180), Size = new Size(200, 150), BackColor = Color.Lime, FormBorderStyle = FormBorderStyle.None };
             form.Show();
+            form.BringToFront();
             for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 
             Bitmap desktop = Core.GetDesktop();
             form.Close();
 
-            Assert.Equal(Screen.PrimaryScreen.Bounds.Size, desktop.Size);
-            Assert.Equal(Color.Lime.ToArgb(), desktop.GetPixel(140, 110).ToArgb());
+            Assert.Equal(screen, desktop.Size);
+            Assert.Equal(Color.Lime.ToArgb(), desktop.GetPixel(screen.Width - 140, screen.Height - 110).ToArgb());
         }
 
         private static UnsafeBitmap TwoBlobs()
@@ -394,8 +396,9 @@ namespace Tests
         [Fact]
         public void ImageTools_TakeScreenshot_CapturesTheNamedWindow()
         {
-            Form form = new Form { Text = "fmt007 screenshot", StartPosition = FormStartPosition.Manual, Location = new Point(300, 200), Size = new Size(160, 120), BackColor = Color.Magenta };
+            Form form = new Form { Text = "fmt007 screenshot", StartPosition = FormStartPosition.Manual, Location = new Point(Screen.PrimaryScreen.Bounds.Width - 460, Screen.PrimaryScreen.Bounds.Height - 160), Size = new Size(160, 120), BackColor = Color.Magenta };
             form.Show();
+            form.BringToFront();
             for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 
             Bitmap window = ImageRecognition2.ImageTools.TakeScreenshot("fmt007 screenshot", false);
