@@ -99,8 +99,8 @@ namespace LowLevelGraphics.CustomControls
             gfx.ResetTransform();
             if (this.Focused)
             {
-                // Drawn over the base's black frame, with the same width.
-                gfx.DrawRectangle(new Pen(m_FocusColor, gfx.DpiX / 12), this.ClientRectangle);
+                // Drawn over the base's black frame (which the zoom widens), with its width.
+                gfx.DrawRectangle(new Pen(m_FocusColor, gfx.DpiX / 12 * System.Math.Max(1.0f, m_fZoom)), this.ClientRectangle);
             }
         }
         #endregion
