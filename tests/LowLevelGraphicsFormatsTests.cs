@@ -196,10 +196,13 @@ namespace Tests
             for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 
             Bitmap desktop = Core.GetDesktop();
+            Cursor.Position = new Point(screen.Width - 100, screen.Height - 100);
+            Color underCursor = Core.GetPixelColorFromScreen();
             form.Close();
 
             Assert.Equal(screen, desktop.Size);
             Assert.Equal(Color.Lime.ToArgb(), desktop.GetPixel(screen.Width - 140, screen.Height - 110).ToArgb());
+            Assert.Equal(Color.Lime.ToArgb(), underCursor.ToArgb());
         }
 
         private static UnsafeBitmap TwoBlobs()

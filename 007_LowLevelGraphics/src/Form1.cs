@@ -13,6 +13,10 @@ namespace LowLevelGraphics
 
             // Double buffering avoids flicker when the whole window is cleared on each tick.
             this.DoubleBuffered = true;
+            Timer tUpdate = new Timer { Interval = 200 };
+            tUpdate.Tick += tUpdate_Tick;
+            tUpdate.Start();
+            this.FormClosed += delegate { tUpdate.Dispose(); };
         }
 
         private void tUpdate_Tick(object sender, EventArgs e)
