@@ -248,9 +248,8 @@ namespace LowLevelGraphics.Extractors
       int nMinX = listLeft[0].EndX;
       int nMaxX = listRights[listRights.Count - 1].StartX;
 
-      // The third argument is a width, not a right edge, so the rectangle reaches nMinX + nMaxX.
-      // For example, nMinX 10 and nMaxX 50 give a right edge of 60.
-      rectangleCrop = new Rectangle(nMinX, 0, nMaxX, _bitmap.Height - 1);
+      // The third argument is a width: from nMinX to nMaxX inclusive.
+      rectangleCrop = new Rectangle(nMinX, 0, nMaxX - nMinX + 1, _bitmap.Height - 1);
     }
     #endregion
   }
