@@ -28,8 +28,7 @@ namespace LowLevelGraphics.VideoFormats
 
 		public bool Open(String _sFileName)
 		{
-			IntPtr ptrFile = IntPtr.Zero;
-			CGraphics.AVIFileOpen(out ptrFile, _sFileName, CGraphics.OpenFileMode.Read, IntPtr.Zero);
+			CGraphics.AVIFileOpen(out m_ptrFile, _sFileName, CGraphics.OpenFileMode.Read, IntPtr.Zero);
 			return false;
 		}
 		public void Close()
