@@ -182,11 +182,8 @@ namespace ImageScriptConsole
 
             aCommand.Add("script gui", delegate
             {
-                // The loaded picture is handed on unlocked, so the script's filters change it in place.
-                runtimeInterpreter.Bitmap.UnlockImage();
                 FormScript f = new FormScript(new PictureBox { BackgroundImage = runtimeInterpreter.Bitmap.InternalBitmap });
                 f.ShowDialog();
-                runtimeInterpreter.Bitmap.LockImage();
             });
 
             aCommand.Add("run script", delegate

@@ -436,9 +436,7 @@ namespace Scripter.Interpreter
     {
       // Needs a path element and a loaded bitmap.
       string sImagePath = aElement[1].Trim();
-      this.m_Bitmap.UnlockImage();
       this.m_Bitmap.InternalBitmap.Save(sImagePath);
-      this.m_Bitmap.LockImage();
       OnEvent(new RunTimeInterpreterEventArgs(false, false));
       return true;
     }
