@@ -281,49 +281,49 @@ namespace LowLevelGraphics.Filter
                             // response is positive. When every response is zero or negative, the
                             // value that gets scaled is 0.
                             grayscale = 0;
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt1)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt1)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216)); //-16777216
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt2)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt2)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-14408668)); //-14408668
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt3)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt3)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-12040120)); //-12040120
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt4)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt4)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-9671572)); //-9671572
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt5)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt5)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-7303024)); //-7303024
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt6)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt6)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-4934476)); //-4934476
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt7)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt7)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-2565928)); //-2565928
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt8)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt8)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
@@ -363,49 +363,49 @@ namespace LowLevelGraphics.Filter
                         {
                             grayscale = 0;
 
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt1)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt1)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Black);
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt2)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt2)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Blue);
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt3)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt3)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Green);
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt4)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt4)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Orange);
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt5)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt5)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Red);
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt6)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt6)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.White);
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt7)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt7)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
                                 destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Yellow);
                             }
-                            myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(prewitt8)).ApplyConvolution(bmp24, x - 1, y - 1);
+                            myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt8)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
@@ -439,49 +439,49 @@ namespace LowLevelGraphics.Filter
 
                         grayscale = 0;
 
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel1)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel1)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216)); //-16777216
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel2)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel2)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-14408668)); //-14408668
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel3)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel3)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-12040120)); //-12040120
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel4)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel4)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-9671572)); //-9671572
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel5)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel5)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-7303024)); //-7303024
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel6)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel6)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-4934476)); //-4934476
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel7)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel7)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-2565928)); //-2565928
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel8)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel8)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
@@ -507,49 +507,49 @@ namespace LowLevelGraphics.Filter
 
                         grayscale = 0;
 
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel1)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel1)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Black);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel2)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel2)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Blue);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel3)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel3)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Green);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel4)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel4)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Orange);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel5)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel5)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Red);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel6)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel6)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.White);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel7)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel7)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Yellow);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(sobel8)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(sobel8)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
@@ -576,49 +576,49 @@ namespace LowLevelGraphics.Filter
 
                         grayscale = 0;
 
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch1)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch1)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216)); //-16777216
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch2)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch2)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-14408668)); //-14408668
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch3)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch3)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-12040120)); //-12040120
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch4)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch4)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-9671572)); //-9671572
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch5)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch5)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-7303024)); //-7303024
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch6)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch6)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-4934476)); //-4934476
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch7)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch7)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-2565928)); //-2565928
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch8)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch8)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
@@ -641,49 +641,49 @@ namespace LowLevelGraphics.Filter
 
                         grayscale = 0;
 
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch1)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch1)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Black);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch2)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch2)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Blue);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch3)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch3)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Green);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch4)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch4)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Orange);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch5)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch5)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Red);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch6)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch6)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.White);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch7)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch7)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Yellow);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(kirsch8)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(kirsch8)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
@@ -708,49 +708,49 @@ namespace LowLevelGraphics.Filter
 
                         grayscale = 0;
 
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson1)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson1)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216));
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson2)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson2)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-14408668));
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson3)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson3)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-12040120));
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson4)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson4)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-9671572));
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson5)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson5)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-7303024));
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson6)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson6)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-4934476));
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson7)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson7)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-2565928));
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson8)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson8)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
@@ -773,49 +773,49 @@ namespace LowLevelGraphics.Filter
 
                         grayscale = 0;
 
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson1)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson1)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Black);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson2)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson2)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Blue);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson3)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson3)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Green);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson4)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson4)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Orange);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson5)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson5)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Red);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson6)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson6)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.White);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson7)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson7)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
                             destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Yellow);
                         }
-                        myOut = new CNewImageFilters(new Filter.ConvolutionMatrixCustom(robinson8)).ApplyConvolution(bmp24, x - 1, y - 1);
+                        myOut = new CNewImageFilters(new ConvolutionMatrixCustom(robinson8)).ApplyConvolution(bmp24, x - 1, y - 1);
                         if (myOut > grayscale)
                         {
                             grayscale = myOut;
