@@ -105,14 +105,14 @@ namespace LowLevelGraphics.Filter
 
             int nCurrent = -1;
 	        bool bEnd = false;
-            // Scans upward from bin 0 for the first bin above the limit, stopping at 255.
+            // Scans upward from the first entry for the first one above the limit, stopping at the last.
             do 
             {
                 nCurrent++;
                 
                 gValue = hist[nCurrent].ColorValue;
 
-                if (gValue > Nleft || nCurrent >= 255)
+                if (gValue > Nleft || nCurrent >= hist.Count - 1)
                     break;
 
             }
@@ -120,9 +120,9 @@ namespace LowLevelGraphics.Filter
 
             int indexHistMin = nCurrent;
             
-            nCurrent = 256;
+            nCurrent = hist.Count;
 
-            // Same scan downward from bin 255, stopping at 0.
+            // Same scan downward from the last entry, stopping at 0.
             do
             {
                 nCurrent--;

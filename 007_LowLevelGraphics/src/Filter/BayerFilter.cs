@@ -22,8 +22,7 @@ namespace LowLevelGraphics.Filter
                 {
                 }
             }
-            // Returns null rather than the bitmap, so callers of this filter receive no image.
-            return null;
+            return _bitmap;
         }
 
         public override object Clone()

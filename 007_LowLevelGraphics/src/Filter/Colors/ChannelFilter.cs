@@ -51,24 +51,23 @@ namespace LowLevelGraphics.Filter.Colors {
 			object[] al	= null;
 			for( x = 0; x < nWidth; x++ ) {
 				for( y = 0; y < nHeight; y++ ) {
-					m_AbstractColorSpace.Color = _bitmap[y,x];
+					m_AbstractColorSpace.Color = _bitmap[x,y];
 					al = m_AbstractColorSpace.GetValues(); 
 					// The values must be boxed doubles for these casts to succeed.
 					fVal = (double)al[0];
 					if( !m_R.Contains( fVal ) ) {
-						// A value outside its range is replaced by a boxed int 0, not a double.
-						al[0] = 0;
+						al[0] = 0.0;
 					}
 					fVal = (double)al[1];
 					if( !m_G.Contains( fVal ) ) {
-						al[1] = 0;
+						al[1] = 0.0;
 					}
 					fVal = (double)al[2];
 					if( !m_B.Contains( fVal ) ) {
-						al[2] = 0;
+						al[2] = 0.0;
 					}
 					m_AbstractColorSpace.SetValues( al );
-					_bitmap[y,x] = m_AbstractColorSpace.ToColor();
+					_bitmap[x,y] = m_AbstractColorSpace.ToColor();
 				}
 			}
 			// The result still passes through the base filter's Execute.

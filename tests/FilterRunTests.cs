@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Linq;
+using System.Threading.Tasks;
+using LowLevelGraphics;
+using LowLevelGraphics.Filter;
+using Xunit;
+
+namespace Tests
+{
+    public class FilterRunTests
+    {
+        /// <summary>A colour gradient with a white square on a black patch, so binary filters find a shape.</summary>
+        static Bitmap Picture(PixelFormat _format)
+        {
+            Bitmap bmp = new Bitmap(24, 16, _format);
+            for (int y = 0; y < 16; y++)
+                for (int x = 0; x < 24; x++)
+                    bmp.SetPixel(x, y, x >= 12 ? (x >= 15 && x < 21 && y >= 4 && y < 10 ? Color.White : Color.Black)
+                                                : Color.FromArgb(x * 20, y * 15, (x * y * 3) % 256));
+            return bmp;
+        }
+
+        static Bitmap Filled(int _nWidth, int _nHeight, Color _color, params Point[] _aWhite)
+        {
+            Bitmap bmp = new Bitmap(_nWidth, _nHeight, PixelFormat.Format24bppRgb);
+            using (Graphics g = Graphics.FromImage(bmp)) g.Clear(_color);
+            foreach (Point point in _aWhite) bmp.SetPixel(point.X, point.Y, Color.White);
+            return bmp;
+        }
+
+        static Point[] Square(int _nX, int _nY, int _nSize)
+        {
+            return Enumerable.Range(0, _nSize * _nSize).Select(i => new Point(_nX + i % _nSize, _nY + i / _nSize)).ToArray();
+        }
+
+        [Fact]
+        public void EveryFilterRunsOn24And32BitPictures()
+        {
+            IEnumerable<Type> filters = typeof(BaseImageFilter).Assembly.GetTypes().Where(t => t.IsPublic && !t.IsAbstract
+                && typeof(BaseImageFilter).IsAssignableFrom(t) && t.Namespace.StartsWith("LowLevelGraphics.Filter")
+                && t.GetConstructor(Type.EmptyTypes) != null);
+            List<string> failures = new List<string>();
+            Assert.True(filters.Count() > 250, filters.Count() + " filters found");
+            foreach (Type type in filters.OrderBy(t => t.FullName))
+            {
+                foreach (PixelFormat format in new[] { PixelFormat.Format24bppRgb, PixelFormat.Format32bppArgb })
+                {
+                    Task<UnsafeBitmap> run = Task.Run(() => ((BaseImageFilter)Activator.CreateInstance(type)).Execute(new UnsafeBitmap(Picture(format))));
+                    try
+                    {
+                        if (!run.Wait(TimeSpan.FromSeconds(20))) failures.Add(type.Name + " " + format + ": still running after 20 s");
+                        else if (run.Result == null) failures.Add(type.Name + " " + format + ": returned null");
+                    }
+                    catch (AggregateException e)
+                    {
+                        Exception inner = e.InnerException is System.Reflection.TargetInvocationException ? e.InnerException.InnerException : e.InnerException;
+                        failures.Add(type.Name + " " + format + ": " + inner.GetType().Name + " " + inner.Message + " at "
+                            + (inner.StackTrace ?? "").Split('\n')[0].Trim());
+                    }
+                }
+            }
+            Assert.True(failures.Count == 0, failures.Count + " of " + 2 * filters.Count() + " filter runs failed:\n" + string.Join("\n", failures));
+        }
+
+        [Fact]
+        public void ConvolutionKeepsFlatAreasByItsKernelSum()
+        {
+            // GaussianBlur's kernel sum equals its factor, so a flat grey stays; the vertical Sobel kernel sums to 0.
+            UnsafeBitmap blurred = new GaussianBlur().Execute(Filled(8, 8, Color.FromArgb(100, 100, 100)));
+            UnsafeBitmap edges = new Sobel(Sobel_Mode.VERTICAL).Execute(Filled(8, 8, Color.FromArgb(100, 100, 100)));
+            Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), blurred.GetPixel(4, 4).ToArgb());
+            Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), edges.GetPixel(4, 4).ToArgb());
+        }
+
+        [Fact]
+        public void OpenRemovesSpecksAndCloseFillsHoles()
+        {
+            UnsafeBitmap opened = new Open().Execute(Filled(12, 12, Color.Black, Square(2, 2, 3).Concat(new[] { new Point(9, 9) }).ToArray()));
+            Assert.Equal(Color.White.ToArgb(), opened.GetPixel(2, 2).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), opened.GetPixel(4, 4).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), opened.GetPixel(9, 9).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), opened.GetPixel(5, 5).ToArgb());
+
+            UnsafeBitmap closed = new Close().Execute(Filled(12, 12, Color.Black, Square(3, 3, 5).Where(p => p != new Point(5, 5)).ToArray()));
+            Assert.Equal(Color.White.ToArgb(), closed.GetPixel(5, 5).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), closed.GetPixel(3, 3).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), closed.GetPixel(1, 1).ToArgb());
+        }
+
+        [Fact]
+        public void UnsafeBitmap24OperatorsCombineKnownPixels()
+        {
+            UnsafeBitmap24 a = Filled(2, 2, Color.FromArgb(0x3C, 100, 200));
+            UnsafeBitmap24 b = Filled(2, 2, Color.FromArgb(0x0F, 200, 0));
+            Assert.Equal(Color.FromArgb(0x0C, 100 & 200, 0).ToArgb(), (a & b).GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.FromArgb(0x33, 100 ^ 200, 200).ToArgb(), (a ^ b).GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.FromArgb(0x3F, 100 | 200, 200).ToArgb(), (a | b).GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.FromArgb(0x4B, 255, 200).ToArgb(), (a + b).GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.FromArgb(255, 127, 255).ToArgb(), (a / b).GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.FromArgb(255 - 0x3C, 155, 55).ToArgb(), (!a).GetPixel(0, 0).ToArgb());
+        }
+    }
+}
