@@ -36,6 +36,18 @@ namespace Tests
             return Enumerable.Range(0, _nSize * _nSize).Select(i => new Point(_nX + i % _nSize, _nY + i / _nSize)).ToArray();
         }
 
+        /// <summary>A filter that reads a second picture (template, background image) from an empty property gets one.</summary>
+        static BaseImageFilter WithSecondPicture(BaseImageFilter _filter, PixelFormat _format)
+        {
+            foreach (var property in _filter.GetType().GetProperties().Where(p => p.CanRead && p.CanWrite && p.Name != "Bitmap"
+                && p.GetIndexParameters().Length == 0 && (p.PropertyType == typeof(UnsafeBitmap) || p.PropertyType == typeof(Bitmap))))
+            {
+                if (property.GetValue(_filter) == null)
+                    property.SetValue(_filter, property.PropertyType == typeof(Bitmap) ? (object)Picture(_format) : new UnsafeBitmap(Picture(_format)));
+            }
+            return _filter;
+        }
+
         [Fact]
         public void EveryFilterRunsOn24And32BitPictures()
         {
@@ -48,7 +60,7 @@ namespace Tests
             {
                 foreach (PixelFormat format in new[] { PixelFormat.Format24bppRgb, PixelFormat.Format32bppArgb })
                 {
-                    Task<UnsafeBitmap> run = Task.Run(() => ((BaseImageFilter)Activator.CreateInstance(type)).Execute(new UnsafeBitmap(Picture(format))));
+                    Task<UnsafeBitmap> run = Task.Run(() => WithSecondPicture((BaseImageFilter)Activator.CreateInstance(type), format).Execute(new UnsafeBitmap(Picture(format))));
                     try
                     {
                         if (!run.Wait(TimeSpan.FromSeconds(20))) failures.Add(type.Name + " " + format + ": still running after 20 s");

@@ -87,10 +87,8 @@ namespace LowLevelGraphics.Filter
 
             for (int i = 0; i < this.m_nGaussianBlurIterations; i++)
             {
-                // BackgroundImage must be at least as large as the input; without one, a copy of
-                // the input is kept as it. It is blurred in place, so the caller's image changes
-                // and each Execute blurs it further.
-                if (m_BackgroundImage == null) m_BackgroundImage = (UnsafeBitmap)_bitmap.Clone();
+                // BackgroundImage must be set and at least as large as the input. It is blurred in
+                // place, so the caller's image changes and each Execute blurs it further.
                 this.m_GaussianBlur.Execute(m_BackgroundImage);
             }
 
