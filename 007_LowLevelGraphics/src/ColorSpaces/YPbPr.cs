@@ -107,13 +107,13 @@ namespace LowLevelGraphics.ColorSpaces
     /// <returns>original color</returns>
     public override Color ToColor()
     {
-      // Nothing is clamped here. The int casts truncate toward zero, and Color.FromArgb throws
-      // unless every result already lies in 0..255.
-      double R = ( ( 298.082f * m_Y + 408.583f * m_Pr ) / 256 )  - 222.921f;
-      double G = ( ( 298.082f * m_Y - 100.291f * m_Pb - 208.120 * m_Pr ) / 256 ) + 135.576f;
-      double B = ( ( 298.082f * m_Y + 516.412f * m_Pb ) / 256 ) - 276.836f;
+      // The inverse of CalcValues. Nothing is clamped here, so Color.FromArgb throws unless
+      // every result lies in 0..255, as it does for values CalcValues made.
+      double R = m_Y + 1.402 * m_Pr;
+      double G = m_Y - 0.344136 * m_Pb - 0.714136 * m_Pr;
+      double B = m_Y + 1.772 * m_Pb;
 
-      return Color.FromArgb( (int)R, (int) G, (int) B );
+      return Color.FromArgb( (int)System.Math.Round(R), (int)System.Math.Round(G), (int)System.Math.Round(B) );
     }
 
     /// <summary>

@@ -51,9 +51,9 @@ namespace LowLevelGraphics.Filter
                     color1 = _bitmap1.GetPixel(x, y);
 
                     color2 = _bitmap2.GetPixel(x, y);
-                    // A zero channel in the second image throws DivideByZeroException. For example
-                    // R 200 % 60 gives 20.
-                    bitmap.SetPixel(x, y, Color.FromArgb(color1.R % color2.R, color1.G % color2.G, color1.B % color2.B));
+                    // A zero channel in the second image counts as 1. For example R 200 % 60
+                    // gives 20.
+                    bitmap.SetPixel(x, y, Color.FromArgb(color1.R % Math.Max(1, (int)color2.R), color1.G % Math.Max(1, (int)color2.G), color1.B % Math.Max(1, (int)color2.B)));
                     x++;
                 }
                 y++;

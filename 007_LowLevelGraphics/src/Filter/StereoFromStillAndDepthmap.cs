@@ -40,10 +40,12 @@ namespace LowLevelGraphics.Filter
         #region IImageFilter Members
 
         /// <summary>
-        /// _bitmap is not read. The sources are the still and depth map given to the constructor.
+        /// The sources are the still and depth map given to the constructor; without them _bitmap is
+        /// the still and a copy of it the depth map.
         /// </summary>
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
+            if (m_BitmapStill == null) return Process(_bitmap, (UnsafeBitmap)_bitmap.Clone());
             if (m_bCreateAnaglyph)
             {
                 GenerateAnaglyph(m_BitmapStill, m_BitmapDepthMap);
@@ -139,7 +141,7 @@ namespace LowLevelGraphics.Filter
                             {
                                 /* ---Rechtes Kanal generieren--- */
 
-                                byte Intens_R = Marshal.ReadByte((IntPtr)((int)m_DepthMap.Scan0 + (int)x_DepthMap + 1));
+                                byte Intens_R = Marshal.ReadByte((IntPtr)((long)m_DepthMap.Scan0 + (int)x_DepthMap + 1));
 
                                 // Depth is read from the green byte (offset +1 in B,G,R order).
                                 // Inverting makes depth 0 give the largest shift instead of 255.
@@ -155,12 +157,12 @@ namespace LowLevelGraphics.Filter
                                 // share one bitmap as red and cyan.
                                 if (b_SwapRL)
                                 {
-                                    Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_DepthMap + disparity * 3), Marshal.ReadByte((IntPtr)((int)m_Image.Scan0 + (int)x_DepthMap))); // B
-                                    Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_DepthMap + disparity * 3 + 1), Marshal.ReadByte((IntPtr)((int)m_Image.Scan0 + (int)x_DepthMap + 1))); // G
+                                    Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_DepthMap + disparity * 3), Marshal.ReadByte((IntPtr)((long)m_Image.Scan0 + (int)x_DepthMap))); // B
+                                    Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_DepthMap + disparity * 3 + 1), Marshal.ReadByte((IntPtr)((long)m_Image.Scan0 + (int)x_DepthMap + 1))); // G
                                 }
                                 else
                                 {
-                                    Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_DepthMap + disparity * 3 + 2), Marshal.ReadByte((IntPtr)((int)m_Image.Scan0 + (int)x_DepthMap + 2))); // R
+                                    Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_DepthMap + disparity * 3 + 2), Marshal.ReadByte((IntPtr)((long)m_Image.Scan0 + (int)x_DepthMap + 2))); // R
                                 }
 
 
@@ -171,7 +173,7 @@ namespace LowLevelGraphics.Filter
                                 {
                                     double steppB = 0, steppG = 0, steppR = 0;
                                     byte[] f = new Byte[12];
-                                    Marshal.Copy((IntPtr)((int)m_Image.Scan0 + (int)x_DepthMap - 12), f, 0, 12);
+                                    Marshal.Copy((IntPtr)((long)m_Image.Scan0 + (int)x_DepthMap - 12), f, 0, 12);
 
                                     // Pixels 2 and 3 (nearest the cursor) are averaged into
                                     // f[9..11], and pixels 0 and 1 into f[0..2].
@@ -196,12 +198,12 @@ namespace LowLevelGraphics.Filter
                                     {
                                         if (b_SwapRL)
                                         {
-                                            Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_DepthMap + ((disparity - 1 - h) * 3)), (byte)(f[9] + (h) * steppG)); // Blue copied
-                                            Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_DepthMap + ((disparity - 1 - h) * 3 + 1)), (byte)(f[10] + (h) * steppR)); // Green copied
+                                            Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_DepthMap + ((disparity - 1 - h) * 3)), (byte)(f[9] + (h) * steppG)); // Blue copied
+                                            Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_DepthMap + ((disparity - 1 - h) * 3 + 1)), (byte)(f[10] + (h) * steppR)); // Green copied
                                         }
                                         else
                                         {
-                                            Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_DepthMap + ((disparity - 1 - h) * 3 + 2)), (byte)(f[11] + (h) * steppB)); // Red copied
+                                            Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_DepthMap + ((disparity - 1 - h) * 3 + 2)), (byte)(f[11] + (h) * steppB)); // Red copied
                                         }
                                     }
                                 }
@@ -212,7 +214,7 @@ namespace LowLevelGraphics.Filter
                                 x_DepthMap -= 3;
 
                                 /* ---Linker Kanal generieren--- */
-                                Intens_R = Marshal.ReadByte((IntPtr)((int)m_DepthMap.Scan0 + (int)x_Image + 1));
+                                Intens_R = Marshal.ReadByte((IntPtr)((long)m_DepthMap.Scan0 + (int)x_Image + 1));
 
                                 if (InverseDepthMap) { Intens_R = (byte)(255 - Intens_R); }
 
@@ -222,12 +224,12 @@ namespace LowLevelGraphics.Filter
                                 // output pixel takes R from one view and G, B from the other.
                                 if (!b_SwapRL)
                                 {
-                                    Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_Image - disparity * 3), Marshal.ReadByte((IntPtr)((int)m_Image.Scan0 + (int)x_Image))); // Blue
-                                    Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_Image - disparity * 3 + 1), Marshal.ReadByte((IntPtr)((int)m_Image.Scan0 + (int)x_Image + 1))); // Green
+                                    Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_Image - disparity * 3), Marshal.ReadByte((IntPtr)((long)m_Image.Scan0 + (int)x_Image))); // Blue
+                                    Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_Image - disparity * 3 + 1), Marshal.ReadByte((IntPtr)((long)m_Image.Scan0 + (int)x_Image + 1))); // Green
                                 }
                                 else
                                 {
-                                    Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_Image - disparity * 3 + 2), Marshal.ReadByte((IntPtr)((int)m_Image.Scan0 + (int)x_Image + 2))); // Red
+                                    Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_Image - disparity * 3 + 2), Marshal.ReadByte((IntPtr)((long)m_Image.Scan0 + (int)x_Image + 2))); // Red
                                 }
 
                                 // Reads the four source pixels right of the cursor, at bytes +3 to
@@ -237,7 +239,7 @@ namespace LowLevelGraphics.Filter
                                 {
                                     double steppB = 0, steppG = 0, steppR = 0;
                                     byte[] f = new Byte[12];
-                                    Marshal.Copy((IntPtr)((int)m_Image.Scan0 + (int)x_Image + 3), f, 0, 12);
+                                    Marshal.Copy((IntPtr)((long)m_Image.Scan0 + (int)x_Image + 3), f, 0, 12);
 
                                     f[11] = Convert.ToByte((Convert.ToInt32(f[11]) + Convert.ToInt32(f[8])) / 2); /* This is R */
                                     f[10] = Convert.ToByte((Convert.ToInt32(f[10]) + Convert.ToInt32(f[7])) / 2); /* This is G */
@@ -257,12 +259,12 @@ namespace LowLevelGraphics.Filter
                                     {
                                         if (!b_SwapRL)
                                         {
-                                            Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_Image - h * 3), (byte)(f[9] + (disparity - h) * steppB)); // Blue copied
-                                            Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_Image - h * 3 + 1), (byte)(f[10] + (disparity - h) * steppG)); // Green copied
+                                            Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_Image - h * 3), (byte)(f[9] + (disparity - h) * steppB)); // Blue copied
+                                            Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_Image - h * 3 + 1), (byte)(f[10] + (disparity - h) * steppG)); // Green copied
                                         }
                                         else
                                         {
-                                            Marshal.WriteByte((IntPtr)((int)m_Anaglyph.Scan0 + (int)x_Image - h * 3 + 2), (byte)(f[11] + (disparity - h) * steppR)); // Red copied
+                                            Marshal.WriteByte((IntPtr)((long)m_Anaglyph.Scan0 + (int)x_Image - h * 3 + 2), (byte)(f[11] + (disparity - h) * steppR)); // Red copied
                                         }
                                     }
                                 }
@@ -338,7 +340,7 @@ namespace LowLevelGraphics.Filter
                             {
                                 /* ---Red channel generation--- */
 
-                                byte Intens_R = Marshal.ReadByte((IntPtr)((int)m_DepthMap.Scan0 + (int)x_DepthMap + 1));
+                                byte Intens_R = Marshal.ReadByte((IntPtr)((long)m_DepthMap.Scan0 + (int)x_DepthMap + 1));
 
                                 if (InverseDepthMap) { Intens_R = (byte)(255 - Intens_R); }
 
@@ -347,15 +349,15 @@ namespace LowLevelGraphics.Filter
                                 // Reused for both views within one step.
                                 byte[] buffer = new Byte[3];
 
-                                Marshal.Copy((IntPtr)((int)m_Image.Scan0 + (int)x_DepthMap), buffer, 0, 3);
-                                Marshal.Copy(buffer, 0, (IntPtr)((int)ch1.Scan0 + (int)x_DepthMap + colorDifference * 3), 3);
+                                Marshal.Copy((IntPtr)((long)m_Image.Scan0 + (int)x_DepthMap), buffer, 0, 3);
+                                Marshal.Copy(buffer, 0, (IntPtr)((long)ch1.Scan0 + (int)x_DepthMap + colorDifference * 3), 3);
 
                                 if (b_Smoothing && colorDifference != 0)
                                 {
                                     double steppB = 0, steppG = 0, steppR = 0;
                                     byte[] f = new Byte[12];
 
-                                    Marshal.Copy((IntPtr)((int)m_Image.Scan0 + (int)x_DepthMap - 12), f, 0, 12);
+                                    Marshal.Copy((IntPtr)((long)m_Image.Scan0 + (int)x_DepthMap - 12), f, 0, 12);
 
                                     f[11] = Convert.ToByte((Convert.ToInt32(f[11]) + Convert.ToInt32(f[8])) / 2); /* This is R */
                                     f[10] = Convert.ToByte((Convert.ToInt32(f[10]) + Convert.ToInt32(f[7])) / 2); /* This is G */
@@ -378,27 +380,27 @@ namespace LowLevelGraphics.Filter
                                         f[1] = (byte)(f[10] + (h * steppR)); // Green
                                         f[2] = (byte)(f[11] + (h * steppB)); // Red
 
-                                        Marshal.Copy(f, 0, (IntPtr)((int)ch1.Scan0 + (int)x_DepthMap + ((colorDifference - 1 - h) * 3)), 3);
+                                        Marshal.Copy(f, 0, (IntPtr)((long)ch1.Scan0 + (int)x_DepthMap + ((colorDifference - 1 - h) * 3)), 3);
                                     }
                                 }
 
                                 x_DepthMap -= 3;
 
                                 /* ---Red channel generation--- */
-                                Intens_R = Marshal.ReadByte((IntPtr)((int)m_DepthMap.Scan0 + (int)x_Image + 1));
+                                Intens_R = Marshal.ReadByte((IntPtr)((long)m_DepthMap.Scan0 + (int)x_Image + 1));
 
                                 if (InverseDepthMap) { Intens_R = (byte)(255 - Intens_R); }
 
                                 colorDifference = (int)(Intens_R * conversion);
 
-                                Marshal.Copy((IntPtr)((int)m_Image.Scan0 + (int)x_Image), buffer, 0, 3);
-                                Marshal.Copy(buffer, 0, (IntPtr)((int)ch2.Scan0 + (int)x_Image - colorDifference * 3), 3);
+                                Marshal.Copy((IntPtr)((long)m_Image.Scan0 + (int)x_Image), buffer, 0, 3);
+                                Marshal.Copy(buffer, 0, (IntPtr)((long)ch2.Scan0 + (int)x_Image - colorDifference * 3), 3);
 
                                 if (b_Smoothing && colorDifference != 0)
                                 {
                                     double steppB = 0, steppG = 0, steppR = 0;
                                     byte[] f = new Byte[12];
-                                    Marshal.Copy((IntPtr)((int)m_Image.Scan0 + (int)x_Image + 3), f, 0, 12);
+                                    Marshal.Copy((IntPtr)((long)m_Image.Scan0 + (int)x_Image + 3), f, 0, 12);
 
                                     f[11] = Convert.ToByte((Convert.ToInt32(f[11]) + Convert.ToInt32(f[8])) / 2); /* This is R */
                                     f[10] = Convert.ToByte((Convert.ToInt32(f[10]) + Convert.ToInt32(f[7])) / 2); /* This is G */
@@ -420,7 +422,7 @@ namespace LowLevelGraphics.Filter
                                         f[1] = (byte)(f[10] + (colorDifference - h) * steppG); // Green
                                         f[2] = (byte)(f[11] + (colorDifference - h) * steppR); // Red
 
-                                        Marshal.Copy(f, 0, (IntPtr)((int)ch2.Scan0 + (int)x_Image - h * 3), 3);
+                                        Marshal.Copy(f, 0, (IntPtr)((long)ch2.Scan0 + (int)x_Image - h * 3), 3);
                                     }
                                 }
 
@@ -472,8 +474,11 @@ namespace LowLevelGraphics.Filter
             // which GDI+ refuses while a lock is held. They stay unlocked on return.
             _bitmap1.UnlockImage();
             _bitmap2.UnlockImage();
-            // _bitmap1 is taken as the still and _bitmap2 as the depth map.
-            GenerateAnaglyph(_bitmap1.InternalBitmap, _bitmap2.InternalBitmap);
+            // _bitmap1 is taken as the still and _bitmap2 as the depth map, each as a 24 bit copy.
+            UnsafeBitmap still = new UnsafeBitmap(_bitmap1.Size), depthMap = new UnsafeBitmap(_bitmap2.Size);
+            BitmapFunctions.Copy(_bitmap1, still);
+            BitmapFunctions.Copy(_bitmap2, depthMap);
+            GenerateAnaglyph(still.InternalBitmap, depthMap.InternalBitmap);
             return b_Anaglyph;
         }
         #endregion

@@ -46,9 +46,9 @@ namespace LowLevelGraphics.Filter
                     color1 = source1.GetPixel(x, y);
                     color2 = source2.GetPixel(x, y);
 
-                    // Integer division truncates, so 200 / 3 gives 66. A zero R or G in the first
-                    // bitmap throws DivideByZeroException.
-                    resultColor = System.Drawing.Color.FromArgb(color2.R / color1.R, color2.G / color1.G, color2.B / color2.B);
+                    // Integer division truncates, so 200 / 3 gives 66. A zero channel in the first
+                    // bitmap divides by 1.
+                    resultColor = System.Drawing.Color.FromArgb(color2.R / System.Math.Max(1, (int)color1.R), color2.G / System.Math.Max(1, (int)color1.G), color2.B / System.Math.Max(1, (int)color1.B));
                     source2.SetPixel(x, y, resultColor);
                 }
             }
