@@ -41,7 +41,7 @@ namespace LowLevelGraphics.Filter
                     nG = cSource.G * cSource.G / 255;
                     nB = cSource.B * cSource.B / 255;
                     cSource = Color.FromArgb(nR,nG,nB);
-                    bitmapSource.SetPixel(x,y,cSource);
+                    _bitmapDest.SetPixel(x,y,cSource);
                 }
             }
 
