@@ -38,7 +38,7 @@ namespace LowLevelGraphics.Filter
         {
             ArrayList files = new ArrayList();
 
-            Operator toneMapper = null;
+            Operator toneMapper = m_Operator;
             bool create = true;
            
             HDRFilter filter = new HDRFilter();
