@@ -422,5 +422,36 @@ namespace Tests
             Assert.Equal(Color.Magenta.ToArgb(), window.GetPixel(window.Width / 2, window.Height / 2).ToArgb());
             Assert.Equal(Screen.PrimaryScreen.Bounds.Size, desktop.Size);
         }
+
+        [Theory]
+        [InlineData(AUTOCROP_MODE.DEFAULT)]
+        [InlineData(AUTOCROP_MODE.COLORDEPENDENCYLINES)]
+        [InlineData(AUTOCROP_MODE.RGBFILTER_METHOD)]
+        public void AutoCrop_Crop_CutsOutTheObject(AUTOCROP_MODE _mode)
+        {
+            Bitmap bitmap = new Bitmap(40, 30);
+            using (Graphics g = Graphics.FromImage(bitmap)) { g.Clear(Color.Black); g.FillRectangle(Brushes.Blue, 10, 8, 12, 9); }
+            AutoCrop autoCrop = new AutoCrop { AUTOCROP_MODE = _mode, DrawRectangle = false };
+
+            UnsafeBitmap cropped = autoCrop.Crop(bitmap);
+
+            // the default mode crops columns only
+            Assert.Equal(10, autoCrop.CropRectangle.X);
+            Assert.Equal(12, cropped.Width);
+            Assert.Equal(_mode == AUTOCROP_MODE.DEFAULT ? 29 : 9, cropped.Height);
+        }
+
+        [Fact]
+        public void ObjectExtractor_Extract_FindsTheKnownObjects()
+        {
+            Bitmap bitmap = new Bitmap(40, 30);
+            using (Graphics g = Graphics.FromImage(bitmap)) { g.Clear(Color.Black); g.FillRectangle(Brushes.White, 3, 3, 6, 5); g.FillRectangle(Brushes.Red, 20, 10, 8, 8); }
+
+            List<BitmapObject> aObject = new ObjectExtractor(bitmap, 3, true).Extract();
+
+            List<int> aPixelCount = aObject.ConvertAll(o => o.PixelCount);
+            aPixelCount.Sort();
+            Assert.Equal(new List<int> { 30, 64 }, aPixelCount);
+        }
     }
 }
