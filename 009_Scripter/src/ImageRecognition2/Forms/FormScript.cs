@@ -413,7 +413,7 @@ namespace ImageRecognition2.Forms
             var filter = comboBox1.SelectedItem as IFilter;
             if (filter != null)
             {
-                filter.Execute(bmp);
+                filter.Execute(bmp).Dispose();
             }
         }
     }

@@ -26,10 +26,12 @@ namespace Scripter.Interpreter
     protected List<string> m_aAllowedCommand =
       new List<string> { 
         "load",
+        "reload",
         "display",
         "save",
         "begin macro",
-        "end macro"};
+        "end macro",
+        "parameter"};
 
     #region Fields
     protected Dictionary<string, VoidDelegate> aCommand = new Dictionary<string, VoidDelegate>();
