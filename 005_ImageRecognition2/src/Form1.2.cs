@@ -780,7 +780,7 @@ namespace ImageRecognition2
 				return;
 			}
 
-			OpenCoded(fileDialog.FileName);
+			MainFormSingleton.ActivePictureBox.BackgroundImage = OpenCoded(fileDialog.FileName);
 		}
 
 		private IFileDialog OpenDecodableFileDialog()
@@ -847,6 +847,7 @@ namespace ImageRecognition2
 				messageBox.Controls.Add(listBox);
 				messageBox.Width = 640;
 				messageBox.Height = 240;
+				messageBox.Show(this);
 			})
 			);
 

@@ -382,12 +382,12 @@ namespace ImageRecognition2
         {
             Debug.WriteLine(String.Format("{0}:{1}", pasteFromClipboard.Name, "paste from clipboard"));            
             // With no active child a new one is created first. If activation still gives no active
-            // form, the paste is dropped without a message.
-            if (ActiveForm == null)
+            // child, the paste is dropped without a message.
+            if (ActiveMdiChild == null)
             {
                 Form form = GuiHelper.CreateNewChild();
                 form.Activate();
-                if (ActiveForm == null)
+                if (ActiveMdiChild == null)
                 {
                     return;
                 }
