@@ -182,15 +182,16 @@ namespace ImageScriptConsole
 
             aCommand.Add("script gui", delegate
             {
-                FormScript f = new FormScript();
+                FormScript f = new FormScript(new PictureBox { BackgroundImage = runtimeInterpreter.Bitmap.InternalBitmap });
                 f.ShowDialog();
             });
 
             aCommand.Add("run script", delegate
             {
-                // Replaces the interpreter without subscribing the error event or refilling
-                // AllowedCommands, so later lines use this new instance.
+                // Replaces the interpreter; later lines use this new instance.
                 runtimeInterpreter = new RuntimeInterpreter(sScript, assembly);
+                runtimeInterpreter.RuntimeInterpreterEvent += new RuntimeInterpreter.RuntimeInterpreterEventHandler(runtimeInterpreter_RuntimeInterpreterEvent);
+                InitializeAllowedCommands(aCommand);
                 runtimeInterpreter.Interpret();
             });
 

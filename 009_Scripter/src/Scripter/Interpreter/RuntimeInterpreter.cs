@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Parser;
 using LowLevelGraphics;
 using System.Drawing;
 using System.IO;
@@ -11,10 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
-using LowLevelGraphics.Filter.ArtisticFilter;
-using LowLevelGraphics.Filter.BlurSharpenFilter;
 using Scripter.Interpreter;
-using CodeDomAnalyzer;
 using System.CodeDom.Compiler;
 using System.CodeDom;
 
@@ -94,7 +90,7 @@ namespace Scripter.Interpreter
       // Arguments are ignored. The last path accepted by Load is opened again.
       aCommand.Add("reload", (_aElement) =>
       {
-        bExecutionSuccess = Load(new string[] { m_sLastLoaded });
+        bExecutionSuccess = Load(new string[] { "reload", m_sLastLoaded });
       });
 
       aCommand.Add("display", (_aElement) =>
