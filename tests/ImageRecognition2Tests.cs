@@ -395,5 +395,29 @@ namespace Tests
                 Assert.Equal(nMaxRed.ToString(), list.Items[0].SubItems[2].Text);
             });
         }
+    
+        [Fact]
+        public void TestButtonsRunOnThePicture()
+        {
+            // cbTest follows the outline of a black object met in column 250.
+            string sFile = Picture("buttons.png", 300, 40);
+            using (Bitmap bmp = new Bitmap(sFile))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) g.FillRectangle(Brushes.Black, 240, 10, 30, 20);
+                bmp.Save(sFile + ".png", ImageFormat.Png);
+            }
+            sFile += ".png";
+            Gui(form =>
+            {
+                foreach (string sButton in new[] { "cbMisc", "cbTest", "cbTest2", "cbTest3", "cbTest4", "cbTest5", "cbColorBlobExtractor", "cbTest6" })
+                {
+                    MainFormSingleton.ActiveFormChild.LoadPicture(sFile);
+                    Click(form, sButton);
+                }
+                Bitmap shown = Shown();
+                for (int x = 1; x < shown.Width; x += 7)
+                    Assert.Contains(shown.GetPixel(x, 5).ToArgb(), new[] { Color.White.ToArgb(), Color.Black.ToArgb() });
+            });
+        }
     }
 }
