@@ -2471,6 +2471,8 @@ namespace ImageRecognition2
             // 
             // openedWindowsToolStripMenuItem
             // 
+            this.openedWindowsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem17});
             this.openedWindowsToolStripMenuItem.Name = "openedWindowsToolStripMenuItem";
             this.openedWindowsToolStripMenuItem.Text = "Opened Windows";
             // 
@@ -3030,7 +3032,6 @@ namespace ImageRecognition2
             this.analysisToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.analyseToolStripMenuItem,
             this.imageToolStripMenuItem,
-            this.toolStripMenuItem17,
             this.histogrammToolStripMenuItem,
             this.histogrammToolStripMenuItem1,
             this.createHistogramToolStripMenuItem,
