@@ -12,6 +12,7 @@ namespace ImageRecognition2
     {
         #region Members
         private static Form1 m_MainForm = null;
+        private static FormChild m_LastActiveFormChild = null;
         #endregion
 
         #region Methods
@@ -22,6 +23,16 @@ namespace ImageRecognition2
         public static void Create(Form1 _form1)
         {
             m_MainForm = _form1;
+            // Remembers the picture window last activated, so a list or info window of the main
+            // form being active does not take the picture away from the menus.
+            m_MainForm.MdiChildActivate += (sender, e) =>
+            {
+                FormChild formChild = m_MainForm.ActiveMdiChild as FormChild;
+                if (formChild != null)
+                {
+                    m_LastActiveFormChild = formChild;
+                }
+            };
         }
         #endregion
 
@@ -32,7 +43,8 @@ namespace ImageRecognition2
         }
 
         /// <summary>
-        /// The active MDI child if it is a picture window, else null.
+        /// The active MDI child if it is a picture window, else the picture window last active,
+        /// or null if that is closed.
         /// </summary>
         public static FormChild ActiveFormChild
         {
@@ -42,7 +54,12 @@ namespace ImageRecognition2
                 {
                     return null;
                 }
-                return m_MainForm.ActiveMdiChild as FormChild;
+                FormChild formChild = m_MainForm.ActiveMdiChild as FormChild;
+                if (formChild != null)
+                {
+                    return formChild;
+                }
+                return m_LastActiveFormChild == null || m_LastActiveFormChild.IsDisposed ? null : m_LastActiveFormChild;
             }
         }
 
