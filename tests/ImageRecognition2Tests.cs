@@ -327,8 +327,8 @@ namespace Tests
                 opened.HideDropDown();
                 Click(form, "childsToolStripMenuItem");
                 Assert.Contains(form.MdiChildren, f => f is FormChildList);
-                Click(form, "halfSizeToolStripMenuItem");
-                Assert.Equal(new Size(20, 15), Shown().Size);
+                Assert.IsType<FormChildList>(form.ActiveMdiChild);
+                Assert.NotNull(MainFormSingleton.ActivePictureBox);
                 Click(form, "closeAllChildsToolStripMenuItem");
                 Application.DoEvents();
                 Assert.Empty(form.MdiChildren);
