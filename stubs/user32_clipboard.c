@@ -5,7 +5,8 @@
  * A window handle of Mono's Windows Forms is an X window id; a message reaches the window as
  * the X ClientMessage Mono's own PostMessage uses ("_SWF_PostMessageAtom", data = hwnd, msg,
  * wParam, lParam). A thread watches the CLIPBOARD selection (XFixes) and sends
- * WM_DRAWCLIPBOARD to the first viewer of the chain each time the clipboard gets a new owner.
+ * WM_DRAWCLIPBOARD to the first viewer of the chain each time the clipboard is set (owner
+ * changes carrying the same selection timestamp are one setting).
  * Built by 002_CommonLib/CommonLib.csproj; mapped by CommonLib.dll.config.
  */
 #include <X11/Xlib.h>
@@ -43,6 +44,7 @@ static void *watch_clipboard(void *arg)
     Display *display = XOpenDisplay(NULL);
     int eventBase, errorBase;
     XEvent ev;
+    Time lastSet = CurrentTime;
     (void)arg;
     if (display == NULL || !XFixesQueryExtension(display, &eventBase, &errorBase))
         return NULL;
@@ -52,8 +54,10 @@ static void *watch_clipboard(void *arg)
     for (;;)
     {
         XNextEvent(display, &ev);
-        if (ev.type == eventBase + XFixesSelectionNotify)
+        if (ev.type == eventBase + XFixesSelectionNotify &&
+            ((XFixesSelectionNotifyEvent *)&ev)->selection_timestamp != lastSet)
         {
+            lastSet = ((XFixesSelectionNotifyEvent *)&ev)->selection_timestamp;
             pthread_mutex_lock(&s_lock);
             if (s_firstViewer != 0)
                 post(display, (long)s_firstViewer, WM_DRAWCLIPBOARD, 0, 0);

@@ -60,7 +60,7 @@ namespace CommonLib.Logging {
             // lower.
             CDebugLog.nStaticLogLevel = 5;
 
-            CDebugLog.sStaticUserLogDir = @"UserLogs\";
+            CDebugLog.sStaticUserLogDir = "UserLogs" + Path.DirectorySeparatorChar;
             CDebugLog.sStaticFileName = CDebugLog.GetUserLogName();
 
             CDebugLog.staticEventLog = null;
