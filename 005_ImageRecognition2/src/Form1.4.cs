@@ -9,23 +9,12 @@ using LowLevelGraphics;
 using LowLevelGraphics.Filter;
 using LowLevelGraphics.Forms;
 using ImageRecognition2.Forms;
-using LowLevelGraphics.ImageSearching;
-using ASCIIFilter = LowLevelGraphics.Filter.ASCII;
 using Microsoft.Win32;
-using LowLevelGraphics.Exceptions;
-using LowLevelGraphics.Sensors;
 using ImageRecognition2.Action;
-using LowLevelGraphics.Resizing;
-using LowLevelGraphics.PixelStream;
 using System.Diagnostics;
 
-using LowLevelGraphics.Generator;
-using LowLevelGraphics.Scanner;
-using LowLevelGraphics.Quantizing;
 using LowLevelGraphics.Histograms;
 using System.Linq;
-using LowLevelGraphics.Intersection;
-using LowLevelGraphics.Modelling;
 using LowLevelGraphics.ImageAcquiring;
 
 
@@ -393,12 +382,12 @@ namespace ImageRecognition2
         {
             Debug.WriteLine(String.Format("{0}:{1}", pasteFromClipboard.Name, "paste from clipboard"));            
             // With no active child a new one is created first. If activation still gives no active
-            // form, the paste is dropped without a message.
-            if (ActiveForm == null)
+            // child, the paste is dropped without a message.
+            if (ActiveMdiChild == null)
             {
                 Form form = GuiHelper.CreateNewChild();
                 form.Activate();
-                if (ActiveForm == null)
+                if (ActiveMdiChild == null)
                 {
                     return;
                 }
