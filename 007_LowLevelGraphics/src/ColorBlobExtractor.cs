@@ -81,6 +81,8 @@ namespace LowLevelGraphics
                     aRect.Add(new ColorRect(colorSeed, rectangle));
                 }
             }
+            // read only: the picture is unlocked, so it can be drawn on
+            m_Bitmap.UnlockImage();
             return aRect;
         }
 
