@@ -1029,6 +1029,7 @@ namespace CommonLib.Logging {
                     if (staticEventLog != null)
                     {
                         staticEventLog.EntryWritten += EventLog_EntryWritten;
+                        staticEventLog.EnableRaisingEvents = true;
                     }
                     else
                     {
