@@ -77,6 +77,14 @@ namespace Tests
         }
 
         [Fact]
+        public void FormulaEvaluatorRejectsADuplicateVariable()
+        {
+            CReflectiveEvaluator evaluator = new CReflectiveEvaluator();
+            evaluator.Variables.Add(new Variable("x", 1));
+            Assert.Throws<DuplicateVariableException>(() => evaluator.Variables.Add(new Variable("x", 2)));
+        }
+
+        [Fact]
         public void FormulaEditorFormEvaluatesAndListsCommands()
         {
             using (CommonLib.Maths.Formulas.Forms.Form1 form = new CommonLib.Maths.Formulas.Forms.Form1())
@@ -289,6 +297,8 @@ namespace Tests
                 CIO.CopyDirectory(FILETRANSFERTYPE.FTP, MakeTree(), "dest");
                 Assert.Equal("b", File.ReadAllText(Path.Combine(sRoot, "dest", "sub", "b.txt")));
                 Assert.True(Directory.Exists(Path.Combine(sRoot, "dest", "sub", "empty")));
+                CIO.DeleteEmptyFolders(FILETRANSFERTYPE.FTP, "dest");
+                Assert.True(Directory.Exists(Path.Combine(sRoot, "dest", "sub")));
                 CIO.DeleteEmptyFolders(FILETRANSFERTYPE.FTP, "dest/sub");
                 Assert.False(Directory.Exists(Path.Combine(sRoot, "dest", "sub", "empty")));
                 CIO.ClearDirectory(FILETRANSFERTYPE.FTP, "dest");
