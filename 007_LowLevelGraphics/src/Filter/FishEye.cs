@@ -175,18 +175,18 @@ namespace LowLevelGraphics.Filter
                             // multiplied by 3.
                             byte* idxs = pSrc + yy * nSrcStride + xx * 3;
                             byte* idxd = pOut + (j + inMiddleY) * nSrcStride + (i + inMiddleX) * 3;
-                            *(idxd + fPixel.R) = *(idxs + fPixel.R);
-                            *(idxd + fPixel.G) = *(idxs + fPixel.G);
-                            *(idxd + fPixel.B) = *(idxs + fPixel.B);
+                            *(idxd + 2) = *(idxs + 2);
+                            *(idxd + 1) = *(idxs + 1);
+                            *(idxd + 0) = *(idxs + 0);
                         }
                         else
                         {
                             // Outside the lens circle the pixel is copied from the same position.
                             byte* idxs = pSrc + (j + inMiddleY) * nSrcStride + (i + inMiddleX) * 3;
                             byte* idxd = pOut + (j + inMiddleY) * nSrcStride + (i + inMiddleX) * 3;
-                            *(idxd + fPixel.R) = *(idxs + fPixel.R);
-                            *(idxd + fPixel.G) = *(idxs + fPixel.G);
-                            *(idxd + fPixel.B) = *(idxs + fPixel.B);
+                            *(idxd + 2) = *(idxs + 2);
+                            *(idxd + 1) = *(idxs + 1);
+                            *(idxd + 0) = *(idxs + 0);
                         }
                     }
                 }
