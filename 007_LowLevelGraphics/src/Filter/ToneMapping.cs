@@ -37,6 +37,10 @@ namespace LowLevelGraphics.Filter
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
             ArrayList files = new ArrayList();
+            // The picture given is the one exposure the HDR image is made from.
+            string sExposure = System.IO.Path.GetTempFileName();
+            _bitmap.InternalBitmap.Save(sExposure, ImageFormat.Png);
+            files.Add(sExposure);
 
             Operator toneMapper = m_Operator;
             bool create = true;
@@ -78,10 +82,20 @@ namespace LowLevelGraphics.Filter
             }
 
             Console.WriteLine("Saving HDR image...");
+            System.IO.File.Delete(sExposure);
+            // The result (0..1; index 2 is red, 0 blue) is written back into the picture.
+            for (int y = 0; y < _bitmap.Height; y++)
+                for (int x = 0; x < _bitmap.Width; x++)
+                    _bitmap.SetPixel(x, y, System.Drawing.Color.FromArgb(ToByte(result[2][x, y]), ToByte(result[1][x, y]), ToByte(result[0][x, y])));
 
             return base.Execute(_bitmap);
         }
         
+        private static int ToByte(float _fValue)
+        {
+            return (int)Math.Max(0, Math.Min(255, _fValue * 255));
+        }
+
         /// <summary>
         /// Clones this instance.
         /// </summary>
