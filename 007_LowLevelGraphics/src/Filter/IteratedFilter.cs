@@ -107,6 +107,5 @@ namespace LowLevelGraphics.Filter
             return new IteratedFilter((IFilter)m_Filter.Clone(), m_nIterations);
         }
         #endregion
-
     }
 }
