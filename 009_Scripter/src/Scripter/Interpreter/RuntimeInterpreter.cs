@@ -26,10 +26,12 @@ namespace Scripter.Interpreter
     protected List<string> m_aAllowedCommand =
       new List<string> { 
         "load",
+        "reload",
         "display",
         "save",
         "begin macro",
-        "end macro"};
+        "end macro",
+        "parameter"};
 
     #region Fields
     protected Dictionary<string, VoidDelegate> aCommand = new Dictionary<string, VoidDelegate>();
@@ -436,9 +438,7 @@ namespace Scripter.Interpreter
     {
       // Needs a path element and a loaded bitmap.
       string sImagePath = aElement[1].Trim();
-      this.m_Bitmap.UnlockImage();
       this.m_Bitmap.InternalBitmap.Save(sImagePath);
-      this.m_Bitmap.LockImage();
       OnEvent(new RunTimeInterpreterEventArgs(false, false));
       return true;
     }
