@@ -99,7 +99,8 @@ namespace LowLevelGraphics.Filter
             {
                 Rectangle rR = Rectangles[R].Rectangle;
                 int bott = Rectangles[R].Rectangle.Bottom;
-                while( true )
+                // One pass per rectangle: bott moves past its bottom.
+                while( bott == rR.Bottom )
                 {
                     for( int width = 0; width < Rectangles[R].Rectangle.Width; width++ )
                     {
