@@ -295,7 +295,11 @@ namespace ImageRecognition2
         {
             formTypeCommand = new FormTypeCommand();
 
-            formTypeCommand.Show(this);
+            if (formTypeCommand.ShowDialog(this) != DialogResult.OK) return;
+            var type = System.Linq.Enumerable.FirstOrDefault(Definitions.FilterList(), t => t.Name == formTypeCommand.InputText.Trim());
+            if (type == null || type.GetConstructor(Type.EmptyTypes) == null) return;
+            ((IFilter)Activator.CreateInstance(type)).Execute((UnsafeBitmap)MainFormSingleton.ActivePictureBox.BackgroundImage).Dispose();
+            MainFormSingleton.ActivePictureBox.Invalidate();
 
         }
 
@@ -306,7 +310,7 @@ namespace ImageRecognition2
             // The left half is taken as one view and the right half as the other; with an odd
             // width the middle column goes to the right half.
             var b1 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(0, 0, size.Width / 2, size.Height));
-            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width, size.Height));
+            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width - size.Width / 2, size.Height));
             var ana = new Anaglyph { Mode = AnaglyphMode.GrayScaleCompare };
 
             var res = ana.Process(b1, b2);
@@ -356,7 +360,7 @@ namespace ImageRecognition2
             var i = MainFormSingleton.ActivePictureBox.BackgroundImage;
             var size = i.Size;
             var b1 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(0, 0, size.Width / 2, size.Height));
-            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width, size.Height));
+            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width - size.Width / 2, size.Height));
             var displaymap = new DisparityMap { MODE = DISPARITY_MAP.CORRELATION };
             var res = displaymap.Process(b1, b2);
             res.UnlockImage();
@@ -369,7 +373,7 @@ namespace ImageRecognition2
             var i = MainFormSingleton.ActivePictureBox.BackgroundImage;
             var size = i.Size;
             var b1 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(0, 0, size.Width / 2, size.Height));
-            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width, size.Height));
+            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width - size.Width / 2, size.Height));
             // The left view goes into the current child; after a new child is created and becomes
             // active, the right view is placed there, so the two halves end up in separate
             // windows.
@@ -522,7 +526,26 @@ namespace ImageRecognition2
 
         private void singleLayerMultiThresholdToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            var form = new FormSingleLayerMultipleThreshold((Bitmap)MainFormSingleton.ActivePictureBox.BackgroundImage);
+            form.ShowDialog(this);
+        }
 
+        private void colorFilterToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var form = new FormColorFilter { imgOriginal = MainFormSingleton.ActivePictureBox.BackgroundImage };
+            form.ShowDialog(this);
+        }
+
+        private void variationsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var form = new FormVariations { imgOriginal = MainFormSingleton.ActivePictureBox.BackgroundImage };
+            form.ShowDialog(this);
+        }
+
+        private void adjustBrightnessToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var form = new FormAdjustBrightness(MainFormSingleton.ActivePictureBox.BackgroundImage);
+            form.ShowDialog(this);
         }
 
         private void sISThresholdToolStripMenuItem_Click(object sender, EventArgs e)

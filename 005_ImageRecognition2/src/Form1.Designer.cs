@@ -2872,6 +2872,7 @@ namespace ImageRecognition2
             // 
             this.colorFilterToolStripMenuItem.Name = "colorFilterToolStripMenuItem";
             this.colorFilterToolStripMenuItem.Text = "Color Filter";
+            this.colorFilterToolStripMenuItem.Click += new System.EventHandler(this.colorFilterToolStripMenuItem_Click);
             // 
             // toolStripMenuItem25
             // 
@@ -3148,6 +3149,7 @@ namespace ImageRecognition2
             // 
             this.variationsToolStripMenuItem.Name = "variationsToolStripMenuItem";
             this.variationsToolStripMenuItem.Text = "Variations";
+            this.variationsToolStripMenuItem.Click += new System.EventHandler(this.variationsToolStripMenuItem_Click);
             // 
             // cutFromMaskToolStripMenuItem
             // 
@@ -3189,11 +3191,13 @@ namespace ImageRecognition2
             // 
             this.adjustBrightnessToolStripMenuItem.Name = "adjustBrightnessToolStripMenuItem";
             this.adjustBrightnessToolStripMenuItem.Text = "Adjust Brightness";
+            this.adjustBrightnessToolStripMenuItem.Click += new System.EventHandler(this.adjustBrightnessToolStripMenuItem_Click);
             // 
             // adjustBrightnessToolStripMenuItem1
             // 
             this.adjustBrightnessToolStripMenuItem1.Name = "adjustBrightnessToolStripMenuItem1";
             this.adjustBrightnessToolStripMenuItem1.Text = "Adjust Brightness";
+            this.adjustBrightnessToolStripMenuItem1.Click += new System.EventHandler(this.adjustBrightnessToolStripMenuItem_Click);
             // 
             // variableThresholdToolStripMenuItem
             // 

@@ -120,6 +120,7 @@ namespace ImageRecognition2.Forms
             this.cbClear.TabIndex = 20;
             this.cbClear.Text = "CLR";
             this.cbClear.UseVisualStyleBackColor = true;
+            this.cbClear.Click += new System.EventHandler(this.cbClear_Click);
             // 
             // cbDeleteRange
             // 
@@ -132,6 +133,7 @@ namespace ImageRecognition2.Forms
             this.cbDeleteRange.TabIndex = 19;
             this.cbDeleteRange.Text = "-";
             this.cbDeleteRange.UseVisualStyleBackColor = true;
+            this.cbDeleteRange.Click += new System.EventHandler(this.cbDeleteRange_Click);
             // 
             // customControlListBox1
             // 
@@ -158,6 +160,7 @@ namespace ImageRecognition2.Forms
             this.cbAddRange.TabIndex = 18;
             this.cbAddRange.Text = "+";
             this.cbAddRange.UseVisualStyleBackColor = true;
+            this.cbAddRange.Click += new System.EventHandler(this.cbAddRange_Click);
             // 
             // FormColorFilter
             // 

@@ -39,6 +39,7 @@ namespace ImageRecognition2.Forms
         public FormScript(SelectablePictureBox _pictureBox)
         {
             InitializeComponent();
+            propertyGrid1.PropertyValueChanged += new PropertyValueChangedEventHandler(propertyGrid_PropertyValueChanged);
             InitializeCompiler();
             {
                 // Each line of this file is expected to be a fully qualified filter type name; the
@@ -67,7 +68,7 @@ namespace ImageRecognition2.Forms
 
         private void InitializeCompiler()
         {
-            string a_sLowLevelGraphicsDll = Application.StartupPath + "\\" + "LowLevelGraphics.dll";
+            string a_sLowLevelGraphicsDll = Path.Combine(Application.StartupPath, "LowLevelGraphics.dll");
 
             m_ReflectiveEvaluator.AddUsing("System.Windows.Forms.dll");
             m_ReflectiveEvaluator.AddUsing("System.Drawing.dll");
@@ -166,7 +167,7 @@ namespace ImageRecognition2.Forms
                 stext += o.ToString() + Environment.NewLine;
             }
 
-            string sPath = @"C:\Install\ImageRecognition2\LowLevelGraphicsLibrary\LowLevelGraphicsLibrary\bin\Debug\LowLevelGraphics.dll";
+            string sPath = Path.Combine(Application.StartupPath, "LowLevelGraphics.dll");
             Assembly a = Assembly.LoadFrom(sPath);
 
             r = new Scripter.Interpreter.RuntimeInterpreter(stext, a);
