@@ -173,14 +173,16 @@ namespace Tests
         public void ScriptGuiRunsTheScriptOnThePictureItIsHanded()
         {
             var bitmap = new Bitmap(MakePicture("gui"));
-            var form = new FormScript(new PictureBox { BackgroundImage = bitmap });
+            // 009's FormScript; the desktop program (005) has its own class of the same name
+            Type tFormScript = typeof(RuntimeInterpreter).Assembly.GetType("ImageRecognition2.Forms.FormScript");
+            var form = (Form)Activator.CreateInstance(tFormScript, new PictureBox { BackgroundImage = bitmap });
             // The form references LowLevelGraphics.dll in the program's folder; the test host's
             // folder is the SDK's, so the reference is pointed at the test's copy.
             var evaluator = (CReflectiveEvaluator)Field(form, "m_ReflectiveEvaluator");
             var aReference = (System.Collections.Generic.List<string>)Field(evaluator, "m_aReferencedAssembly");
             aReference[aReference.FindIndex(x => x.EndsWith("LowLevelGraphics.dll"))] = typeof(UnsafeBitmap).Assembly.Location;
             ((TextBox)Field(form, "textBox1")).Text = "new Brightness(50).Execute(_bitmap);";
-            typeof(FormScript).GetMethod("cbExecute_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            tFormScript.GetMethod("cbExecute_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             Assert.Equal(Color.FromArgb(150, 100, 60), bitmap.GetPixel(1, 1));
         }
 
