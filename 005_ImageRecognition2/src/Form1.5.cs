@@ -5,6 +5,7 @@ using ImageRecognition2.Action;
 using ImageRecognition2.MouseImageTools;
 using LowLevelGraphics;
 using LowLevelGraphics.Drawing.FloodFillModes;
+using LowLevelGraphics.Extractors;
 using LowLevelGraphics.Filter;
 
 namespace ImageRecognition2
@@ -143,6 +144,7 @@ namespace ImageRecognition2
             Bind(experimentalSkeletonizeToolStripMenuItem1, FilterCommand(new Skeletonize()));
             Bind(customToolStripMenuItem, FilterCommand(new ConvolutionCustom()));
             Bind(anpassbareKonvolutionToolStripMenuItem, new ActionConvolution());
+            Bind(makroToolStripMenuItem, FilterCommand(new MacroFilter()));
             Bind(lambdaKonvolutionToolStripMenuItem, new ActionExecuteDelegate(new VoidDelegate(ExecuteLambdaFilter)));
             #endregion
 
@@ -220,6 +222,9 @@ namespace ImageRecognition2
 
             #region Extractors, 3D, analysis
             Bind(colorBlobExtractorToolStripMenuItem, new ActionColorBlobExtractor());
+            Bind(autoCropToolStripMenuItem, new ActionExecuteDelegate(new VoidDelegate(new AutoCrop { DrawRectangle = false }.Crop)));
+            Bind(autoCropToolStripMenuItem1, new ActionExecuteDelegate(new VoidDelegate(new AutoCrop { DrawRectangle = false }.Crop)));
+            Bind(autoCropAnalyseModeToolStripMenuItem, new ActionExecuteDelegate(new VoidDelegate(new AutoCrop().Crop)));
             Bind(objektExtraktorToolStripMenuItem, new ActionExecuteNonFilterDelegate(new ExecuteAction((sender, e) => new ActionExtractor(MainFormSingleton.ActivePictureBox).Run(sender, e))));
             Bind(impainterToolStripMenuItem, new ActionImpainter());
             Bind(contourExtraction2StepsToolStripMenuItem, FilterCommand(new ContourExtractionTwoSteps()));
