@@ -510,7 +510,7 @@ namespace Tests
         [Fact]
         public void ActionCreateAverageGrayImage_ShowsTheMeanOfTheFolder()
         {
-            string sDir = Path.Combine(Path.GetTempPath(), "ir2average");
+            string sDir = Path.Combine(Path.GetTempPath(), "ir2average-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sDir);
             Filled(2, 2, Color.FromArgb(0, 0, 0)).Save(Path.Combine(sDir, "a.png"));
             Bitmap b = Filled(2, 2, Color.FromArgb(200, 200, 200));
