@@ -150,11 +150,9 @@ namespace LowLevelGraphics.Drawing
 		}
 		public void FillRectangle(SolidBrush _brush, Rectangle _rectangle)
 		{
-			// Both bounds are inclusive, so a 3 by 2 rectangle at (0,0) sets x 0..3 and y 0..2,
-			// one column and one row more than Width and Height.
-			for (int y = _rectangle.Top; y <= _rectangle.Bottom; y++)
+			for (int y = _rectangle.Top; y < _rectangle.Bottom; y++)
 			{
-				for (int x = _rectangle.Left; x <= _rectangle.Right; x++)
+				for (int x = _rectangle.Left; x < _rectangle.Right; x++)
 				{
 					m_Bitmap.SetPixel(x, y, _brush.Color);
 				}
