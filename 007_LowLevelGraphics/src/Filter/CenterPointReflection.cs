@@ -30,8 +30,8 @@ namespace LowLevelGraphics.Filter
             System.Drawing.Color tempColor2 = System.Drawing.Color.Transparent;
             int y = 0, x = 0;
 
-            // The two passes cover only the top-left and bottom-right quarters plus their mirrors.
-            // With odd sizes the middle row or column is handled by the second pass.
+            // The first pass covers the top-left quarter and its mirror, the second the whole
+            // bottom half and its mirror, so with odd sizes the middle row and column are covered.
             for (y = 0; y < h / 2; y++)
             {
                 for (x = 0; x < w / 2; x++)
@@ -51,7 +51,7 @@ namespace LowLevelGraphics.Filter
 
             for (y = h / 2; y < h; y++)
             {
-                for (x = w / 2; x < w; x++)
+                for (x = 0; x < w; x++)
                 {
                     tempColor1 = bmpClone.GetPixel(x, y);
                     tempColor2 = bmpClone.GetPixel(((w - x) - 1), ((h - y) - 1));
