@@ -114,5 +114,25 @@ namespace Tests
             Assert.Equal(Color.FromArgb(255, 127, 255).ToArgb(), (a / b).GetPixel(1, 1).ToArgb());
             Assert.Equal(Color.FromArgb(255 - 0x3C, 155, 55).ToArgb(), (!a).GetPixel(0, 0).ToArgb());
         }
+            [Fact]
+        public void CoarsePaintsEachBlockInItsOwnTopLeftColour()
+        {
+            Bitmap bmp = Filled(4, 4, Color.Black);
+            bmp.SetPixel(2, 0, Color.Red);
+            bmp.SetPixel(0, 2, Color.Blue);
+            UnsafeBitmap coarse = new Coarse().Execute(bmp);
+            Assert.Equal(Color.Red.ToArgb(), coarse.GetPixel(3, 1).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), coarse.GetPixel(1, 3).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), coarse.GetPixel(1, 1).ToArgb());
+        }
+
+        [Fact]
+        public void CenterPointReflectionTurnsEveryQuarterHalfWayRound()
+        {
+            Bitmap bmp = Picture(PixelFormat.Format24bppRgb);
+            Color[] aCorner = { bmp.GetPixel(0, 0), bmp.GetPixel(23, 0), bmp.GetPixel(0, 15), bmp.GetPixel(12, 8) };
+            UnsafeBitmap turned = new CenterPointReflection().Execute(bmp);
+            Assert.Equal(aCorner.Select(c => c.ToArgb()), new[] { turned.GetPixel(23, 15), turned.GetPixel(0, 15), turned.GetPixel(23, 0), turned.GetPixel(11, 7) }.Select(c => c.ToArgb()));
+        }
     }
 }
