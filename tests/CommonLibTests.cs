@@ -17,6 +17,7 @@ using CommonLib.ExtendedBaseTypes.Generics;
 using CommonLib.IO;
 using CommonLib.Iterators;
 using CommonLib.Logging;
+using CommonLib.Logging.Outputs;
 using CommonLib.Maths;
 using CommonLib.Maths.Formulas;
 using CommonLib.Networking;
@@ -114,7 +115,10 @@ namespace Tests
             listener.Start();
             CFileStreamOutput fileOutput = new CFileStreamOutput(sFile);
             XMLOutput xmlOutput = new XMLOutput(sXml);
+            Form form = new Form();
             TextBox textBox = new TextBox();
+            form.Controls.Add(textBox);
+            form.Show();
             CTCPOutput tcpOutput = new CTCPOutput();
             tcpOutput.Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             StringWriter console = new StringWriter();
@@ -156,10 +160,12 @@ namespace Tests
             Process smtp = StartServer(25, "-m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox " + sMailDir);
             try
             {
-                CommonLib.Logging.Outputs.CSMTPOutput smtpOutput = new CommonLib.Logging.Outputs.CSMTPOutput("log@example.org", "app@example.org", "smtp log", "");
+                CSMTPOutput smtpOutput = new CSMTPOutput("log@example.org", "app@example.org", "smtp log", "");
                 smtpOutput.SMTP = "127.0.0.1";
-                Assert.True(smtpOutput.Write("mailed by smtp"));
-                new CommonLib.Logging.Outputs.CDOSYSMailOutput("app@example.org", "log@example.org", "cdosys log", "mailed by cdosys", "127.0.0.1").Write("");
+                CDebugLog.Outputs.Add(smtpOutput);
+                try { CDebugLog.WriteLine("mailed by smtp"); }
+                finally { CDebugLog.Outputs.Remove(smtpOutput); }
+                new CDOSYSMailOutput("app@example.org", "log@example.org", "cdosys log", "mailed by cdosys", "127.0.0.1").Write("");
                 Wait(() => Directory.GetFiles(Path.Combine(sMailDir, "new")).Length == 2);
                 string sMails = string.Concat(Directory.GetFiles(Path.Combine(sMailDir, "new")).Select(File.ReadAllText));
                 Assert.Contains("mailed by smtp", sMails);
@@ -171,7 +177,7 @@ namespace Tests
             string sAttachment = Path.Combine(sOutbox, "report.txt");
             File.WriteAllText(sAttachment, "data");
             Environment.SetEnvironmentVariable("MAPI32_OUTBOX", sOutbox);
-            CommonLib.Logging.Outputs.CMAPIEmailOutput mapi = new CommonLib.Logging.Outputs.CMAPIEmailOutput("mapi log", "", new CommonLib.Logging.Outputs.CRecipient("Admin", "admin@example.org", true));
+            CMAPIEmailOutput mapi = new CMAPIEmailOutput("mapi log", "", new CRecipient("Admin", "admin@example.org", true));
             mapi.AddAttachment(sAttachment);
             Assert.True(mapi.Write("mailed by mapi"));
             string sMessage = File.ReadAllText(Directory.GetFiles(sOutbox, "*.eml").Single());
@@ -182,7 +188,7 @@ namespace Tests
             StringWriter failures = new StringWriter();
             TextWriterTraceListener traceListener = new TextWriterTraceListener(failures);
             Trace.Listeners.Add(traceListener);
-            try { new CommonLib.Logging.Outputs.CAssertOutput().Write("asserted"); }
+            try { new CAssertOutput().Write("asserted"); }
             finally { Trace.Listeners.Remove(traceListener); }
             Assert.Contains("asserted", failures.ToString());
         }
@@ -352,7 +358,10 @@ namespace Tests
             CEventLogWrapper wrapper = new CEventLogWrapper();
             Assert.Equal("first entry", wrapper.GetLastEntry(wrapper.GetLog(CEventLogWrapper.EVENTLOGTYPE.APPLICATION)));
 
+            Form form = new Form();
             TextBox textBox = new TextBox();
+            form.Controls.Add(textBox);
+            form.Show();
             CControlOutput output = new CControlOutput(textBox);
             CDebugLog.Outputs.Add(output);
             try

@@ -10,6 +10,7 @@ using System.Diagnostics;
 
 
 using CommonLib.Logging.ConverterItems;
+using CommonLib.Logging.Outputs;
 
 using System.Text;
 using System.Reflection;
