@@ -12,15 +12,9 @@ using ImageRecognition2.Forms;
 using ImageRecognition2.MouseImageTools;
 using LowLevelGraphics;
 using LowLevelGraphics.Analysis;
-using LowLevelGraphics.CornerDetectors;
 using LowLevelGraphics.Extractors;
 using LowLevelGraphics.Filter;
-using LowLevelGraphics.Filter.Abstract;
-using LowLevelGraphics.Filter.Convolutions;
-using LowLevelGraphics.FilterStructures;
 using LowLevelGraphics.Histograms;
-using LowLevelGraphics.Tracker;
-using LowLevelGraphics.Utilities;
 using Point = System.Drawing.Point;
 
 namespace ImageRecognition2
@@ -96,7 +90,7 @@ namespace ImageRecognition2
         private void cbTest4_Click(object sender, EventArgs e)
         {
             var pic = (Bitmap)MainFormSingleton.ActivePictureBox.BackgroundImage;
-            var con = new ConnectedComponents(pic);
+            var con = new LowLevelGraphics.Filter.ConnectedComponents(pic);
             con.ObjectIsolation((UnsafeBitmap)pic);
         }
 
@@ -301,7 +295,11 @@ namespace ImageRecognition2
         {
             formTypeCommand = new FormTypeCommand();
 
-            formTypeCommand.Show(this);
+            if (formTypeCommand.ShowDialog(this) != DialogResult.OK) return;
+            var type = System.Linq.Enumerable.FirstOrDefault(Definitions.FilterList(), t => t.Name == formTypeCommand.InputText.Trim());
+            if (type == null || type.GetConstructor(Type.EmptyTypes) == null) return;
+            ((IFilter)Activator.CreateInstance(type)).Execute((UnsafeBitmap)MainFormSingleton.ActivePictureBox.BackgroundImage).Dispose();
+            MainFormSingleton.ActivePictureBox.Invalidate();
 
         }
 
@@ -312,7 +310,7 @@ namespace ImageRecognition2
             // The left half is taken as one view and the right half as the other; with an odd
             // width the middle column goes to the right half.
             var b1 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(0, 0, size.Width / 2, size.Height));
-            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width, size.Height));
+            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width - size.Width / 2, size.Height));
             var ana = new Anaglyph { Mode = AnaglyphMode.GrayScaleCompare };
 
             var res = ana.Process(b1, b2);
@@ -362,7 +360,7 @@ namespace ImageRecognition2
             var i = MainFormSingleton.ActivePictureBox.BackgroundImage;
             var size = i.Size;
             var b1 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(0, 0, size.Width / 2, size.Height));
-            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width, size.Height));
+            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width - size.Width / 2, size.Height));
             var displaymap = new DisparityMap { MODE = DISPARITY_MAP.CORRELATION };
             var res = displaymap.Process(b1, b2);
             res.UnlockImage();
@@ -375,7 +373,7 @@ namespace ImageRecognition2
             var i = MainFormSingleton.ActivePictureBox.BackgroundImage;
             var size = i.Size;
             var b1 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(0, 0, size.Width / 2, size.Height));
-            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width, size.Height));
+            var b2 = (UnsafeBitmap)i.GetPicturePart(new Rectangle(size.Width / 2, 0, size.Width - size.Width / 2, size.Height));
             // The left view goes into the current child; after a new child is created and becomes
             // active, the right view is placed there, so the two halves end up in separate
             // windows.
@@ -528,7 +526,26 @@ namespace ImageRecognition2
 
         private void singleLayerMultiThresholdToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            var form = new FormSingleLayerMultipleThreshold((Bitmap)MainFormSingleton.ActivePictureBox.BackgroundImage);
+            form.ShowDialog(this);
+        }
 
+        private void colorFilterToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var form = new FormColorFilter { imgOriginal = MainFormSingleton.ActivePictureBox.BackgroundImage };
+            form.ShowDialog(this);
+        }
+
+        private void variationsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var form = new FormVariations { imgOriginal = MainFormSingleton.ActivePictureBox.BackgroundImage };
+            form.ShowDialog(this);
+        }
+
+        private void adjustBrightnessToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var form = new FormAdjustBrightness(MainFormSingleton.ActivePictureBox.BackgroundImage);
+            form.ShowDialog(this);
         }
 
         private void sISThresholdToolStripMenuItem_Click(object sender, EventArgs e)
