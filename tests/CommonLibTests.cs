@@ -138,13 +138,15 @@ namespace Tests
             }
             fileOutput.Close();
             xmlOutput.Close();
+            byte[] aSent = new byte[4096];
             string sSent;
             using (TcpClient client = listener.AcceptTcpClient())
-                sSent = new StreamReader(client.GetStream()).ReadToEnd();
+                sSent = Encoding.ASCII.GetString(aSent, 0, client.GetStream().Read(aSent, 0, aSent.Length));
             listener.Stop();
             foreach (string sText in new[] { console.ToString(), File.ReadAllText(sFile), textBox.Text, sSent, File.ReadAllText(sXml) })
                 Assert.Contains("hello log", sText);
             Assert.Contains("41", File.ReadAllText(sFile));
+            form.Dispose();
 
             CTraceWriterOutput trace = new CTraceWriterOutput();
             trace.Open();
@@ -372,6 +374,7 @@ namespace Tests
             }
             finally { CDebugLog.Outputs.Remove(output); }
             Assert.Contains("second entry", textBox.Text);
+            form.Dispose();
         }
 
         [Fact]
