@@ -122,6 +122,15 @@ namespace LowLevelGraphics.Filter
             int y = 0;
             int nPreviousRow = 0;
             int m = 0;
+            if (M_DEINTERLACE == DEINTERLACE.EVENODD)
+            {
+                // The even field keeps the even rows (each odd row repeats the row above), the odd
+                // field the odd rows (each even row repeats the row below).
+                for (y = 0; y < nHeight; y++)
+                    for (x = 0; x < nWidth; x++)
+                        if (y % 2 == 1) UnsafeInputImage.SetPixel(x, y, UnsafeInputImage.GetPixel(x, y - 1));
+                        else if (y + 1 < nHeight) evenRows.SetPixel(x, y, evenRows.GetPixel(x, y + 1));
+            }
             for (y = i; y < nHeight - i; y++)
             {
                 // m alternates 0 and 1 per row, selecting whether a row collects pixels or writes
