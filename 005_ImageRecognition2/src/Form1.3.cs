@@ -538,7 +538,7 @@ namespace ImageRecognition2
 
         private void variationsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var form = new FormVariations { imgOriginal = MainFormSingleton.ActivePictureBox.BackgroundImage };
+            var form = new FormVariations();
             form.ShowDialog(this);
         }
 

@@ -125,7 +125,7 @@ namespace LowLevelGraphics
 		// names the desktop program (005) uses
 		LUMINANCE = Luminance,
 		RED_GREEN_BLUE_MEAN = SumRGB,
-		PROCESS_PARALLELY,
+		PROCESS_PARALLELY = PerChannelHue + 1,
 		PROCESSING_PREVIEWS,
 		UNSAFE_RGB,
 		hueKreuz,
