@@ -1,0 +1,455 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ImageRecognition2;
+using ImageRecognition2.CustomControls;
+using ImageRecognition2.Forms;
+using LowLevelGraphics.VideoFormats;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The desktop program's dialogs (analysis, 3D, video, image acquiring, script, masks), each
+    /// opened through the Form1 item that opens it (needs DISPLAY).
+    /// </summary>
+    public class ImageRecognition2DialogTests : IClassFixture<PictureSearchSite>
+    {
+        static readonly string Dir = Path.Combine(Path.GetTempPath(), "dlg005tests");
+
+        #region Helpers
+        /// <summary>Runs the body on an STA thread with a started, shown main form.</summary>
+        static void Gui(Action<Form1> _body)
+        {
+            Exception error = null;
+            Thread thread = new Thread(() =>
+            {
+                Form1 form = null;
+                try
+                {
+                    form = new Form1();
+                    form.Show();
+                    Application.DoEvents();
+                    _body(form);
+                }
+                catch (Exception ex) { error = ex; }
+                finally
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
+                    if (form != null) form.Dispose();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null) throw new Exception(error.ToString());
+        }
+
+        static void Click(Form1 _form, string _sItem)
+        {
+            ((ToolStripItem)typeof(Form1).GetField(_sItem, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_form)).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>When the next modal dialog opens, runs the action on it.</summary>
+        static void OnDialog(Action<Form> _action)
+        {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible && (f.Modal || f.GetType().Name == "DialogForm"));
+                if (dialog == null) return;
+                timer.Stop();
+                dialog.BeginInvoke(new MethodInvoker(() => _action(dialog)));
+            };
+            timer.Start();
+        }
+
+        static Control Find(Control _parent, Func<Control, bool> _match)
+        {
+            foreach (Control c in _parent.Controls)
+            {
+                if (_match(c)) return c;
+                Control inner = Find(c, _match);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        /// <summary>Answers the next open file dialog with the file name.</summary>
+        static void AnswerFileDialog(string _sFile)
+        {
+            OnDialog(d =>
+            {
+                Find(d, c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = _sFile;
+                ((Button)Find(d, c => c is Button && c.Text == "Open")).PerformClick();
+            });
+        }
+
+        static T Get<T>(Control _form, string _sName) where T : Control
+        {
+            return (T)_form.Controls.Find(_sName, true)[0];
+        }
+
+        static void Press(Control _form, string _sButton)
+        {
+            Get<Button>(_form, _sButton).PerformClick();
+            Application.DoEvents();
+        }
+
+        static T Newest<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        static Bitmap Active
+        {
+            get { return (Bitmap)MainFormSingleton.ActivePictureBox.BackgroundImage; }
+        }
+
+        static void Show(Bitmap _bitmap)
+        {
+            MainFormSingleton.ActivePictureBox.BackgroundImage = _bitmap;
+        }
+
+        static void Wait(Func<bool> _cond)
+        {
+            for (int i = 0; i < 200 && !_cond(); i++) { Application.DoEvents(); Thread.Sleep(30); }
+        }
+
+        static Bitmap Filled(int _nWidth, int _nHeight, Color _color)
+        {
+            Bitmap bitmap = new Bitmap(_nWidth, _nHeight, PixelFormat.Format32bppArgb);
+            using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(_color);
+            return bitmap;
+        }
+
+        /// <summary>Left half red, right half blue (each half 10 wide).</summary>
+        static Bitmap SideBySide()
+        {
+            Bitmap bitmap = Filled(20, 8, Color.Red);
+            using (Graphics g = Graphics.FromImage(bitmap)) g.FillRectangle(Brushes.Blue, 10, 0, 10, 8);
+            return bitmap;
+        }
+
+        /// <summary>Even rows red, odd rows blue.</summary>
+        static Bitmap Interlaced()
+        {
+            Bitmap bitmap = Filled(6, 6, Color.Red);
+            for (int y = 1; y < 6; y += 2) for (int x = 0; x < 6; x++) bitmap.SetPixel(x, y, Color.Blue);
+            return bitmap;
+        }
+
+        static string Save(Bitmap _bitmap, string _sName)
+        {
+            Directory.CreateDirectory(Dir);
+            string sFile = Path.Combine(Dir, _sName);
+            _bitmap.Save(sFile, ImageFormat.Png);
+            return sFile;
+        }
+
+        static void Chunk(BinaryWriter _writer, string _sId, byte[] _aData)
+        {
+            _writer.Write(Encoding.ASCII.GetBytes(_sId));
+            _writer.Write(_aData.Length);
+            _writer.Write(_aData);
+        }
+
+        static byte[] List(string _sType, params byte[][] _aParts)
+        {
+            MemoryStream stream = new MemoryStream();
+            stream.Write(Encoding.ASCII.GetBytes(_sType), 0, 4);
+            foreach (byte[] part in _aParts) stream.Write(part, 0, part.Length);
+            return stream.ToArray();
+        }
+
+        static byte[] Bytes(Action<BinaryWriter> _write)
+        {
+            MemoryStream stream = new MemoryStream();
+            _write(new BinaryWriter(stream));
+            return stream.ToArray();
+        }
+
+        /// <summary>
+        /// An uncompressed 24-bit AVI of 3 frames 8x4: frame i is gray 100*i, with its pixel (i, 0)
+        /// white.
+        /// </summary>
+        static string Avi()
+        {
+            const int W = 8, H = 4, N = 3;
+            byte[] avih = Bytes(w => { foreach (int n in new[] { 40000, 0, 0, 0x10, N, 0, 1, 0, W, H, 0, 0, 0, 0 }) w.Write(n); });
+            byte[] strh = Bytes(w => { w.Write(Encoding.ASCII.GetBytes("vidsDIB ")); foreach (int n in new[] { 0, 0, 0, 1, 25, 0, N, W * H * 3, -1, 0 }) w.Write(n); w.Write(new short[4].SelectMany(BitConverter.GetBytes).ToArray()); });
+            byte[] strf = Bytes(w => { w.Write(40); w.Write(W); w.Write(H); w.Write((short)1); w.Write((short)24); foreach (int n in new[] { 0, W * H * 3, 0, 0, 0, 0 }) w.Write(n); });
+            byte[] movi = Bytes(w =>
+            {
+                w.Write(Encoding.ASCII.GetBytes("movi"));
+                for (int i = 0; i < N; i++)
+                {
+                    byte[] frame = Enumerable.Repeat((byte)(100 * i), W * H * 3).ToArray();
+                    int nTopRow = (H - 1) * W * 3; // rows are stored bottom-up
+                    frame[nTopRow + i * 3] = frame[nTopRow + i * 3 + 1] = frame[nTopRow + i * 3 + 2] = 255;
+                    Chunk(w, "00db", frame);
+                }
+            });
+            byte[] hdrl = List("hdrl", Bytes(w => Chunk(w, "avih", avih)), Bytes(w => Chunk(w, "LIST", List("strl", Bytes(x => Chunk(x, "strh", strh)), Bytes(x => Chunk(x, "strf", strf))))));
+            Directory.CreateDirectory(Dir);
+            string sFile = Path.Combine(Dir, "video.avi");
+            using (BinaryWriter writer = new BinaryWriter(File.Create(sFile)))
+            {
+                Chunk(writer, "RIFF", List("AVI ", Bytes(w => Chunk(w, "LIST", hdrl)), Bytes(w => Chunk(w, "LIST", movi))));
+            }
+            return sFile;
+        }
+        #endregion
+
+        #region Analysis
+        [Fact]
+        public void BrightnessProfile_ShowsTheColumnMeansAndHandsTheGraphBack()
+        {
+            Gui(form =>
+            {
+                // columns: black, white, and half black / half white: luminance means 0, 255, 128 (127.5 rounded)
+                Bitmap bitmap = Filled(3, 2, Color.Black);
+                bitmap.SetPixel(1, 0, Color.White); bitmap.SetPixel(1, 1, Color.White); bitmap.SetPixel(2, 0, Color.White);
+                Show(bitmap);
+                Click(form, "brightnessGradientLeftRightToolStripMenuItem");
+                FormProfile profile = Newest<FormProfile>();
+                Bitmap graph = (Bitmap)profile.Bitmap;
+                Assert.Equal(new Size(3, 256), graph.Size);
+                Assert.Equal(Color.Black.ToArgb(), graph.GetPixel(0, 255).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), graph.GetPixel(1, 1).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), graph.GetPixel(2, 256 - 128).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), graph.GetPixel(2, 255 - 128).ToArgb());
+                Press(profile, "cbGetPicture");
+                Assert.Same(graph, MainFormSingleton.ActivePictureBox.BackgroundImage);
+            });
+        }
+
+        [Fact]
+        public void LuminanceProfile_TakesTheMiddleRow()
+        {
+            Gui(form =>
+            {
+                Bitmap bitmap = Filled(2, 3, Color.White);
+                bitmap.SetPixel(0, 1, Color.Black);
+                Show(bitmap);
+                Bitmap graph = null;
+                OnDialog(d => { graph = (Bitmap)((FormProfile)d).Bitmap; d.Close(); });
+                Click(form, "luminanceProfileToolStripMenuItem");
+                Assert.Equal(Color.Black.ToArgb(), graph.GetPixel(0, 255).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), graph.GetPixel(1, 1).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void PixelScanner_ShowsThePixelValues()
+        {
+            Gui(form =>
+            {
+                Bitmap bitmap = Filled(4, 4, Color.White);
+                bitmap.SetPixel(2, 3, Color.FromArgb(10, 20, 30));
+                Show(bitmap);
+                string sText = null;
+                OnDialog(d => { ((FormPixelScanner)d).ShowPixel(2, 3); sText = Get<Label>(d, "lbPixel").Text; d.Close(); });
+                Click(form, "pixelscannerToolStripMenuItem");
+                Assert.Equal("X: 2 Y: 3  A: 255 R: 10 G: 20 B: 30", sText);
+            });
+        }
+
+        [Fact]
+        public void ColorSamples_AClickIntoTheZoomedPictureSamplesThatPixel()
+        {
+            Gui(form =>
+            {
+                // a 2x1 picture zoomed into the box: left pixel red, right pixel blue
+                Bitmap bitmap = Filled(2, 1, Color.Red);
+                bitmap.SetPixel(1, 0, Color.Blue);
+                Show(bitmap);
+                Click(form, "colorSamplesToolStripMenuItem");
+                FormColorSample samples = Newest<FormColorSample>();
+                Control box = MainFormSingleton.ActivePictureBox;
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, box.ClientSize.Width * 3 / 4, box.ClientSize.Height / 2, 0);
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { click });
+                ListView list = Get<ListView>(samples, "listView1");
+                Assert.Equal("1, 0", list.Items[0].Text);
+                Assert.Equal("A: 255 R: 0 G: 0 B: 255", list.Items[0].SubItems[1].Text);
+            });
+        }
+
+        [Fact]
+        public void Analyse_DrawsALineBetweenTheFirstAndLastBorderOfARow()
+        {
+            Gui(form =>
+            {
+                Bitmap bitmap = Filled(10, 5, Color.White);
+                using (Graphics g = Graphics.FromImage(bitmap)) g.FillRectangle(Brushes.Black, 3, 1, 4, 3);
+                Show(bitmap);
+                Click(form, "analyseToolStripMenuItem");
+                // row 2 borders at x = 3 (white->black) and x = 7 (black->white)
+                Assert.Equal(Color.Red.ToArgb(), Active.GetPixel(5, 2).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), Active.GetPixel(8, 2).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void SimpleBlobExtractor_ColoursTheBlobs()
+        {
+            Gui(form =>
+            {
+                Bitmap bitmap = Filled(10, 6, Color.White);
+                using (Graphics g = Graphics.FromImage(bitmap)) g.FillRectangle(Brushes.Black, 2, 2, 3, 2);
+                Show(bitmap);
+                Click(form, "simpleBlobExtractorToolStripMenuItem");
+                Assert.NotEqual(Color.Black.ToArgb(), Active.GetPixel(3, 3).ToArgb());
+                Assert.NotEqual(Active.GetPixel(0, 0).ToArgb(), Active.GetPixel(3, 3).ToArgb());
+            });
+        }
+        #endregion
+
+        #region 3D
+        [Fact]
+        public void Load3dPic_BuildsTheAnaglyphOfTwoPictures()
+        {
+            Gui(form =>
+            {
+                string sLeft = Save(Filled(4, 3, Color.Red), "left.png"), sRight = Save(Filled(4, 3, Color.Blue), "right.png");
+                OnDialog(d =>
+                {
+                    AnswerFileDialog(sLeft);
+                    Press(d, "cbLoadPictureLeft");
+                    AnswerFileDialog(sRight);
+                    Press(d, "cbLoadPictureRight");
+                    Press(d, "button1");
+                    Press(d, "cbOK");
+                });
+                Click(form, "open3dPicToolStripMenuItem");
+                // true colour: red from the left picture's gray (76), blue from the right picture's (29)
+                Assert.Equal(new Size(4, 3), Active.Size);
+                Assert.Equal(76, Active.GetPixel(1, 1).R);
+                Assert.Equal(29, Active.GetPixel(1, 1).B);
+            });
+        }
+
+        [Fact]
+        public void ExtractAnaglyph_CombinesTheTwoHalvesOfASideBySidePicture()
+        {
+            Gui(form =>
+            {
+                Show(SideBySide());
+                Click(form, "extractAnaglyphToolStripMenuItem");
+                // gray compare: red from the left half's gray (red: 76), green and blue from the right half's (blue: 29)
+                Assert.Equal(new Size(10, 8), Active.Size);
+                Assert.Equal(Color.FromArgb(76, 29, 29).ToArgb(), Active.GetPixel(9, 7).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void ExtractDisparityMap_ComparesTheTwoHalves()
+        {
+            Gui(form =>
+            {
+                Show(SideBySide());
+                Click(form, "extractDisparityMapToolStripMenuItem");
+                Assert.Equal(new Size(10, 8), Active.Size);
+            });
+        }
+
+        [Fact]
+        public void ExtractLeftRightJps_PutsEachHalfIntoAWindow()
+        {
+            Gui(form =>
+            {
+                Show(SideBySide());
+                Bitmap left = Active;
+                Click(form, "extractLeftRightJPSToolStripMenuItem");
+                Bitmap right = Active;
+                Assert.Equal(new Size(10, 8), right.Size);
+                Assert.Equal(Color.Blue.ToArgb(), right.GetPixel(9, 7).ToArgb());
+                Bitmap first = (Bitmap)form.MdiChildren.OfType<FormChild>().First().pictureBox1.BackgroundImage;
+                Assert.Equal(Color.Red.ToArgb(), first.GetPixel(9, 7).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void DeAnaglyph_ShowsTheTwoViewsInTwoWindows()
+        {
+            Gui(form =>
+            {
+                Show(Filled(4, 4, Color.FromArgb(200, 50, 60)));
+                Click(form, "deanaglyphToolStripMenuItem");
+                Assert.Equal(2, form.MdiChildren.OfType<FormChild>().Count());
+                Assert.Equal(new Size(4, 4), Active.Size);
+            });
+        }
+
+        [Fact]
+        public void ExtractLeftRightInterlaced_SplitsTheEvenAndOddRows()
+        {
+            Gui(form =>
+            {
+                Show(Interlaced());
+                Click(form, "extractLeftRightInterlacedToolStripMenuItem");
+                Bitmap odd = Active;
+                Bitmap even = (Bitmap)form.MdiChildren.OfType<FormChild>().First().pictureBox1.BackgroundImage;
+                Assert.Equal(Color.Red.ToArgb(), even.GetPixel(2, 3).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), odd.GetPixel(2, 2).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void InterlacedToAnaglyph_TakesTheEvenRowsForTheLeftEye()
+        {
+            Gui(form =>
+            {
+                Show(Interlaced());
+                Click(form, "interlacedToAnaglyphToolStripMenuItem");
+                // gray compare: red = gray of red (76), green and blue = gray of blue (29), in every row
+                Assert.Equal(Color.FromArgb(76, 29, 29).ToArgb(), Active.GetPixel(1, 3).ToArgb());
+            });
+        }
+        #endregion
+
+        #region Video
+        [Fact]
+        public void Avi_ReadsTheFramesInOrder()
+        {
+            AVI avi = new AVI();
+            Assert.True(avi.Open(Avi()));
+            for (int i = 0; i < 3; i++)
+            {
+                Bitmap frame = (Bitmap)avi.GetNextFrame();
+                Assert.Equal(new Size(8, 4), frame.Size);
+                Assert.Equal(Color.White.ToArgb(), frame.GetPixel(i, 0).ToArgb());
+                Assert.Equal(Color.FromArgb(100 * i, 100 * i, 100 * i).ToArgb(), frame.GetPixel(7, 3).ToArgb());
+            }
+            Assert.Equal(3, avi.Position);
+            avi.Close();
+        }
+
+        [Fact]
+        public void OpenVideo_FrameAccessStepsThroughTheFrames()
+        {
+            Gui(form =>
+            {
+                string sFile = Avi();
+                AnswerFileDialog(sFile);
+                Click(form, "openVideoToolStripMenuItem");
+                FormFrameAccess frames = Newest<FormFrameAccess>();
+                Press(frames, "cbNextFrame");
+                Press(frames, "cbNextFrame");
+                Assert.Equal(2, (int)Get<NumericUpDown>(frames, "nudFrame").Value);
+                Assert.Equal(Color.White.ToArgb(), Active.GetPixel(1, 0).ToArgb());
+                MainFormSingleton.AVI.Close();
+            });
+        }
+        #endregion
+    }
+}
