@@ -23,12 +23,14 @@ namespace Tests
     public class ImageRecognition2DialogTests : IClassFixture<PictureSearchSite>
     {
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "dlg005tests");
+        static Exception s_DialogError = null;
 
         #region Helpers
         /// <summary>Runs the body on an STA thread with a started, shown main form.</summary>
         static void Gui(Action<Form1> _body)
         {
             Exception error = null;
+            s_DialogError = null;
             Thread thread = new Thread(() =>
             {
                 Form1 form = null;
@@ -49,6 +51,7 @@ namespace Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
+            if (s_DialogError != null) throw new Exception(s_DialogError.ToString());
             if (error != null) throw new Exception(error.ToString());
         }
 
@@ -68,7 +71,11 @@ namespace Tests
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible && (f.Modal || f.GetType().Name == "DialogForm"));
                 if (dialog == null) return;
                 timer.Stop();
-                dialog.BeginInvoke(new MethodInvoker(() => _action(dialog)));
+                dialog.BeginInvoke(new MethodInvoker(() =>
+                {
+                    try { _action(dialog); }
+                    catch (Exception ex) { s_DialogError = ex; dialog.Close(); }
+                }));
             };
             timer.Start();
         }
@@ -413,6 +420,305 @@ namespace Tests
                 Click(form, "interlacedToAnaglyphToolStripMenuItem");
                 // gray compare: red = gray of red (76), green and blue = gray of blue (29), in every row
                 Assert.Equal(Color.FromArgb(76, 29, 29).ToArgb(), Active.GetPixel(1, 3).ToArgb());
+            });
+        }
+        #endregion
+
+        #region Image acquiring
+        [Fact]
+        public void LocalPath_TakesTheChosenPictureOfTheFolder()
+        {
+            Save(Filled(5, 4, Color.Red), "a.png");
+            Save(Filled(6, 3, Color.Lime), "b.png");
+            Gui(form =>
+            {
+                OnDialog(d =>
+                {
+                    ((ImageAcquiring.FormDirectoryAcquiring)d).ShowDirectory(Dir);
+                    ListView list = Get<ListView>(d, "listView1");
+                    Assert.Equal(new[] { "a.png", "b.png" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).Where(t => t == "a.png" || t == "b.png"));
+                    list.Items.Cast<ListViewItem>().First(i => i.Text == "b.png").Selected = true;
+                    Press(d, "cbOK");
+                });
+                Click(form, "localPathToolStripMenuItem");
+                Assert.Equal(Color.Lime.ToArgb(), Active.GetPixel(5, 2).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void Screenshot_TakesTheScreen()
+        {
+            Gui(form =>
+            {
+                OnDialog(d => { Press(d, "cbCapture"); Press(d, "cbOK"); });
+                Click(form, "screenshotToolStripMenuItem");
+                Assert.Equal(Screen.PrimaryScreen.Bounds.Size, Active.Size);
+            });
+        }
+
+        [Fact]
+        public void Webcam_TakesAFrameOfTheCamera()
+        {
+            Gui(form =>
+            {
+                OnDialog(d =>
+                {
+                    Wait(() => Get<PictureBox>(d, "pictureBox1").Image != null);
+                    Press(d, "cbTakePicture");
+                    Press(d, "cbOK");
+                });
+                Click(form, "webcamCapturingDeviceToolStripMenuItem");
+                // the stand-in camera's frame: eight colour bars
+                Assert.Equal(new Size(320, 240), Active.Size);
+                Assert.Equal(8, Enumerable.Range(0, 8).Select(i => Active.GetPixel(i * 40 + 20, 100).ToArgb()).Distinct().Count());
+            });
+        }
+
+        [Fact]
+        public void OnlineSearch_TakesTheChosenPicture()
+        {
+            Gui(form =>
+            {
+                OnDialog(d =>
+                {
+                    ComboBox platform = Get<ComboBox>(d, "cobPlatform");
+                    platform.SelectedItem = platform.Items.Cast<object>().First(o => o.ToString() == "Flickr");
+                    Get<ComboBox>(d, "tbSearch").Text = "tree";
+                    Press(d, "cbStart");
+                    Control panel = Get<Panel>(d, "panel1");
+                    Wait(() => panel.Controls.Count > 0 && panel.Controls[0].BackgroundImage != null);
+                    OnDialog(enlarged => enlarged.Close());
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel.Controls[0], new object[] { EventArgs.Empty });
+                    Press(d, "cbOK");
+                });
+                Click(form, "onlineToolStripMenuItem");
+                Color c = Active.GetPixel(20, 15);
+                Assert.True(c.G > 100 && c.R < 40 && c.B < 40, c.ToString());
+            });
+        }
+        #endregion
+
+        #region Script
+        /// <summary>Writes the filter list, shows a picture and opens the script window.</summary>
+        static Form OpenScript(Form1 _form, Bitmap _bitmap)
+        {
+            Click(_form, "updateFilterlistToolStripMenuItem");
+            Show(_bitmap);
+            Click(_form, "skriptToolStripMenuItem");
+            // 005's FormScript (Scripter holds a class of the same name)
+            return Application.OpenForms.Cast<Form>().Last(f => f.GetType().FullName == "ImageRecognition2.Forms.FormScript" && f.GetType().Assembly == typeof(Form1).Assembly);
+        }
+
+        [Fact]
+        public void Script_RunsTheTypedFilterOnTheActivePicture()
+        {
+            Gui(form =>
+            {
+                Form script = OpenScript(form, Filled(3, 3, Color.FromArgb(10, 20, 30)));
+                Assert.Contains("LowLevelGraphics.Filter.Invert", File.ReadAllLines(ImageRecognition2Definitions.FilterTypeStringListFile));
+                Get<ComboBox>(script, "comboBox1").Text = "Invert";
+                Press(script, "cbExecuteSelectedFilter");
+                Assert.Equal(Color.FromArgb(245, 235, 225).ToArgb(), Active.GetPixel(1, 1).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void Script_PropertyGridChangeRunsTheFilterAgain()
+        {
+            Gui(form =>
+            {
+                Form script = OpenScript(form, Filled(3, 3, Color.FromArgb(10, 20, 30)));
+                Get<ComboBox>(script, "comboBox1").Text = "Invert";
+                Press(script, "cbPropertyGrid");
+                PropertyGrid grid = Get<PropertyGrid>(script, "propertyGrid1");
+                typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new PropertyValueChangedEventArgs(null, null) });
+                Assert.Equal(Color.FromArgb(245, 235, 225).ToArgb(), Active.GetPixel(1, 1).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void Script_CompilesAndRunsTheScript()
+        {
+            Gui(form =>
+            {
+                Form script = OpenScript(form, Filled(3, 3, Color.FromArgb(10, 20, 30)));
+                Get<TextBox>(script, "textBox1").Text = "new Invert().Execute(_bitmap)";
+                Get<RadioButton>(script, "radCompile").Checked = true;
+                Press(script, "cbExecute");
+                Assert.Equal(Color.FromArgb(245, 235, 225).ToArgb(), Active.GetPixel(1, 1).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void Script_InterpretsTheScript()
+        {
+            Gui(form =>
+            {
+                Form script = OpenScript(form, Filled(3, 3, Color.FromArgb(10, 20, 30)));
+                Get<TextBox>(script, "textBox2").Text = "Invert";
+                Press(script, "cbExecute");
+                Assert.Equal(Color.FromArgb(245, 235, 225).ToArgb(), Active.GetPixel(1, 1).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void Script_RunsTheFilterOnTheTickedChannelsWhereTheMaskIsWhite()
+        {
+            Gui(form =>
+            {
+                Show(Filled(2, 1, Color.Black));
+                Active.SetPixel(0, 0, Color.White);
+                Click(form, "maskeToolStripMenuItem");
+                FormMask mask = Newest<FormMask>();
+                Press(mask, "cbNewWindow");
+                mask.Close();
+                form.MdiChildren.OfType<FormChild>().First().Activate();
+                Application.DoEvents();
+                Form script = OpenScript(form, Filled(2, 1, Color.FromArgb(10, 20, 30)));
+                Get<ComboBox>(script, "comboBox1").Text = "Invert";
+                Get<CheckBox>(script, "chkbR").Checked = true;
+                Get<CheckBox>(script, "chkbMask").Checked = true;
+                OnDialog(d =>
+                {
+                    ListBox list = Get<ListBox>(d, "listBox1");
+                    list.SelectedItem = list.Items.Cast<object>().First(o => o.ToString() == "Mask");
+                    Press(d, "cbOK");
+                });
+                Press(script, "cbExecuteSelectedFilter");
+                Assert.Equal(Color.FromArgb(245, 20, 30).ToArgb(), Active.GetPixel(0, 0).ToArgb());
+                Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), Active.GetPixel(1, 0).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void ScriptConsole_StartsTheConsoleBesideTheProgram()
+        {
+            Gui(form =>
+            {
+                Func<string[]> consoles = () => Directory.GetDirectories("/proc").Where(d =>
+                {
+                    try { return File.ReadAllText(Path.Combine(d, "cmdline")).Contains("ImageScriptConsole.exe"); }
+                    catch (Exception) { return false; }
+                }).ToArray();
+                string[] aBefore = consoles();
+                Click(form, "scriptConsoleToolStripMenuItem");
+                bool bStarted = false;
+                for (int i = 0; i < 250 && !bStarted; i++, Thread.Sleep(20)) bStarted = consoles().Except(aBefore).Any();
+                Assert.True(bStarted);
+            });
+        }
+        #endregion
+
+        #region Masks and filter settings
+        [Fact]
+        public void FilterPreferences_NewWindowSetsTheFlagTheActionsRead()
+        {
+            bool bOld = GuiHelper.m_bOpenNewChildOnAction;
+            Gui(form =>
+            {
+                GuiHelper.m_bOpenNewChildOnAction = false;
+                OnDialog(d => { Get<RadioButton>(d, "rbNewWindow").Checked = true; Press(d, "cbOK"); });
+                Click(form, "filterAnwendenAufToolStripMenuItem");
+                Assert.True(GuiHelper.m_bOpenNewChildOnAction);
+            });
+            GuiHelper.m_bOpenNewChildOnAction = bOld;
+        }
+
+        [Fact]
+        public void CustomConvolution_AppliesAKernelOfTheChosenSize()
+        {
+            Gui(form =>
+            {
+                Bitmap bitmap = Filled(7, 7, Color.Black);
+                bitmap.SetPixel(3, 3, Color.FromArgb(250, 250, 250));
+                Show(bitmap);
+                OnDialog(d =>
+                {
+                    Get<NumericUpDown>(d, "nudSize").Value = 5;
+                    DataGridView grid = Get<DataGridView>(d, "dataGridView1");
+                    foreach (DataGridViewRow row in grid.Rows) foreach (DataGridViewCell cell in row.Cells) cell.Value = 1;
+                    Press(d, "cbApply");
+                    d.Close();
+                });
+                Click(form, "convolutionToolStripMenuItem1");
+                // 250 / 25 over the 5x5 neighbourhood of the bright pixel, nothing beyond it
+                Assert.Equal(10, Active.GetPixel(1, 5).R);
+                Assert.Equal(0, Active.GetPixel(0, 3).R);
+            });
+        }
+
+        [Fact]
+        public void ExecuteFilter_RunsTheFilterOfTheTypedName()
+        {
+            Gui(form =>
+            {
+                Show(Filled(2, 2, Color.FromArgb(10, 20, 30)));
+                OnDialog(d => { Get<TextBox>(d, "textBox1").Text = "Invert"; Press(d, "cbOK"); });
+                Click(form, "executeFilterToolStripMenuItem");
+                Assert.Equal(Color.FromArgb(245, 235, 225).ToArgb(), Active.GetPixel(1, 1).ToArgb());
+            });
+        }
+
+        [Fact]
+        public void ColorFilter_RangeButtonsAddDeleteAndClearRows()
+        {
+            Gui(form =>
+            {
+                Show(Filled(2, 2, Color.Red));
+                int[] aCount = new int[3];
+                OnDialog(d =>
+                {
+                    CustomControlListBox list = Get<CustomControlListBox>(d, "customControlListBox1");
+                    Press(d, "cbAddRange");
+                    aCount[0] = list.Items.Count;
+                    list.SelectedIndex = 0;
+                    Press(d, "cbDeleteRange");
+                    aCount[1] = list.Items.Count;
+                    Press(d, "cbClear");
+                    aCount[2] = list.Items.Count;
+                    d.Close();
+                });
+                Click(form, "colorFilterToolStripMenuItem");
+                Assert.Equal(new[] { 2, 1, 0 }, aCount);
+            });
+        }
+
+        [Fact]
+        public void SingleLayerMultiThreshold_PreviewKeepsThePixelsInTheRange()
+        {
+            Gui(form =>
+            {
+                Show(Filled(2, 2, Color.FromArgb(100, 100, 100)));
+                Color preview = Color.Empty;
+                OnDialog(d =>
+                {
+                    ListBoxControlItem row = (ListBoxControlItem)Get<CustomControlListBox>(d, "customControlListBox1").Items[0];
+                    NumericUpDown[] aRange = row.Controls.OfType<NumericUpDown>().ToArray();
+                    for (int i = 1; i < 6; i += 2) aRange[i].Value = 200;
+                    preview = ((Bitmap)((FormFilter)d).pictureBox1.BackgroundImage).GetPixel(0, 0);
+                    d.Close();
+                });
+                Click(form, "singleLayerMultiThresholdToolStripMenuItem");
+                // 100 lies in 0..200 of each channel: white
+                Assert.Equal(Color.White.ToArgb(), preview.ToArgb());
+            });
+        }
+
+        [Fact]
+        public void VariationsAndAdjustBrightness_OpenFromTheirItems()
+        {
+            Gui(form =>
+            {
+                Show(Filled(4, 4, Color.FromArgb(100, 100, 100)));
+                Image lighter = null;
+                OnDialog(d => { Wait(() => Get<PictureBox>(d, "pictureBoxLighter").BackgroundImage != null); lighter = Get<PictureBox>(d, "pictureBoxLighter").BackgroundImage; d.Close(); });
+                Click(form, "variationsToolStripMenuItem");
+                Assert.Equal(Color.FromArgb(110, 110, 110).ToArgb(), ((Bitmap)lighter).GetPixel(1, 1).ToArgb());
+                Type type = null;
+                OnDialog(d => { type = d.GetType(); d.Close(); });
+                Click(form, "adjustBrightnessToolStripMenuItem");
+                Assert.Equal(typeof(FormAdjustBrightness), type);
             });
         }
         #endregion

@@ -560,7 +560,7 @@ namespace ImageRecognition2
         {
             Debug.WriteLine(String.Format("{0}:{1}", halfSizeToolStripMenuItem.Name, "start script console (imagescriptconsole.exe)"));
             // The console executable is expected next to this application's executable.
-            string sPath = System.IO.Path.Combine(Application.StartupPath, @"ImageScriptConsole.exe");
+            string sPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"ImageScriptConsole.exe");
             Process.Start(sPath);
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 
@@ -10,11 +11,11 @@ namespace ImageRecognition2
     {
         /// <summary>
         /// The file that Filter > Update filterlist writes (one filter type name a line) and the
-        /// script window reads; it lies next to the executable.
+        /// script window reads; it lies next to the program's assemblies.
         /// </summary>
         public static string FilterTypeStringListFile
         {
-            get { return Path.Combine(Application.StartupPath, "FilterTypeStringList.txt"); }
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FilterTypeStringList.txt"); }
         }
     }
 }

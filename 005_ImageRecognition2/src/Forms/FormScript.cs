@@ -43,9 +43,10 @@ namespace ImageRecognition2.Forms
             InitializeCompiler();
             {
                 // Each line of this file is expected to be a fully qualified filter type name; the
-                // file is opened for every construction.
+                // file is read (and closed again) for every construction.
                 StreamReader sr = new StreamReader(ImageRecognition2Definitions.FilterTypeStringListFile);
                 string sInput = sr.ReadToEnd();
+                sr.Close();
                 string[] saStrings = System.Text.RegularExpressions.Regex.Split(sInput, Environment.NewLine);
                 m_StringList.AddRange(saStrings);
             }
@@ -68,7 +69,7 @@ namespace ImageRecognition2.Forms
 
         private void InitializeCompiler()
         {
-            string a_sLowLevelGraphicsDll = Path.Combine(Application.StartupPath, "LowLevelGraphics.dll");
+            string a_sLowLevelGraphicsDll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LowLevelGraphics.dll");
 
             m_ReflectiveEvaluator.AddUsing("System.Windows.Forms.dll");
             m_ReflectiveEvaluator.AddUsing("System.Drawing.dll");
@@ -167,7 +168,7 @@ namespace ImageRecognition2.Forms
                 stext += o.ToString() + Environment.NewLine;
             }
 
-            string sPath = Path.Combine(Application.StartupPath, "LowLevelGraphics.dll");
+            string sPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LowLevelGraphics.dll");
             Assembly a = Assembly.LoadFrom(sPath);
 
             r = new Scripter.Interpreter.RuntimeInterpreter(stext, a);
