@@ -60,7 +60,11 @@ namespace Tests
             {
                 foreach (PixelFormat format in new[] { PixelFormat.Format24bppRgb, PixelFormat.Format32bppArgb })
                 {
-                    Task<UnsafeBitmap> run = Task.Run(() => WithSecondPicture((BaseImageFilter)Activator.CreateInstance(type), format).Execute(new UnsafeBitmap(Picture(format))));
+                    // StereoFromStillAndDepthmap reads only the still and depth map its constructor is given
+                    Func<BaseImageFilter> create = () => type == typeof(StereoFromStillAndDepthmap)
+                        ? new StereoFromStillAndDepthmap(Picture(PixelFormat.Format24bppRgb), Picture(PixelFormat.Format24bppRgb), true)
+                        : (BaseImageFilter)Activator.CreateInstance(type);
+                    Task<UnsafeBitmap> run = Task.Run(() => WithSecondPicture(create(), format).Execute(new UnsafeBitmap(Picture(format))));
                     try
                     {
                         if (!run.Wait(TimeSpan.FromSeconds(20))) failures.Add(type.Name + " " + format + ": still running after 20 s");

@@ -40,12 +40,10 @@ namespace LowLevelGraphics.Filter
         #region IImageFilter Members
 
         /// <summary>
-        /// The sources are the still and depth map given to the constructor; without them _bitmap is
-        /// the still and a copy of it the depth map.
+        /// _bitmap is not read. The sources are the still and depth map given to the constructor.
         /// </summary>
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
-            if (m_BitmapStill == null) return Process(_bitmap, (UnsafeBitmap)_bitmap.Clone());
             if (m_bCreateAnaglyph)
             {
                 GenerateAnaglyph(m_BitmapStill, m_BitmapDepthMap);
