@@ -1,12 +1,13 @@
 using System.Drawing;
 using System.Windows.Forms;
+using ImageRecognition2.Forms;
 
 namespace LowLevelGraphics.Forms
 {
     /// <summary>
     /// 3x3 convolution kernel with factor and offset; starts as the identity kernel.
     /// </summary>
-    public class FormConvolution : Form
+    public class FormConvolution : FormInput
     {
         #region Fields
         /// <summary>
@@ -15,8 +16,6 @@ namespace LowLevelGraphics.Forms
         private NumericUpDown[] m_aNudKernel = new NumericUpDown[9];
         private NumericUpDown nudFactor;
         private NumericUpDown nudOffset;
-        private Button cbOK;
-        private Button cbCancel;
         #endregion
 
         #region Constructors
@@ -83,31 +82,8 @@ namespace LowLevelGraphics.Forms
             lbOffset.Text = "Offset";
             this.Controls.Add(lbOffset);
             this.nudOffset = CreateNumericUpDown(74, 128, -255, 0);
-            // cbOK, cbCancel
-            this.cbOK = new Button();
-            this.cbOK.DialogResult = DialogResult.OK;
-            this.cbOK.Location = new Point(34, 165);
-            this.cbOK.Name = "cbOK";
-            this.cbOK.Size = new Size(75, 23);
-            this.cbOK.Text = "OK";
-            this.cbCancel = new Button();
-            this.cbCancel.DialogResult = DialogResult.Cancel;
-            this.cbCancel.Location = new Point(115, 165);
-            this.cbCancel.Name = "cbCancel";
-            this.cbCancel.Size = new Size(75, 23);
-            this.cbCancel.Text = "Cancel";
-            this.Controls.Add(this.cbOK);
-            this.Controls.Add(this.cbCancel);
-            // FormConvolution
-            this.AcceptButton = this.cbOK;
-            this.CancelButton = this.cbCancel;
-            this.ClientSize = new Size(210, 200);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "FormConvolution";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Convolution 3x3";
+            m_nNextY = 157;
+            AddOKCancel("FormConvolution", "Convolution 3x3", 34, 210);
             this.ResumeLayout(false);
         }
         #endregion

@@ -6,13 +6,10 @@ namespace ImageRecognition2.Forms
     /// <summary>
     /// Parameters of the unsharp mask.
     /// </summary>
-    public class FormUnsharpMask : Form
+    public class FormUnsharpMask : FormInput
     {
         #region Fields
         private NumericUpDown nudAmount;
-        private Button cbOK;
-        private Button cbCancel;
-        private int m_nNextY = 12;
         #endregion
 
         #region Constructors
@@ -23,58 +20,11 @@ namespace ImageRecognition2.Forms
         #endregion
 
         #region Layout
-        /// <summary>
-        /// A labelled number input in the next row of the dialog.
-        /// </summary>
-        private NumericUpDown AddNumericUpDown(string _sText, decimal _dMin, decimal _dMax, decimal _dValue, int _nDecimalPlaces)
-        {
-            Label label = new Label();
-            label.Location = new Point(12, m_nNextY + 3);
-            label.Size = new Size(110, 20);
-            label.Text = _sText;
-            NumericUpDown numericUpDown = new NumericUpDown();
-            numericUpDown.Location = new Point(125, m_nNextY);
-            numericUpDown.Size = new Size(80, 20);
-            numericUpDown.DecimalPlaces = _nDecimalPlaces;
-            numericUpDown.Increment = _nDecimalPlaces > 0 ? 0.1m : 1m;
-            numericUpDown.Minimum = _dMin;
-            numericUpDown.Maximum = _dMax;
-            numericUpDown.Value = _dValue;
-            this.Controls.Add(label);
-            this.Controls.Add(numericUpDown);
-            m_nNextY += 28;
-            return numericUpDown;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
             this.nudAmount = AddNumericUpDown("Amount", 0, 255, 10, 0);
-            // cbOK, cbCancel
-            this.cbOK = new Button();
-            this.cbOK.DialogResult = DialogResult.OK;
-            this.cbOK.Location = new Point(50, m_nNextY + 8);
-            this.cbOK.Name = "cbOK";
-            this.cbOK.Size = new Size(75, 23);
-            this.cbOK.Text = "OK";
-            this.cbCancel = new Button();
-            this.cbCancel.DialogResult = DialogResult.Cancel;
-            this.cbCancel.Location = new Point(131, m_nNextY + 8);
-            this.cbCancel.Name = "cbCancel";
-            this.cbCancel.Size = new Size(75, 23);
-            this.cbCancel.Text = "Cancel";
-            this.Controls.Add(this.cbOK);
-            this.Controls.Add(this.cbCancel);
-            // FormUnsharpMask
-            this.AcceptButton = this.cbOK;
-            this.CancelButton = this.cbCancel;
-            this.ClientSize = new Size(220, m_nNextY + 42);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "FormUnsharpMask";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Unsharp mask";
+            AddOKCancel("FormUnsharpMask", "Unsharp mask", 50, 220);
             this.ResumeLayout(false);
         }
         #endregion
