@@ -250,8 +250,9 @@ namespace Tests
             Thread.Sleep(200);
             CSocketOutput socketOutput = new CSocketOutput();
             Assert.True(socketOutput.Write("via socket"));
-            Thread.Sleep(300);
-            Assert.StartsWith("via socket", Encoding.ASCII.GetString(receiver.Receive()));
+            string sText = "\0";
+            for (int i = 0; i < 50 && sText[0] == '\0'; i++) { Thread.Sleep(100); sText = Encoding.ASCII.GetString(receiver.Receive()); }
+            Assert.StartsWith("via socket", sText);
             receiver.TcpListener.Stop();
 
             string sReceived = null;
