@@ -11,6 +11,7 @@ using LowLevelGraphics;
 using LowLevelGraphics.Drawing.FloodFillModes;
 using LowLevelGraphics.Filter;
 using Xunit;
+using static Tests.DesktopProgram;
 using Form1 = ImageRecognition2.Form1;
 
 namespace Tests
@@ -31,38 +32,6 @@ namespace Tests
 
 
         #region Desktop program (needs DISPLAY)
-        /// <summary>Runs the body on an STA thread with a started, shown main form.</summary>
-        static void Gui(Action<Form1> _body)
-        {
-            Exception error = null;
-            Thread thread = new Thread(() =>
-            {
-                Form1 form = null;
-                try
-                {
-                    form = new Form1();
-                    form.Show();
-                    Application.DoEvents();
-                    _body(form);
-                }
-                catch (Exception ex) { error = ex; }
-                finally
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
-                    if (form != null) form.Dispose();
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null) throw new Exception(error.ToString());
-        }
-
-        static T Field<T>(object _object, string _sName)
-        {
-            return (T)_object.GetType().GetField(_sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_object);
-        }
-
         /// <summary>Clicks the item; with _dialog, the next dialog gets it and is closed with OK (or Cancel).</summary>
         static void Click(Form1 _form, string _sItem, Action<Form> _dialog = null, bool _bOK = true)
         {
@@ -82,17 +51,6 @@ namespace Tests
             }
             Field<ToolStripItem>(_form, _sItem).PerformClick();
             Application.DoEvents();
-        }
-
-        static Control Find(Control _parent, Func<Control, bool> _match)
-        {
-            foreach (Control c in _parent.Controls)
-            {
-                if (_match(c)) return c;
-                Control inner = Find(c, _match);
-                if (inner != null) return inner;
-            }
-            return null;
         }
 
         static NumericUpDown Number(Form _dialog, int _nIndex)

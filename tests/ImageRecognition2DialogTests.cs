@@ -13,6 +13,7 @@ using ImageRecognition2.CustomControls;
 using ImageRecognition2.Forms;
 using LowLevelGraphics.VideoFormats;
 using Xunit;
+using static Tests.DesktopProgram;
 
 namespace Tests
 {
@@ -23,84 +24,8 @@ namespace Tests
     public class ImageRecognition2DialogTests : IClassFixture<PictureSearchSite>
     {
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "dlg005tests");
-        static Exception s_DialogError = null;
 
         #region Helpers
-        /// <summary>Runs the body on an STA thread with a started, shown main form.</summary>
-        static void Gui(Action<Form1> _body)
-        {
-            Exception error = null;
-            s_DialogError = null;
-            Thread thread = new Thread(() =>
-            {
-                Form1 form = null;
-                try
-                {
-                    form = new Form1();
-                    form.Show();
-                    Application.DoEvents();
-                    _body(form);
-                }
-                catch (Exception ex) { error = ex; }
-                finally
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
-                    if (form != null) form.Dispose();
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (s_DialogError != null) throw new Exception(s_DialogError.ToString());
-            if (error != null) throw new Exception(error.ToString());
-        }
-
-        static void Click(Form1 _form, string _sItem)
-        {
-            ((ToolStripItem)typeof(Form1).GetField(_sItem, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_form)).PerformClick();
-            Application.DoEvents();
-        }
-
-        /// <summary>When the next modal dialog opens, runs the action on it.</summary>
-        static void OnDialog(Action<Form> _action)
-        {
-            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible && (f.Modal || f.GetType().Name == "DialogForm"));
-                if (dialog == null) return;
-                timer.Stop();
-                dialog.BeginInvoke(new MethodInvoker(() =>
-                {
-                    try { _action(dialog); }
-                    catch (Exception ex) { s_DialogError = ex; dialog.Close(); }
-                }));
-            };
-            timer.Start();
-        }
-
-        static Control Find(Control _parent, Func<Control, bool> _match)
-        {
-            foreach (Control c in _parent.Controls)
-            {
-                if (_match(c)) return c;
-                Control inner = Find(c, _match);
-                if (inner != null) return inner;
-            }
-            return null;
-        }
-
-        /// <summary>Answers the next open file dialog with the file name.</summary>
-        static void AnswerFileDialog(string _sFile)
-        {
-            OnDialog(d =>
-            {
-                Find(d, c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = _sFile;
-                ((Button)Find(d, c => c is Button && c.Text == "Open")).PerformClick();
-            });
-        }
-
         static T Get<T>(Control _form, string _sName) where T : Control
         {
             return (T)_form.Controls.Find(_sName, true)[0];
@@ -125,11 +50,6 @@ namespace Tests
         static void Show(Bitmap _bitmap)
         {
             MainFormSingleton.ActivePictureBox.BackgroundImage = _bitmap;
-        }
-
-        static void Wait(Func<bool> _cond)
-        {
-            for (int i = 0; i < 200 && !_cond(); i++) { Application.DoEvents(); Thread.Sleep(30); }
         }
 
         static Bitmap Filled(int _nWidth, int _nHeight, Color _color)

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using ImageRecognition2;
 using ImageRecognition2.Forms;
 using Xunit;
+using static Tests.DesktopProgram;
 
 namespace Tests
 {
@@ -24,86 +25,6 @@ namespace Tests
     public class ImageRecognition2Tests
     {
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "ir2tests");
-
-        /// <summary>Runs the body on an STA thread with a started, shown main form.</summary>
-        static void Gui(Action<Form1> _body)
-        {
-            Exception error = null;
-            Thread thread = new Thread(() =>
-            {
-                Form1 form = null;
-                try
-                {
-                    form = new Form1();
-                    form.Show();
-                    Application.DoEvents();
-                    _body(form);
-                }
-                catch (Exception ex) { error = ex; }
-                finally
-                {
-                    if (form != null) { form.Close(); form.Dispose(); }
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null) throw new Exception(error.ToString());
-        }
-
-        static T Field<T>(Form1 _form, string _sName)
-        {
-            return (T)typeof(Form1).GetField(_sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_form);
-        }
-
-        static void Click(Form1 _form, string _sItem)
-        {
-            object o = typeof(Form1).GetField(_sItem, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_form);
-            if (o is ToolStripItem) ((ToolStripItem)o).PerformClick(); else ((Button)o).PerformClick();
-            Application.DoEvents();
-        }
-
-        /// <summary>When the next dialog opens, runs the action on it (a timer ticks in its modal loop).</summary>
-        static void OnDialog(Action<Form> _action)
-        {
-            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible && (f.Modal || f.GetType().Name == "DialogForm"));
-                if (dialog == null) return;
-                timer.Stop();
-                dialog.BeginInvoke(new MethodInvoker(() => _action(dialog)));
-            };
-            timer.Start();
-        }
-
-        static Control Find(Control _parent, Func<Control, bool> _match)
-        {
-            foreach (Control c in _parent.Controls)
-            {
-                if (_match(c)) return c;
-                Control inner = Find(c, _match);
-                if (inner != null) return inner;
-            }
-            return null;
-        }
-
-        /// <summary>Answers the next open/save file dialog with the file name.</summary>
-        static void AnswerFileDialog(string _sFile)
-        {
-            OnDialog(d =>
-            {
-                Find(d, c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = _sFile;
-                ((Button)Find(d, c => c is Button && (c.Text == "Open" || c.Text == "Save"))).PerformClick();
-            });
-        }
-
-        static void Wait(Func<bool> _cond)
-        {
-            for (int i = 0; i < 200 && !_cond(); i++) { Application.DoEvents(); Thread.Sleep(50); }
-        }
 
         static string Picture(string _sName, int _nWidth, int _nHeight)
         {
