@@ -13,6 +13,7 @@
 #include <X11/extensions/Xfixes.h>
 #include <pthread.h>
 #include <string.h>
+#include <unistd.h>
 
 #define WM_DRAWCLIPBOARD 0x0308
 #define WM_CHANGECBCHAIN 0x030D
@@ -22,6 +23,8 @@ static Display *s_display = NULL;
 static Atom s_postAtom;
 static Window s_firstViewer = 0;
 static int s_watching = 0;
+/* set once the watching thread listens, so a clipboard set right after SetClipboardViewer is seen */
+static volatile int s_listening = 0;
 
 static void post(Display *display, long hwnd, long msg, long wParam, long lParam)
 {
@@ -47,10 +50,15 @@ static void *watch_clipboard(void *arg)
     Time lastSet = CurrentTime;
     (void)arg;
     if (display == NULL || !XFixesQueryExtension(display, &eventBase, &errorBase))
+    {
+        s_listening = 1;
         return NULL;
+    }
     XFixesSelectSelectionInput(display, DefaultRootWindow(display),
                                XInternAtom(display, "CLIPBOARD", False),
                                XFixesSetSelectionOwnerNotifyMask);
+    XSync(display, False);
+    s_listening = 1;
     for (;;)
     {
         XNextEvent(display, &ev);
@@ -97,6 +105,8 @@ void *SetClipboardViewer(void *hWnd)
     {
         pthread_detach(thread);
         s_watching = 1;
+        for (int i = 0; i < 400 && !s_listening; i++)
+            usleep(5000);
     }
     pthread_mutex_unlock(&s_lock);
     return (void *)previous;

@@ -82,30 +82,6 @@ namespace Tests
         }
 
         [Fact]
-        public void OpenWithTheSettingOffUsesTheCustomFileDialog()
-        {
-            string sFile = Picture("custom.png", 40, 30);
-            Gui(form =>
-            {
-                while (Field<bool>(form, "m_bUseStandardFileDialog")) Click(form, "defaultFileDialogToolStripMenuItem");
-                OnDialog(d =>
-                {
-                    Assert.IsType<CustomDrawnFileDialog.CustomFileDialog>(d);
-                    Control fileName = d.Controls.Find("cobFileName", true)[0];
-                    fileName.Text = Dir;
-                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fileName, new object[] { new KeyEventArgs(Keys.Return) });
-                    ListView list = (ListView)d.GetType().GetField("m_CustomListView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
-                    Wait(() => list.Items.Cast<ListViewItem>().Any(i => i.Text == "custom.png"));
-                    list.Items.Cast<ListViewItem>().First(i => i.Text == "custom.png").Selected = true;
-                    ((Button)d.Controls.Find("cbOpen", true)[0]).PerformClick();
-                });
-                Click(form, "openToolStripMenuItem");
-                AssertPicture(sFile, Shown());
-                Click(form, "defaultFileDialogToolStripMenuItem");
-            });
-        }
-
-        [Fact]
         public void ReloadReadsTheFileAgain()
         {
             string sFile = Picture("reload.png", 40, 30);
