@@ -1,49 +1,20 @@
 using System;
-using System.Drawing;
 
 namespace LowLevelGraphics.Filter
 {
     /// <summary>
     /// Filter that adds two images channel by channel.
     /// </summary>
-    public class Add : BaseImageFilter, ITwoSourceFilter
+    public class Add : ChannelTwoSourceFilter
     {
         public Add() { }
 
         /// <summary>
-        /// Combines the image with a copy of itself and returns the new image.
+        /// Adds the channels; sums above 255 are clipped to 255, for example 200 + 100 = 255.
         /// </summary>
-        public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
+        protected override int Combine(int _nValue1, int _nValue2)
         {
-            return Process((UnsafeBitmap)_bitmap.Clone(), _bitmap);
-        }
-
-        /// <summary>
-        /// Adds corresponding pixels for every channel; sums above 255 are clipped to 255, for example 200 + 100 = 255.
-        /// </summary>
-        /// <param name="_bitmap1">The first bitmap; it gives the size.</param>
-        /// <param name="_bitmap2">The second bitmap.</param>
-        /// <returns>A new UnsafeBitmap with the result; both inputs stay unchanged.</returns>
-        public UnsafeBitmap Process(UnsafeBitmap _bitmap1, UnsafeBitmap _bitmap2)
-        {
-            int row = 0;
-            int column = 0;
-            int width = _bitmap1.Width;
-            int height = _bitmap1.Height;
-            UnsafeBitmap retImage = (UnsafeBitmap)new Bitmap(width, height);
-            Color color1 = Color.Transparent;
-            Color color2 = Color.Transparent;
-
-            for (row = 0; row < height; row++)
-            {
-                for (column = 0; column < width; column++)
-                {
-                    color1 = _bitmap1.GetPixel(column, row);
-                    color2 = _bitmap2.GetPixel(column, row);
-                    retImage.SetPixel(column, row, Color.FromArgb(Math.Min(color1.R + color2.R, 255), Math.Min(color1.G + color2.G, 255), Math.Min(color1.B + color2.B, 255)));
-                }
-            }
-            return retImage;
+            return Math.Min(_nValue1 + _nValue2, 255);
         }
 
         public override object Clone()
