@@ -25,6 +25,8 @@ extern GpStatus GdipDeleteGraphics(void *graphics);
 extern GpStatus GdipDisposeImage(void *image);
 extern GpStatus GdipReleaseDC(void *graphics, void *hdc);
 extern GpStatus GdipGetDC(void *graphics, void **hdc);
+typedef struct { unsigned int GdiplusVersion; void *DebugEventCallback; int SuppressBackgroundThread, SuppressExternalCodecs; } GdiplusStartupInput;
+extern GpStatus GdiplusStartup(uintptr_t *token, const GdiplusStartupInput *input, void *output);
 
 #define PixelFormat32bppARGB 0x26200A
 #define DC_MAGIC 0x57444321
@@ -221,7 +223,13 @@ void *CreateCompatibleDC(void *hdc)
 void *CreateCompatibleBitmap(void *hdc, int width, int height)
 {
     void *bitmap = NULL;
+    static uintptr_t token = 0;
+    GdiplusStartupInput input = { 1, NULL, 0, 0 };
     if (width <= 0 || height <= 0)
+        return NULL;
+    /* GDI+ is started here when no System.Drawing call has started it yet, as Windows' gdi32
+     * needs no start. */
+    if (!token && GdiplusStartup(&token, &input, NULL) != 0)
         return NULL;
     if (GdipCreateBitmapFromScan0(width, height, 0, PixelFormat32bppARGB, NULL, &bitmap) != 0)
         return NULL;

@@ -68,6 +68,7 @@ namespace ImageRecognition2
             Bind(lowpassHighpassEdgesToolStripMenuItem, FilterCommand(new LowpassHighpassEdges()));
             Bind(vertikaleLinienToolStripMenuItem, FilterCommand(new VerticalLines()));
             Bind(horizontaleLinienToolStripMenuItem, FilterCommand(new HorizontalLines()));
+            Bind(similarCannyEdgeToolStripMenuItem, FilterCommand(new Deriche()));
             #endregion
 
             #region Filter > Color
@@ -102,6 +103,7 @@ namespace ImageRecognition2
             Bind(round150ToolStripMenuItem, FilterCommand(new RoundColors(150)));
             Bind(round200ToolStripMenuItem, FilterCommand(new RoundColors(200)));
             Bind(rGBFilter22xToolStripMenuItem, FilterCommand(new RGBFilter2()));
+            Bind(multiplesOfWhiteToolStripMenuItem, FilterCommand(new FilterMultiples()));
             #endregion
 
             #region Filter > Segmentation, sharpen, noise, misc
@@ -122,6 +124,7 @@ namespace ImageRecognition2
             Bind(konservativGlättenToolStripMenuItem, FilterCommand(new ConservativeSmoothing()));
             Bind(sigmaToolStripMenuItem, FilterCommand(new Sigma()));
             Bind(lonelyPixelsToolStripMenuItem, FilterCommand(new LonelyPixel()));
+            Bind(lonelyHolesToolStripMenuItem, FilterCommand(new Fill()));
             Bind(dejitterToolStripMenuItem, FilterCommand(new Dejitter()));
             Bind(deinterlaceToolStripMenuItem, FilterCommand(new Deinterlace()));
             Bind(noiseToolStripMenuItem, new ActionNoise());
@@ -135,6 +138,8 @@ namespace ImageRecognition2
             Bind(quadrilateralDistorsionToolStripMenuItem, FilterCommand(new QuadrilateralDistortion()));
             Bind(backgroundEstimationToolStripMenuItem, FilterCommand(new BackgroundCorrection()));
             Bind(backgroundEstimationByEdgesStripMenuItem, FilterCommand(new EstimateBoundingBoxByUsingEdges()));
+            Bind(verpixelnToolStripMenuItem, FilterCommand(new Coarse()));
+            Bind(miscToolStripMenuItem, new ActionExecuteNonFilterDelegate(new ExecuteAction(cbMisc_Click)));
             #endregion
 
             #region Filter > Experimental, convolution
@@ -168,6 +173,7 @@ namespace ImageRecognition2
             Bind(lowpassToolStripMenuItem, FilterCommand(new Lowpass()));
             Bind(highpassToolStripMenuItem, FilterCommand(new Highpass()));
             Bind(gabor2ToolStripMenuItem, FilterCommand(new Gabor2()));
+            Bind(gabor1ToolStripMenuItem, FilterCommand(new LowLevelGraphics.Filter.Filter()));
             Bind(eckeToolStripMenuItem, FilterCommand(new Corner()));
             Bind(ecke2ToolStripMenuItem, FilterCommand(new Corner2()));
             Bind(harrisPlesseyToolStripMenuItem, FilterCommand(new HarrisPlessey()));

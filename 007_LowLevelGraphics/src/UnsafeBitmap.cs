@@ -38,6 +38,12 @@ namespace LowLevelGraphics
         protected byte[] m_aAlpha = null;
 
         /// <summary>
+        /// The UnsafeBitmap whose lock this one shares (see UnsafeBitmap(UnsafeBitmap)); null if it
+        /// locks the bitmap itself.
+        /// </summary>
+        protected UnsafeBitmap m_SharedLock = null;
+
+        /// <summary>
         /// Foreground (white) pixels that touch background, for binary morphology.
         /// </summary>
         public HashSet m_ForegroundEdgePixels = new HashSet();
@@ -73,30 +79,16 @@ namespace LowLevelGraphics
         }
 
         /// <summary>
-        /// Independent copy of the current pixels.
+        /// Wraps the same bitmap as the given UnsafeBitmap and shares its lock, so pixels written
+        /// through either are the same pixels.
         /// </summary>
         /// <param name="_bitmap"></param>
         public UnsafeBitmap(UnsafeBitmap _bitmap)
         {
-            _bitmap.EnsureLocked();
-            m_WorkingBitmap = new Bitmap(_bitmap.Width, _bitmap.Height,
-                _bitmap.m_aAlpha != null ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb);
+            m_SharedLock = _bitmap.m_SharedLock ?? _bitmap;
+            m_WorkingBitmap = _bitmap.m_WorkingBitmap;
             m_PixelFormat = _bitmap.m_PixelFormat;
             Init();
-            int nRowBytes = Math.Min(width, _bitmap.width);
-            for (int y = 0; y < m_nHeight; y++)
-            {
-                byte* pSrc = _bitmap.m_pBase + y * _bitmap.width;
-                byte* pDst = m_pBase + y * width;
-                for (int i = 0; i < nRowBytes; i++)
-                {
-                    pDst[i] = pSrc[i];
-                }
-            }
-            if (_bitmap.m_aAlpha != null)
-            {
-                m_aAlpha = (byte[])_bitmap.m_aAlpha.Clone();
-            }
         }
 
         /// <summary>
@@ -246,6 +238,15 @@ namespace LowLevelGraphics
         {
             if (m_WorkingBitmap == null)
                 return false;
+            if (m_SharedLock != null)
+            {
+                m_SharedLock.EnsureLocked();
+                m_BitmapData = m_SharedLock.m_BitmapData;
+                m_pBase = m_SharedLock.m_pBase;
+                width = m_SharedLock.width;
+                m_aAlpha = m_SharedLock.m_aAlpha;
+                return true;
+            }
             if (m_BitmapData != null)
                 return true;
 
@@ -277,6 +278,11 @@ namespace LowLevelGraphics
         /// </summary>
         public void UnlockImage()
         {
+            if (m_SharedLock != null)
+            {
+                m_SharedLock.UnlockImage();
+                m_BitmapData = null;
+            }
             if (m_BitmapData == null)
                 return;
 
@@ -303,7 +309,7 @@ namespace LowLevelGraphics
 
         protected void EnsureLocked()
         {
-            if (m_BitmapData == null) LockImage();
+            if (m_BitmapData == null || m_SharedLock != null && m_SharedLock.m_BitmapData != m_BitmapData) LockImage();
         }
 
         /// <summary>
@@ -697,7 +703,7 @@ namespace LowLevelGraphics
         /// </summary>
         public virtual object Clone()
         {
-            return new UnsafeBitmap(this);
+            return new UnsafeBitmap((Bitmap)InternalBitmap.Clone(), m_PixelFormat);
         }
         #endregion
     }

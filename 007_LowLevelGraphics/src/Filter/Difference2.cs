@@ -68,7 +68,6 @@ namespace LowLevelGraphics.Filter
 
             // create new bitmap
             UnsafeBitmap bitmap = (UnsafeBitmap)new Bitmap(w, h);
-            // Pixels are written through final, but the object returned is bitmap.
             UnsafeBitmap final = new UnsafeBitmap(bitmap);
 
             // local variables

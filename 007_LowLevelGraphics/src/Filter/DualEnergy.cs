@@ -41,8 +41,8 @@ namespace LowLevelGraphics.Filter
         #endregion
 
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap) {
-            // The clone is passed as the source, and the result is written into a further copy
-            // made inside Process.
+            // The clone is passed as the source and receives the result; _bitmap is returned as it
+            // was.
             Process((UnsafeBitmap)_bitmap.Clone(), _bitmap);
             return _bitmap;
         }
@@ -105,7 +105,7 @@ namespace LowLevelGraphics.Filter
         }
       }
 
-      // Written pixels go into b, which is disposed here; the bitmap returned is _bitmap.
+      // b wraps _bitmap: disposing it writes the pixels back into the bitmap returned.
       b.Dispose();
 
       return _bitmap;

@@ -10,7 +10,7 @@ namespace LowLevelGraphics.Filter
         /// </summary>
         protected List<int[]> aIntHorizontal = new List<int[]> { new int[] { -1, -2, -1 }, new int[3], new int[] { 1, 2, 1 }, new int[] { 1, 0 } };
         protected List<int[]> aIntVertical = new List<int[]> { new int[] { -1, 0, 1 }, new int[] { -2, 0, 2 }, new int[] { -1, 0, 1 }, new int[] { 1, 0 } };
-        protected List<int[]> aIntDiagonal = new List<int[]> { new int[] { -2, 0, 0 }, new int[] { -1, 0, 1 }, new int[] { 0, 1, 2 }, new int[] { 1, 0 } };
+        protected List<int[]> aIntDiagonal = new List<int[]> { new int[] { -2, -1, 0 }, new int[] { -1, 0, 1 }, new int[] { 0, 1, 2 }, new int[] { 1, 0 } };
         /// <summary>
         /// The three kernels are stored by mode, so Execute can look up the kernel for the current
         /// Mode.
