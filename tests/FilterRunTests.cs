@@ -84,11 +84,12 @@ namespace Tests
         [Fact]
         public void ConvolutionKeepsFlatAreasByItsKernelSum()
         {
-            // GaussianBlur's kernel sum equals its factor, so a flat grey stays; the vertical Sobel kernel sums to 0.
+            // GaussianBlur's kernel sum equals its factor, so a flat grey stays; the Sobel kernels sum to 0.
             UnsafeBitmap blurred = new GaussianBlur().Execute(Filled(8, 8, Color.FromArgb(100, 100, 100)));
             UnsafeBitmap edges = new Sobel(Sobel_Mode.VERTICAL).Execute(Filled(8, 8, Color.FromArgb(100, 100, 100)));
             Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), blurred.GetPixel(4, 4).ToArgb());
             Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), edges.GetPixel(4, 4).ToArgb());
+            Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), new Sobel().Execute(Filled(8, 8, Color.FromArgb(100, 100, 100))).GetPixel(4, 4).ToArgb());
         }
 
         [Fact]

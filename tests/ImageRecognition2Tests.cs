@@ -69,6 +69,57 @@ namespace Tests
         }
 
         [Fact]
+        public void ExceptionInAUiEventShowsTheExceptionDialogAndIgnoreGoesOn()
+        {
+            Type program = typeof(Form1).Assembly.GetType("ImageRecognition2.Program");
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo postMessage = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage",
+                BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            string sFile = Picture("afterexception.png", 40, 30);
+            bool bDialogSeen = false;
+            Color inverted = Color.Empty;
+            Thread thread = new Thread(() =>
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    Form1 form = Application.OpenForms.OfType<Form1>().FirstOrDefault();
+                    ThreadExceptionDialog dialog = Application.OpenForms.OfType<ThreadExceptionDialog>().FirstOrDefault();
+                    if (dialog != null)
+                    {
+                        bDialogSeen = true;
+                        ((Button)Find(dialog, c => c is Button && ((Button)c).DialogResult == DialogResult.Ignore)).PerformClick();
+                    }
+                    else if (form != null && !bDialogSeen)
+                    {
+                        // a click on Misc with the empty picture window throws in the button's handler
+                        IntPtr hWnd = Field<Button>(form, "cbMisc").Handle;
+                        postMessage.Invoke(null, new object[] { hWnd, Enum.ToObject(msg, 0x0201), (IntPtr)1, (IntPtr)0x00050005 });
+                        postMessage.Invoke(null, new object[] { hWnd, Enum.ToObject(msg, 0x0202), IntPtr.Zero, (IntPtr)0x00050005 });
+                    }
+                    else if (form != null)
+                    {
+                        timer.Stop();
+                        MainFormSingleton.ActiveFormChild.LoadPicture(sFile);
+                        Click(form, "invertierToolStripMenuItem");
+                        inverted = Shown().GetPixel(5, 3);
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            bool bEnded = thread.Join(60000);
+            Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler),
+                program.GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static));
+
+            Assert.True(bEnded && bDialogSeen);
+            Assert.Equal(Color.FromArgb(255 - 35, 255 - 33, 255 - 8).ToArgb(), inverted.ToArgb());
+        }
+
+        [Fact]
         public void OpenLoadsThePictureChosenInTheDialog()
         {
             string sFile = Picture("open.png", 40, 30);

@@ -52,6 +52,23 @@ namespace Tests
         }
 
         [Fact]
+        public void FiltersWritingThroughASecondWrapperChangeThePictureGiven()
+        {
+            // Kuwahara (size 3) takes the most uniform of the four one-pixel quadrants: here the darkest.
+            UnsafeBitmap bitmap = Filled(4, 4, PixelFormat.Format24bppRgb, Color.White);
+            bitmap.SetPixel(1, 1, Color.Black);
+            new Kuwahara().Execute(bitmap).Dispose();
+            Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(2, 2).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(3, 3).ToArgb());
+
+            UnsafeBitmap difference = new Difference2().Execute(Filled(3, 2, PixelFormat.Format24bppRgb, Color.Gray));
+            Assert.Equal(Color.White.ToArgb(), difference.GetPixel(2, 1).ToArgb());
+
+            UnsafeBitmap energy = Filled(2, 2, PixelFormat.Format24bppRgb, Color.FromArgb(50, 50, 50));
+            Assert.NotEqual(Color.FromArgb(50, 50, 50).ToArgb(), new DualEnergy().Process(energy, energy).GetPixel(1, 1).ToArgb());
+        }
+
+        [Fact]
         public void ColorFunctionsDistanceAndLuminance()
         {
             Assert.Equal(441, ColorFunctions.Distance(Color.Black, Color.White));
