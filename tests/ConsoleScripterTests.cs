@@ -80,7 +80,10 @@ namespace Tests
         [Fact]
         public void ClearIsAKnownCommand()
         {
-            Assert.DoesNotContain("Unknown command", RunConsole("clear", "exit"));
+            // In a terminal, Console.Clear writes the terminal's clear-screen sequence.
+            string sOutput = Start("script -qec \"TERM=xterm mono ImageScriptConsole.exe\" /dev/null", "clear\nexit\n");
+            Assert.Contains("\u001b[H\u001b[2J", sOutput);
+            Assert.DoesNotContain("Unknown command", sOutput);
         }
 
         [Fact]

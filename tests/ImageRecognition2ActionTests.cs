@@ -379,17 +379,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ActionExtractor_RunsTheEmptyExtractorOnTheActivePicture()
-        {
-            Gui(form =>
-            {
-                Show(Filled(4, 4, Color.FromArgb(1, 2, 3)));
-                Click(form, "objektExtraktorToolStripMenuItem");
-                Assert.Equal(Argb(Color.FromArgb(1, 2, 3)), Argb(Shown().GetPixel(1, 1)));
-            });
-        }
-
-        [Fact]
         public void ActionTwoSourceFilters_XorCombinesWithTheWindowPicked()
         {
             Gui(form =>

@@ -370,9 +370,13 @@ namespace Tests
         {
             Gui(form =>
             {
+                Size screen = Screen.PrimaryScreen.Bounds.Size;
+                Form marker = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(screen.Width - 120, screen.Height - 90), Size = new Size(100, 80), BackColor = Color.Magenta, FormBorderStyle = FormBorderStyle.None };
+                marker.Show();
                 OnDialog(d => { Press(d, "cbCapture"); Press(d, "cbOK"); });
                 Click(form, "screenshotToolStripMenuItem");
-                Assert.Equal(Screen.PrimaryScreen.Bounds.Size, Active.Size);
+                Assert.Equal(screen, Active.Size);
+                Assert.Equal(Color.Magenta.ToArgb(), Active.GetPixel(screen.Width - 70, screen.Height - 50).ToArgb());
             });
         }
 
@@ -635,10 +639,10 @@ namespace Tests
                 OnDialog(d => { Wait(() => Get<PictureBox>(d, "pictureBoxLighter").BackgroundImage != null); lighter = Get<PictureBox>(d, "pictureBoxLighter").BackgroundImage; d.Close(); });
                 Click(form, "variationsToolStripMenuItem");
                 Assert.Equal(Color.FromArgb(110, 110, 110).ToArgb(), ((Bitmap)lighter).GetPixel(1, 1).ToArgb());
-                Type type = null;
-                OnDialog(d => { type = d.GetType(); d.Close(); });
+                Image preview = null;
+                OnDialog(d => { preview = ((FormAdjustBrightness)d).pictureBox1.BackgroundImage; d.Close(); });
                 Click(form, "adjustBrightnessToolStripMenuItem");
-                Assert.Equal(typeof(FormAdjustBrightness), type);
+                Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), ((Bitmap)preview).GetPixel(1, 1).ToArgb());
             });
         }
         #endregion

@@ -84,6 +84,10 @@ namespace Tests
             ToolTipHelper.TrayTip("tray tip text", sIconFile);
             System.Windows.Forms.Application.DoEvents();
             System.IO.File.Delete(sIconFile);
+            // Mono shows the balloon as a form of its own with the text
+            System.Windows.Forms.Form balloon = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Single(f => f.Text == "tray tip text");
+            Assert.True(balloon.Visible);
+            balloon.Close();
         }
     }
 
