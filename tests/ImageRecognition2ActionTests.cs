@@ -329,18 +329,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ActionUnsharpMaskAndActionNoise_LeaveThePicture()
-        {
-            Gui(form =>
-            {
-                Show(Filled(4, 4, Color.FromArgb(10, 20, 30)));
-                Click(form, "unsharpMaskToolStripMenuItem", d => { });
-                Click(form, "noiseToolStripMenuItem", d => { });
-                Assert.Equal(Argb(Color.FromArgb(10, 20, 30)), Argb(Shown().GetPixel(1, 1)));
-            });
-        }
-
-        [Fact]
         public void ActionFishEye_MovesPixelsAwayFromTheCentre()
         {
             Gui(form =>

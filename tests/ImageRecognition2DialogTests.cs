@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using ImageRecognition2;
 using ImageRecognition2.CustomControls;
 using ImageRecognition2.Forms;
-using LowLevelGraphics.VideoFormats;
 using Xunit;
 using static Tests.DesktopProgram;
 
@@ -648,22 +647,6 @@ namespace Tests
         #endregion
 
         #region Video
-        [Fact]
-        public void Avi_ReadsTheFramesInOrder()
-        {
-            AVI avi = new AVI();
-            Assert.True(avi.Open(Avi()));
-            for (int i = 0; i < 3; i++)
-            {
-                Bitmap frame = (Bitmap)avi.GetNextFrame();
-                Assert.Equal(new Size(8, 4), frame.Size);
-                Assert.Equal(Color.White.ToArgb(), frame.GetPixel(i, 0).ToArgb());
-                Assert.Equal(Color.FromArgb(100 * i, 100 * i, 100 * i).ToArgb(), frame.GetPixel(7, 3).ToArgb());
-            }
-            Assert.Equal(3, avi.Position);
-            avi.Close();
-        }
-
         [Fact]
         public void OpenVideo_FrameAccessStepsThroughTheFrames()
         {

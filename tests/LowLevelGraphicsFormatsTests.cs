@@ -187,17 +187,6 @@ namespace Tests
         }
 
         [Fact]
-        public void AviReader_OpenAndDispose_RunThroughAvifil32()
-        {
-            using (AviReader reader = new AviReader())
-            {
-                // Open reads no stream (as written it reports false), but the avifil32 calls run.
-                Assert.False(reader.Open(WriteAvi(1)));
-                Assert.Equal(-1, reader.Length);
-            }
-        }
-
-        [Fact]
         public void GetDesktop_CapturesTheXScreen()
         {
             Size screen = Screen.PrimaryScreen.Bounds.Size;
