@@ -108,6 +108,20 @@ namespace Tests
         }
 
         [Fact]
+        public void Lambda_ToolStripBoxRunsTheExpressionOnTheShownPicture()
+        {
+            Gui(form =>
+            {
+                Show(Filled(3, 3, Color.FromArgb(100, 200, 50)));
+                Field<ToolStripComboBox>(form, "toolStripComboBox1").Text = "255 - c.R, c.G, c.B / 2";
+                // an error would show a message box
+                OnDialog(d => { throw new Exception("Lambda failed"); });
+                Click(form, "toolStripButton1");
+                Assert.Equal(Argb(Color.FromArgb(155, 200, 25)), Argb(Shown().GetPixel(1, 1)));
+            });
+        }
+
+        [Fact]
         public void Anaglyph_ColorTakesRedFromLeftAndGreenBlueFromRight()
         {
             UnsafeBitmap left = Filled(2, 2, Color.FromArgb(200, 10, 20));
