@@ -441,18 +441,25 @@ namespace Tests
         }
 
         [Fact]
-        public void ActionFloodFill_Mode3FillsThePixelClicked()
+        public void ActionFloodFill_Mode1To3FillTheAreaClickedInThePicture()
         {
             Gui(form =>
             {
-                Bitmap bitmap = Show(Filled(40, 40, Color.White));
-                for (int y = 0; y < 40; y++) bitmap.SetPixel(20, y, Color.Black);
-                MainFormSingleton.ActivePictureBox.BackgroundImageLayout = ImageLayout.None;
-                Click(form, "mode3ToolStripMenuItem");
-                MouseImageTool tool = MouseImageTool.GetActiveTool(MainFormSingleton.ActivePictureBox);
-                tool.OnMouseUp(MainFormSingleton.ActivePictureBox, new MouseEventArgs(MouseButtons.Left, 1, 30, 5, 0));
-                Assert.Equal(Argb(Color.White), Argb(Shown().GetPixel(5, 5)));
-                Assert.NotEqual(Argb(Color.White), Argb(Shown().GetPixel(35, 35)));
+                PictureBox pictureBox = MainFormSingleton.ActivePictureBox;
+                pictureBox.BackgroundImageLayout = ImageLayout.None;
+                // each mode's yellow: FloodFillMode and FloodFill3 keep the tool's alpha 127, MapFill writes 255
+                foreach (var mode in new[] { Tuple.Create("mode1ToolStripMenuItem", 127), Tuple.Create("mode2ToolStripMenuItem", 255), Tuple.Create("mode3ToolStripMenuItem", 127) })
+                {
+                    Bitmap bitmap = Show(Filled(40, 40, Color.White));
+                    for (int y = 0; y < 40; y++) bitmap.SetPixel(20, y, Color.Black);
+                    Click(form, mode.Item1);
+                    // a click into the picture, right of the black line
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pictureBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 30, 5, 0) });
+                    Color filled = Shown().GetPixel(35, 35);
+                    Assert.True(filled.A == mode.Item2 && filled.R > 250 && filled.G > 250 && filled.B == 0, mode.Item1 + ": " + filled);
+                    Assert.Equal(Argb(Color.Black), Argb(Shown().GetPixel(20, 35)));
+                    Assert.Equal(Argb(Color.White), Argb(Shown().GetPixel(5, 5)));
+                }
             });
         }
 
