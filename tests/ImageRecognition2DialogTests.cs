@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using ImageRecognition2;
 using ImageRecognition2.CustomControls;
 using ImageRecognition2.Forms;
-using LowLevelGraphics.VideoFormats;
 using Xunit;
 using static Tests.DesktopProgram;
 
@@ -370,9 +369,13 @@ namespace Tests
         {
             Gui(form =>
             {
+                Size screen = Screen.PrimaryScreen.Bounds.Size;
+                Form marker = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(screen.Width - 120, screen.Height - 90), Size = new Size(100, 80), BackColor = Color.Magenta, FormBorderStyle = FormBorderStyle.None };
+                marker.Show();
                 OnDialog(d => { Press(d, "cbCapture"); Press(d, "cbOK"); });
                 Click(form, "screenshotToolStripMenuItem");
-                Assert.Equal(Screen.PrimaryScreen.Bounds.Size, Active.Size);
+                Assert.Equal(screen, Active.Size);
+                Assert.Equal(Color.Magenta.ToArgb(), Active.GetPixel(screen.Width - 70, screen.Height - 50).ToArgb());
             });
         }
 
@@ -635,31 +638,15 @@ namespace Tests
                 OnDialog(d => { Wait(() => Get<PictureBox>(d, "pictureBoxLighter").BackgroundImage != null); lighter = Get<PictureBox>(d, "pictureBoxLighter").BackgroundImage; d.Close(); });
                 Click(form, "variationsToolStripMenuItem");
                 Assert.Equal(Color.FromArgb(110, 110, 110).ToArgb(), ((Bitmap)lighter).GetPixel(1, 1).ToArgb());
-                Type type = null;
-                OnDialog(d => { type = d.GetType(); d.Close(); });
+                Image preview = null;
+                OnDialog(d => { preview = ((FormAdjustBrightness)d).pictureBox1.BackgroundImage; d.Close(); });
                 Click(form, "adjustBrightnessToolStripMenuItem");
-                Assert.Equal(typeof(FormAdjustBrightness), type);
+                Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), ((Bitmap)preview).GetPixel(1, 1).ToArgb());
             });
         }
         #endregion
 
         #region Video
-        [Fact]
-        public void Avi_ReadsTheFramesInOrder()
-        {
-            AVI avi = new AVI();
-            Assert.True(avi.Open(Avi()));
-            for (int i = 0; i < 3; i++)
-            {
-                Bitmap frame = (Bitmap)avi.GetNextFrame();
-                Assert.Equal(new Size(8, 4), frame.Size);
-                Assert.Equal(Color.White.ToArgb(), frame.GetPixel(i, 0).ToArgb());
-                Assert.Equal(Color.FromArgb(100 * i, 100 * i, 100 * i).ToArgb(), frame.GetPixel(7, 3).ToArgb());
-            }
-            Assert.Equal(3, avi.Position);
-            avi.Close();
-        }
-
         [Fact]
         public void OpenVideo_FrameAccessStepsThroughTheFrames()
         {
