@@ -366,6 +366,28 @@ namespace Tests
         }
 
         [Fact]
+        public void LocalPath_EnterInThePathBoxListsTheFolder()
+        {
+            Save(Filled(5, 4, Color.Red), "a.png");
+            Gui(form =>
+            {
+                bool bListed = false;
+                OnDialog(d =>
+                {
+                    TextBox path = Get<TextBox>(d, "tbPath");
+                    path.Text = Dir;
+                    // Enter (WM_KEYDOWN) as the message loop hands it on: to the dialog keys, then to the box
+                    Message m = Message.Create(path.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+                    if (!path.PreProcessMessage(ref m)) typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(path, new object[] { m });
+                    bListed = d.Visible && Get<ListView>(d, "listView1").Items.Cast<ListViewItem>().Any(i => i.Text == "a.png");
+                    d.Close();
+                });
+                Click(form, "localPathToolStripMenuItem");
+                Assert.True(bListed);
+            });
+        }
+
+        [Fact]
         public void Screenshot_TakesTheScreen()
         {
             Gui(form =>

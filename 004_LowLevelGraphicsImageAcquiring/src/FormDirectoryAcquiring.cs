@@ -186,7 +186,6 @@ namespace ImageAcquiring
             // 
             // FormDirectoryAcquiring
             // 
-            this.AcceptButton = this.cbOK;
             this.CancelButton = this.cbCancel;
             this.ClientSize = new System.Drawing.Size(480, 376);
             this.Controls.Add(this.tbPath);
