@@ -72,11 +72,11 @@ namespace LowLevelGraphics.ImageAcquiring
 
         #region Properties
         /// <summary>
-        /// The picture taken (null before "Take picture").
+        /// The picture taken; before "Take picture", the frame on screen.
         /// </summary>
         public Image Image
         {
-            get { return m_Image; }
+            get { return m_Image ?? m_ImageFrame; }
         }
         #endregion
 
