@@ -24,7 +24,8 @@ namespace ImageRecognition2.Forms
         {
             InitializeComponent();
             m_Bitmap = _bitmap;
-            pictureBox1.Image = m_Bitmap;
+            // A 32-bit copy: Mono does not draw a 24-bit picture at its own size.
+            pictureBox1.Image = new Bitmap(m_Bitmap);
         }
         #endregion
 
