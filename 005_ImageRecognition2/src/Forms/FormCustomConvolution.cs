@@ -122,6 +122,7 @@ namespace ImageRecognition2.Forms
             this.nudSize.Location = new System.Drawing.Point(80, 10);
             this.nudSize.Minimum = 1;
             this.nudSize.Maximum = 15;
+            this.nudSize.Increment = 2;
             this.nudSize.Value = 3;
             this.nudSize.Name = "nudSize";
             this.nudSize.Size = new System.Drawing.Size(50, 20);
