@@ -289,7 +289,7 @@ namespace ImageRecognition2
         private ToolStripMenuItem iconsToolStripMenuItem;
         private ToolStripMenuItem tileHorizontalToolStripMenuItem;
         private ToolStripMenuItem tileVerticalToolStripMenuItem;
-        private ToolStripMenuItem openNewWindowAfterActionToolStripMenuItem;
+        public ToolStripMenuItem openNewWindowAfterActionToolStripMenuItem;
         private ToolStripMenuItem andToolStripMenuItem1;
         private ToolStripMenuItem nandToolStripMenuItem1;
         private ToolStripMenuItem xorToolStripMenuItem;

@@ -5,7 +5,8 @@ namespace ImageRecognition2.Forms
 {
     /// <summary>
     /// Filter > Apply filter to...: whether a filter works on the active window's picture or on
-    /// a copy in a new window (GuiHelper.m_bOpenNewChildOnAction, which the actions read).
+    /// a copy in a new window (GuiHelper.m_bOpenNewChildOnAction, which the actions read, and the
+    /// check mark of Settings > Open New Window After Action).
     /// </summary>
     public class FormFilterPreferences : Form
     {
@@ -28,7 +29,7 @@ namespace ImageRecognition2.Forms
         #region Methods
         private void cbOK_Click(object sender, EventArgs e)
         {
-            GuiHelper.m_bOpenNewChildOnAction = rbNewWindow.Checked;
+            GuiHelper.m_bOpenNewChildOnAction = MainFormSingleton.MainForm.openNewWindowAfterActionToolStripMenuItem.Checked = rbNewWindow.Checked;
         }
         #endregion
 
