@@ -78,7 +78,9 @@ namespace LowLevelGraphics
             using (Graphics g = Graphics.FromImage(bitmap))
             {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                g.DrawImage(_bitmap, 0, 0, _size.Width, _size.Height);
+                // From the centres of the border pixels, so that no transparent pixel beyond the
+                // edge is blended into the border.
+                g.DrawImage(_bitmap, new Rectangle(0, 0, _size.Width, _size.Height), 0.5f, 0.5f, _bitmap.Width - 1, _bitmap.Height - 1, GraphicsUnit.Pixel);
             }
             return bitmap;
         }
