@@ -75,48 +75,43 @@ namespace Tests
             Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
             MethodInfo postMessage = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage",
                 BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
-            string sFile = Picture("afterexception.png", 40, 30);
-            bool bDialogSeen = false;
-            Color inverted = Color.Empty;
-            Thread thread = new Thread(() =>
+            Action<Control> mouseClick = c =>
             {
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
-                timer.Tick += (s, e) =>
-                {
-                    Form1 form = Application.OpenForms.OfType<Form1>().FirstOrDefault();
-                    ThreadExceptionDialog dialog = Application.OpenForms.OfType<ThreadExceptionDialog>().FirstOrDefault();
-                    if (dialog != null)
-                    {
-                        bDialogSeen = true;
-                        ((Button)Find(dialog, c => c is Button && ((Button)c).DialogResult == DialogResult.Ignore)).PerformClick();
-                    }
-                    else if (form != null && !bDialogSeen)
-                    {
-                        // a click on Misc with the empty picture window throws in the button's handler
-                        IntPtr hWnd = Field<Button>(form, "cbMisc").Handle;
-                        postMessage.Invoke(null, new object[] { hWnd, Enum.ToObject(msg, 0x0201), (IntPtr)1, (IntPtr)0x00050005 });
-                        postMessage.Invoke(null, new object[] { hWnd, Enum.ToObject(msg, 0x0202), IntPtr.Zero, (IntPtr)0x00050005 });
-                    }
-                    else if (form != null)
-                    {
-                        timer.Stop();
-                        MainFormSingleton.ActiveFormChild.LoadPicture(sFile);
-                        Click(form, "invertierToolStripMenuItem");
-                        inverted = Shown().GetPixel(5, 3);
-                        form.Close();
-                    }
-                };
-                timer.Start();
-                program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            });
+                postMessage.Invoke(null, new object[] { c.Handle, Enum.ToObject(msg, 0x0201), (IntPtr)1, (IntPtr)0x00050005 });
+                postMessage.Invoke(null, new object[] { c.Handle, Enum.ToObject(msg, 0x0202), IntPtr.Zero, (IntPtr)0x00050005 });
+            };
+            string sFile = Picture("afterexception.png", 40, 30);
+            Form1 form = null;
+            Thread thread = new Thread(() => program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
             thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            bool bEnded = thread.Join(60000);
-            Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler),
-                program.GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static));
+            try
+            {
+                thread.Start();
+                Wait(() => (form = MainFormSingleton.MainForm) != null && form.Visible && MainFormSingleton.ActivePictureBox != null);
+                // a click on Misc with the empty picture window throws in the button's handler
+                mouseClick(Field<Button>(form, "cbMisc"));
+                ThreadExceptionDialog dialog = null;
+                Wait(() => (dialog = Application.OpenForms.OfType<ThreadExceptionDialog>().FirstOrDefault(d => d.Visible)) != null);
+                Assert.NotNull(dialog);
+                mouseClick(Find(dialog, c => c is Button && ((Button)c).DialogResult == DialogResult.Ignore));
+                Wait(() => dialog.IsDisposed || !dialog.Visible);
 
-            Assert.True(bEnded && bDialogSeen);
-            Assert.Equal(Color.FromArgb(255 - 35, 255 - 33, 255 - 8).ToArgb(), inverted.ToArgb());
+                Color inverted = (Color)form.Invoke(new Func<Color>(() =>
+                {
+                    MainFormSingleton.ActiveFormChild.LoadPicture(sFile);
+                    Click(form, "invertierToolStripMenuItem");
+                    return Shown().GetPixel(5, 3);
+                }));
+                Assert.True(thread.IsAlive);
+                Assert.Equal(Color.FromArgb(255 - 35, 255 - 33, 255 - 8).ToArgb(), inverted.ToArgb());
+            }
+            finally
+            {
+                if (form != null && thread.IsAlive) form.Invoke(new MethodInvoker(form.Close));
+                thread.Join(10000);
+                Application.ThreadException -= (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler),
+                    program.GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static));
+            }
         }
 
         [Fact]

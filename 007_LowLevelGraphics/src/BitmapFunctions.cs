@@ -80,7 +80,7 @@ namespace LowLevelGraphics
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 // From the centres of the border pixels, so that no transparent pixel beyond the
                 // edge is blended into the border.
-                g.DrawImage(_bitmap, new Rectangle(0, 0, _size.Width, _size.Height), 0.5f, 0.5f, _bitmap.Width - 1, _bitmap.Height - 1, GraphicsUnit.Pixel);
+                g.DrawImage(_bitmap, new Rectangle(0, 0, _size.Width, _size.Height), 0.5f, 0.5f, Math.Max(_bitmap.Width - 1, 1), Math.Max(_bitmap.Height - 1, 1), GraphicsUnit.Pixel);
             }
             return bitmap;
         }
