@@ -92,6 +92,12 @@ namespace Tests
         }
 
         [Fact]
+        public void MetaClassKeepsWordsThatOnlyContainAFillerWord()
+        {
+            Assert.Equal("other  theme", new SearchAndReplaceMetaClass().SearchAndReplace("Other this theme"));
+        }
+
+        [Fact]
         public void TableSplitsRowsAndColumns()
         {
             Table table = new Table("name, age\nann, 31\nbob , 42\n");

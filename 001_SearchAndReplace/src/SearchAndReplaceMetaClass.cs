@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace SearchAndReplace
 {
@@ -21,13 +22,13 @@ namespace SearchAndReplace
             obj = sInput;
             // Removals run in this order, so "that's" goes before "that" and "that" before "the";
             // since "that" is gone first, the final "that is" entry can never match.
-            obj = sInput
-                    .ToLower()
-                    .Replace("that's", "")
-                    .Replace("that", "")
-                    .Replace("this", "")
-                    .Replace("the", "")
-                    .Replace("that is", "");
+            string text = sInput.ToLower();
+            text = Regex.Replace(text, @"\bthat's\b", "");
+            text = Regex.Replace(text, @"\bthat\b", "");
+            text = Regex.Replace(text, @"\bthis\b", "");
+            text = Regex.Replace(text, @"\bthe\b", "");
+            text = Regex.Replace(text, @"\bthat is\b", "");
+            obj = text;
 
             results = obj as IEnumerable;
             r = results;
