@@ -13,7 +13,9 @@ namespace CommonLib.Iterators
 		public IterAll(IEnumerable enumerable)
 		{
 			_enumerator = enumerable.GetEnumerator();
-			Reset();
+			m_nCurrIndex	= - 1;
+			m_nOrigIndex	= - 1;
+			m_bAtEnd		= false;
 		}
 
 		public void Reset()
