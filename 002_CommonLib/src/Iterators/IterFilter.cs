@@ -30,7 +30,9 @@ namespace CommonLib.Iterators
             // enumerators do not support.
             _enumerator = _enumerable.GetEnumerator();
             m_predFilter = _predFilter;
-            Reset();
+            m_nCurrIndex = -1;
+            m_nOrigIndex = -1;
+            m_bAtEnd = false;
         }
 
         #region Methods
