@@ -27,7 +27,7 @@ namespace CommonLib.Iterators
         /// </summary>
         /// <param name="_nTimes">The count of the loop.</param>
         public IterFor(int _nTimes)
-            : this(0, _nTimes-1)
+            : this(0, _nTimes-1, 1)
         {
         }
 
