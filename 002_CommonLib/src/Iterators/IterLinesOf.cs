@@ -94,6 +94,7 @@ namespace CommonLib.Iterators
 			m_sCurrLine = null;
 			// Rewinding the base stream requires a seekable stream.
 			m_StreamReader.BaseStream.Position = 0;
+			m_StreamReader.DiscardBufferedData();
 			m_nCurrIndex = - 1;
 			m_bAtEnd = false;
 		}
