@@ -16,6 +16,7 @@ using CommonLib.Action;
 using CommonLib.ExtendedBaseTypes.Generics;
 using CommonLib.IO;
 using CommonLib.Iterators;
+using CommonLib.Iterators.Interfaces;
 using CommonLib.Logging;
 using CommonLib.Logging.Outputs;
 using CommonLib.Maths;
@@ -209,6 +210,15 @@ namespace Tests
             Assert.Equal(4, nCount);
             Assert.Equal(new object[] { 1, 2, 5, 8 }, IsoIter.Sort(aNumber).Cast<object>());
             Assert.Equal(new object[] { 1, 8, 2, 5 }, IsoIter.Reverse(aNumber).Cast<object>());
+        }
+
+        [Fact]
+        public void IteratorRangeRunsOverAGeneratedSequence()
+        {
+            IDirectIterator range = Iter.Range(Enumerable.Range(0, 6).Select(i => i * 10), 2, 3);
+            List<string> aSeen = new List<string>();
+            while (range.MoveNext()) aSeen.Add(range.Current + " " + range.CurrentIndex + " " + range.OriginalIndex);
+            Assert.Equal(new[] { "20 0 2", "30 1 3", "40 2 4" }, aSeen);
         }
 
         [Fact]

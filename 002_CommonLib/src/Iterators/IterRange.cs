@@ -25,7 +25,9 @@ namespace CommonLib.Iterators
 			m_nIndex = _nIndex;
 			m_nCount = _nCount;
 			_enumerator = _enumerable.GetEnumerator();
-			Reset();
+			m_nCurrIndex = -1;
+			m_nOrigIndex = -1;
+			m_bAtEnd = false;
 		}
 
 		#region ICollection Members
@@ -43,12 +45,12 @@ namespace CommonLib.Iterators
 			while (_enumerator.MoveNext())
 			{
 				// Elements before the start index are consumed without being yielded.
-				if( (++m_nCurrIndex) < m_nIndex  )
+				if( (++m_nOrigIndex) < m_nIndex  )
 					continue;	// skip the ones we need to skip to move to begining
 				
-				if ( m_nCurrIndex < m_nIndex + m_nCount)
+				if ( m_nOrigIndex < m_nIndex + m_nCount)
 				{
-					m_nOrigIndex = m_nCurrIndex + m_nIndex;
+					m_nCurrIndex = m_nOrigIndex - m_nIndex;
 					return true;
 				}
 			}
