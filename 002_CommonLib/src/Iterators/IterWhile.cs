@@ -27,7 +27,9 @@ namespace CommonLib.Iterators
         {
             _enumerator = _enumerable.GetEnumerator();
             m_predWhile = _predWhile;
-            Reset();
+            m_nCurrIndex = -1;
+            m_nOrigIndex = -1;
+            m_bAtEnd = false;
         }
 
     #region Methods
