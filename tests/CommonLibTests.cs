@@ -157,6 +157,23 @@ namespace Tests
         }
 
         [Fact]
+        public void DebugLogWritesPlainTextAndExceptionsAtTheDefaultLevel()
+        {
+            string sFile = Path.Combine(NewDir("loglevel"), "app.log");
+            CFileStreamOutput fileOutput = new CFileStreamOutput(sFile);
+            CDebugLog.Outputs.Add(fileOutput);
+            try
+            {
+                CDebugLog.Write("plain text");
+                CDebugLog.WriteLine(new InvalidOperationException("logged failure"));
+            }
+            finally { CDebugLog.Outputs.Remove(fileOutput); }
+            fileOutput.Close();
+            Assert.Contains("plain text", File.ReadAllText(sFile));
+            Assert.Contains("logged failure", File.ReadAllText(sFile));
+        }
+
+        [Fact]
         public void MailOutputsDeliverThroughSmtpAndMapi()
         {
             string sMailDir = Path.Combine(NewDir("smtp"), "maildir");

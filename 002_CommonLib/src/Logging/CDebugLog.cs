@@ -143,9 +143,10 @@ namespace CommonLib.Logging {
 
         public static String CreateUserLogFileName(String sSubDir)
         {
-            // Colons and spaces are stripped because colons are not allowed in Windows file names.
+            // Colons, spaces and slashes are stripped because colons are not allowed in Windows file
+            // names and slashes would split the path.
             // Other characters come from the current culture's date format and stay in the name.
-            return sSubDir + @"\" + DateTime.Now.ToString().Replace(":", "").Replace(" ", "") + ".log";
+            return sSubDir + @"\" + DateTime.Now.ToString().Replace(":", "").Replace(" ", "").Replace("/", "") + ".log";
         }
 
 
@@ -339,7 +340,7 @@ namespace CommonLib.Logging {
         /// </summary>
         public static void OutputObject(Object _oObject)
         {
-            CDebugLog.OutputObject(_oObject, CDebugLog.LogLevel);
+            CDebugLog.OutputObject(_oObject, -1);
         }
         /// <summary>
         /// Diese Methode schreibt alle Eigenschaften eines übergebenen Objektes in den Log-Stream.
@@ -355,7 +356,7 @@ namespace CommonLib.Logging {
         /// </summary>
         public static void OutputObject(Object _oObject, Boolean _bUseDebugInfo)
         {
-            CDebugLog.OutputObject(_oObject, _bUseDebugInfo, CDebugLog.LogLevel);
+            CDebugLog.OutputObject(_oObject, _bUseDebugInfo, -1);
         }
         /// <summary>
         /// Diese Methode schreibt alle Eigenschaften eines übergebenen Objektes in den Log-Stream.
@@ -475,42 +476,42 @@ namespace CommonLib.Logging {
         /// <param name="_bValue">Wahrheitswert.</param>
         public static Boolean Write(Boolean _bValue)
         {
-            return CDebugLog.Write(_bValue.ToString(), CDebugLog.LogLevel);
+            return CDebugLog.Write(_bValue.ToString(), -1);
         }
         /// <summary>
         /// Schreibt einen Wert an String an den Log-Stream aus - ohne Umbruch.
         /// </summary>
         public static Boolean Write(Byte _byte)
         {
-            return CDebugLog.Write(_byte.ToString(), CDebugLog.LogLevel);
+            return CDebugLog.Write(_byte.ToString(), -1);
         }
         /// <summary>
         /// Schreibt einen Wert an String an den Log-Stream aus - ohne Umbruch.
         /// </summary>
         public static Boolean Write(Char _chChar)
         {
-            return CDebugLog.Write(_chChar.ToString(), CDebugLog.LogLevel);
+            return CDebugLog.Write(_chChar.ToString(), -1);
         }
         /// <summary>
         /// Schreibt einen Wert an String an den Log-Stream aus - ohne Umbruch.
         /// </summary>
         public static Boolean Write(Decimal _decValue)
         {
-            return CDebugLog.Write(_decValue.ToString(), CDebugLog.LogLevel);
+            return CDebugLog.Write(_decValue.ToString(), -1);
         }
         /// <summary>
         /// Schreibt einen Wert an String an den Log-Stream aus - ohne Umbruch.
         /// </summary>
         public static Boolean Write(Double _dValue)
         {
-            return CDebugLog.Write(_dValue, CDebugLog.LogLevel);
+            return CDebugLog.Write(_dValue, -1);
         }
         /// <summary>
         /// Schreibt einen Wert an String an den Log-Stream aus - ohne Umbruch.
         /// </summary>
         public static Boolean Write(Int32 _nInt)
         {
-            return CDebugLog.Write(_nInt.ToString(), CDebugLog.LogLevel);
+            return CDebugLog.Write(_nInt.ToString(), -1);
         }
         /// <summary>
         /// Diese Methode schreibt das Ergebnis der Konvertierung des übergebenen Objektes an den Log-Stream - ohne Umbruch.
@@ -519,7 +520,7 @@ namespace CommonLib.Logging {
         /// <returns>Über eine implizite Konvertierung wird die 'ToString'-Methode des jeweiligen Objektes aufgerufen.<br/>Siehe auch: <see cref="string"/> und <see cref="Object.ToString"/></returns>
         public static Boolean Write(Object _oObject)
         {
-            return CDebugLog.Write(_oObject.ToString(), CDebugLog.LogLevel);
+            return CDebugLog.Write(_oObject.ToString(), -1);
 
         }
         /// <summary>
@@ -528,7 +529,7 @@ namespace CommonLib.Logging {
         public static Boolean Write(Single _fValue)
         {
 
-            return CDebugLog.Write(_fValue.ToString(), CDebugLog.LogLevel);
+            return CDebugLog.Write(_fValue.ToString(), -1);
         }
         /// <summary>
         /// Schreibt einen Wert an String an den Log-Stream aus - ohne Umbruch.
@@ -537,7 +538,7 @@ namespace CommonLib.Logging {
         /// <returns>Über eine implizite Konvertierung wird die 'ToString'-Methode des jeweiligen Objektes aufgerufen.<br/>Siehe auch: <see cref="string"/> und <see cref="Object.ToString"/></returns>
         public static Boolean Write(String _sText)
         {
-            return CDebugLog.Write(_sText, CDebugLog.LogLevel);
+            return CDebugLog.Write(_sText, -1);
         }
 
 
@@ -706,7 +707,7 @@ namespace CommonLib.Logging {
         /// <param name="ex">Ausnahme, die eine Aufzeichnung des Stapelzustands enthält.</param>
         public static Boolean WriteLine(Exception ex)
         {
-            return CDebugLog.WriteLine(ex, CDebugLog.LogLevel);
+            return CDebugLog.WriteLine(ex, -1);
         }
         /// <summary>
         /// Schreibt einen Wert an String an den Log-Stream aus - mit Umbruch.
