@@ -86,7 +86,9 @@ namespace CommonLib.Logging
 			set
 			{
 				m_sFileName = value;
-				m_StreamWriter = new StreamWriter(m_sFileName);
+				if( m_StreamWriter != null )
+					m_StreamWriter.Close();
+				m_StreamWriter = new StreamWriter(m_sFileName, true);
 			}
 		}	
 
