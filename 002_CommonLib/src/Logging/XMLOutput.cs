@@ -165,6 +165,11 @@ namespace CommonLib.Logging
 		#region IDisposable Members
 		public void Dispose()
 		{
+			if (m_XmlTextWriter != null && m_XmlTextWriter.WriteState != WriteState.Closed)
+			{
+				Close();
+				return;
+			}
 			m_XmlTextWriter = null;
 			m_xmlDoc		= null;
 		}
