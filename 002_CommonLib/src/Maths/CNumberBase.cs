@@ -121,12 +121,12 @@ namespace CommonLib.Maths
 
 				// A digit's value is its position in "0123456789ABCDEF", so letter digits must be
 				// uppercase. Example: "1F" from base 16 reverses to "F1": 15*1 + 1*16 = 31.
-				lTempNumber += index * ( int ) Math.Pow( nFromBase, i );
+				lTempNumber += index * ( long ) Math.Pow( nFromBase, i );
 			}
 
 			CNumberBase Base = new CNumberBase( lTempNumber );
 
-			return Base.ToBase( nToBase );
+			return Base.ToBase( m_sDefault.Substring( 0, nToBase ) );
 
 		}
 
