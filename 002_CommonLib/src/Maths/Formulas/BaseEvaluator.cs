@@ -216,7 +216,7 @@ namespace CommonLib.Maths.Formulas
             for (int i = 0; i < Variables.Count; i++)
             {
                 Variable temp = Variables[i];
-                string strTemp = string.Format("double {0} = {1};", temp.Name,  temp.Value);
+                string strTemp = string.Format(System.Globalization.CultureInfo.InvariantCulture, "double {0} = {1};", temp.Name,  temp.Value);
                 strRetVal += strTemp;
             }
 
@@ -226,12 +226,12 @@ namespace CommonLib.Maths.Formulas
         // Nur umpacken für benutzerfreundlichkeit
 		public override int EvalToInteger(string _sStatement)
 		{			
-			return (int)Eval(_sStatement);
+			return (int)Convert.ToDouble(Eval(_sStatement));
 		}
 
 		public override double EvalToDouble(string _sStatement)
 		{
-			return (double)Eval(_sStatement);
+			return Convert.ToDouble(Eval(_sStatement));
 		}
 
 		public override string EvalToString(string _sStatement)
