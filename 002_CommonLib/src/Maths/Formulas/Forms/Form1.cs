@@ -139,7 +139,14 @@ namespace CommonLib.Maths.Formulas.Forms
 				return;
 			}
 
-			this.listBox1.Items[this.listBox1.SelectedIndex] = var;
+			if(this.listBox1.SelectedIndex < 0)
+			{
+				this.listBox1.Items.Add(var);
+			}
+			else
+			{
+				this.listBox1.Items[this.listBox1.SelectedIndex] = var;
+			}
 
 			// Buttons entsprechend stellen
 			this.cbAddVar.Enabled = true;
@@ -251,7 +258,14 @@ namespace CommonLib.Maths.Formulas.Forms
 			OpenFileDialog dlg = new OpenFileDialog();
 			if(dlg.ShowDialog() == DialogResult.OK)
 			{
-				LoadFile(dlg.FileName);
+				try
+				{
+					LoadFile(dlg.FileName);
+				}
+				catch(Exception exc)
+				{
+					MessageBox.Show(exc.Message);
+				}
 			}
 		}
 
@@ -289,6 +303,8 @@ namespace CommonLib.Maths.Formulas.Forms
 			this.tbValue.ResetText();
 			this.tbVarName.ResetText();
 			this.listBox1.Items.Clear();
+			this.cbAddVar.Enabled = true;
+			this.cbChange.Enabled = false;
 		}
 
 		private void Form1_Load(object sender, EventArgs e)
