@@ -53,11 +53,15 @@ namespace CommonLib.Networking
             try
             {
                 // Reconnects once if the link is down; send errors are logged, not thrown.
-                if (m_Socket.Connected != true)
+                if (m_Socket == null)
+                {
+                    Connect();
+                }
+                else if (m_Socket.Connected != true)
                 {
                     m_Socket.Connect(Host, Port);
                 }
-                if (m_Socket.Connected)
+                if (m_Socket != null && m_Socket.Connected)
                     m_Socket.Send(GetBytes(sText));
             }
             catch (Exception e)
