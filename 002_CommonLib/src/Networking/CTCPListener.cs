@@ -39,7 +39,8 @@ namespace CommonLib.Networking
 				System.Diagnostics.Debug.WriteLine("Receive läuft...");
 				try
 				{
-					System.Net.Sockets.Socket soc = m_Listener.AcceptSocket();
+					using (System.Net.Sockets.Socket soc = m_Listener.AcceptSocket())
+					{
 					byte[] b = new byte[4096];
 					int k = soc.Receive(b);
 					System.Diagnostics.Debug.WriteLine(k);
@@ -52,6 +53,7 @@ namespace CommonLib.Networking
 							// Raised on the listener thread, not the caller's thread.
 							Received(this, new ReceivedEventArgs(System.Text.Encoding.ASCII.GetString(b, 0, k)));
 						}
+					}
 					}
 				}
 				catch(Exception exc)
