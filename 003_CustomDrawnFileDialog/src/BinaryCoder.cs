@@ -98,7 +98,7 @@ namespace CustomDrawnFileDialog
         /// </summary>
         public Image GetAsImage(string _sFileName)
         {
-            byte[] abData = ReadDecoded(_sFileName);
+            byte[] abData = ReadDecoded(_sFileName) ?? Read(_sFileName);
             MemoryStream ms = new MemoryStream(abData);
             Image img = Image.FromStream(ms);
             return img;
