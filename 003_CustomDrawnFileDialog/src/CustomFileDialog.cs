@@ -180,9 +180,12 @@ namespace CustomDrawnFileDialog
         try
         {
           // Image.FromFile keeps the file open until the image is disposed; the previous m_Image
-          // is replaced here without being disposed.
+          // is disposed once the new one is shown.
+          Image previous = m_Image;
           m_Image = Image.FromFile( _sFileName );
           m_PictureBox.BackgroundImage = m_Image;
+          if ( previous != null )
+            previous.Dispose();
         }
         catch( Exception ex )
         {
@@ -246,9 +249,8 @@ namespace CustomDrawnFileDialog
               //and i do not know the System.Windows.Forms.FileDialog implementation.
              names[count++] = item.FileElement.FullName; 
            }
-           // The names array is filled but not returned; callers get null whether or not items are
-           // selected.
-           return null;
+           // The filled names array holds the full paths of the selected items.
+           return names;
         } 
       }
 
@@ -379,7 +381,10 @@ namespace CustomDrawnFileDialog
          get { return m_CustomListView.Preview; }
          set
          {
+            bool bWasPreview = m_CustomListView.Preview;
             m_CustomListView.Preview = value;
+            if ( !value || bWasPreview )
+               return;
             this.m_PictureBox.Dock = DockStyle.Right;
             this.m_PictureBox.Width = 150;
             this.m_PictureBox.SizeMode = PictureBoxSizeMode.Zoom;
@@ -390,7 +395,7 @@ namespace CustomDrawnFileDialog
             this.m_PictureBox.Size = new Size( (int)g.DpiX, (int)g.DpiY );
             int buffer = 30;
             // Each control shrinks by the picture box width plus a 30 pixel gap; with the width of
-            // 150 set above, that is 180 pixels. Setting Preview to true twice shrinks them twice.
+            // 150 set above, that is 180 pixels. This happens only when Preview changes to true.
             m_CustomListView.Width -= m_PictureBox.Width+buffer;
             cobFileName.Width -= m_PictureBox.Width+buffer;
             cobSearchIn.Width -= m_PictureBox.Width+buffer;
@@ -556,6 +561,8 @@ namespace CustomDrawnFileDialog
       {
         // Path.GetDirectoryName returns null for a root path and throws on illegal characters in
         // the typed text.
+        if ( filePath.IndexOfAny( Path.GetInvalidPathChars() ) >= 0 )
+          return;
         PathNavigator.SetLastDirectory( Path.GetDirectoryName( cobFileName.Text ) );
 
         // When a single item is selected nothing is reread, so the dialog stays in the current
