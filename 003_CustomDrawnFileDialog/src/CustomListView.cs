@@ -181,9 +181,8 @@ namespace CustomDrawnFileDialog
 
         public void ReRead()
         {
-            // An empty path is passed on to FileSystem.Read unchanged; what it lists in that case
-            // depends on that class.
-            Read("");
+            // Reloads the current directory, clearing the existing items first.
+            ReRead(m_sActualDirectory);
         }
 
         public void ReRead(string sDir)
