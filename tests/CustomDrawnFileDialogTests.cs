@@ -102,6 +102,27 @@ namespace Tests
         }
 
         [Fact]
+        public void BackStepsThroughTheFoldersVisited()
+        {
+            string sDeeper = Path.Combine(m_sDir, "sub", "deeper");
+            Directory.CreateDirectory(sDeeper);
+            CustomFileDialog dialog = new CustomFileDialog();
+            Show(dialog, list =>
+            {
+                Control fileName = dialog.Controls.Find("cobFileName", true)[0];
+                foreach (string sDir in new[] { Path.Combine(m_sDir, "sub"), sDeeper })
+                {
+                    fileName.Text = sDir;
+                    Raise(fileName, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                }
+                Field<Button>(dialog, "cbBack").PerformClick();
+                Assert.Equal(Path.Combine(m_sDir, "sub"), dialog.ActualDirectory);
+                Field<Button>(dialog, "cbBack").PerformClick();
+                Assert.Equal(m_sDir, dialog.ActualDirectory);
+            });
+        }
+
+        [Fact]
         public void TypedPathIsListed()
         {
             CustomFileDialog dialog = new CustomFileDialog();

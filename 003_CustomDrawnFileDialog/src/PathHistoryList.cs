@@ -18,13 +18,13 @@ namespace CustomDrawnFileDialog
         }
         public new void Add(string sPath)
         {
+            // Reading the entry GetPrev or GetNext moved to keeps the history; any other path drops
+            // the entries after the current one and becomes the newest entry.
+            if (m_nIndex >= 0 && this[m_nIndex] == sPath)
+                return;
+            RemoveRange(m_nIndex + 1, Count - m_nIndex - 1);
             base.Add(sPath);
-            // Only the first Add moves the index to 0; later adds leave the current position where
-            // it is.
-            if (m_nIndex < 0)
-            {
-                m_nIndex = 0;
-            }
+            m_nIndex = Count - 1;
         }
 
         public int Index
