@@ -36,13 +36,19 @@ namespace ImageRecognition2.Action
         return;
 
       strFolderName                    = browscerDialog.SelectedPath;
-      // Takes every file directly in the folder, not in subfolders, so each one has to load as an
-      // image.
+      // Takes every file directly in the folder, not in subfolders; files that do not load as an
+      // image are skipped.
       string[]                _Files   = Directory.GetFiles( strFolderName, searchpattern );
 
       foreach( string _strFile in _Files )
       {
-        _imageList.Add( UnsafeBitmap.FromFile( _strFile ) );
+        try
+        {
+          _imageList.Add( UnsafeBitmap.FromFile( _strFile ) );
+        }
+        catch( Exception )
+        {
+        }
       }
 
       // Stretching runs on every loaded image before the average is built, with a new filter for
