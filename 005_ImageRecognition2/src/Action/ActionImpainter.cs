@@ -47,8 +47,8 @@ namespace ImageRecognition2.Action
             {
                 painter.Restore(bmpOriginal2);
             }
-            // Throws when the reference is null, although the branch above allows it.
-            bmpReference2.Dispose();
+            // Disposed only when there is a reference picture, as the branch above allows none.
+            if (bmpReference2 != null) bmpReference2.Dispose();
 
             bmpOriginal2.Dispose();
             // The internal bitmap is read after its wrapper is disposed.
