@@ -22,7 +22,7 @@ namespace ImageRecognition2
             bool bSuccess = false;
             if (!_sFileName.EndsWith("_coded"))
             {
-                BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open));
+                BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open, FileAccess.Read));
                 FileInfo fileInfo = new FileInfo(_sFileName);
                 // The cast to int limits files to under 2 GB.
                 byte[] aByte = reader.ReadBytes((int)fileInfo.Length);
@@ -51,7 +51,7 @@ namespace ImageRecognition2
             FileInfo fileInfo = new FileInfo(_sFileName);
             if (_sFileName.EndsWith("_coded"))
             {
-                BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open));
+                BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open, FileAccess.Read));
                 aByte = reader.ReadBytes((int)fileInfo.Length);
                 reader.Close();
                 ReverseByteArray(aByte);
@@ -62,7 +62,7 @@ namespace ImageRecognition2
         public byte[] Read(string _sFileName)
         {
             FileInfo fileInfo = new FileInfo(_sFileName);
-            BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open));
+            BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open, FileAccess.Read));
             byte[] aByte = reader.ReadBytes((int)fileInfo.Length);
             reader.Close();
             return aByte;
