@@ -181,7 +181,7 @@ namespace ImageRecognition2
 				}
 				else
 				{
-					UnsafeBitmap unsafeDestination = new NAnd().Process((UnsafeBitmap)image0, (UnsafeBitmap)image1);
+					UnsafeBitmap unsafeDestination = _filter.Process((UnsafeBitmap)image0, (UnsafeBitmap)image1);
 					unsafeDestination.Dispose();
 					MainFormSingleton.ActivePictureBox.BackgroundImage = unsafeDestination.InternalBitmap;
 				}
@@ -306,7 +306,10 @@ namespace ImageRecognition2
 				webRequest.Timeout = 30000;
 				WebResponse webResponse = webRequest.GetResponse();
 				Stream stream = webResponse.GetResponseStream();
-				image = Image.FromStream(stream);
+				using (Image streamImage = Image.FromStream(stream))
+				{
+					image = new Bitmap(streamImage);
+				}
 
 				webResponse.Close();
 			}
@@ -402,12 +405,12 @@ namespace ImageRecognition2
 					//now check for a vertical stairway change
 					d_row_greyscaled_values.Add(row_greyscaled_values[x - 1] - row_greyscaled_values[x]);
 					vals6.Clear();
-					// The window holds at most the first seven entries of d_row_greyscaled_values.
-					// That list is never cleared, so the window does not slide along the row.
+					// The window holds at most the seven most recent entries of
+					// d_row_greyscaled_values, so it slides along the row.
 					int count = (d_row_greyscaled_values.Count >= 7) ? 7 : d_row_greyscaled_values.Count;
 					for (int i = 0; i < count; i++)
 					{
-						vals6.Add(d_row_greyscaled_values[i]);
+						vals6.Add(d_row_greyscaled_values[d_row_greyscaled_values.Count - count + i]);
 					}
 
 					float fAverage = 0;
@@ -496,6 +499,9 @@ namespace ImageRecognition2
 				for (int x = 0; x < cx - length; x++)
 				{
 					color = dest.GetPixel(x, y);
+					tmpR = 0;
+					tmpG = 0;
+					tmpB = 0;
 					for (int i = 0; i < length; i++)
 					{
 						Color c = dest.GetPixel(x + i, y);
@@ -631,7 +637,7 @@ namespace ImageRecognition2
 					// a file in the coded format before any error is shown.
 					if (automaticToolStripMenuItem.Checked)
 					{
-						Image newImage = OpenCoded(_sFileName);
+						Image newImage = OpenCoded(MainFormSingleton.ActiveFormChild.LoadedPictureFullQualifiedPath);
 						sPicBox.BackgroundImage = newImage;
 						sPicBox.BackgroundImageLayout = ImageLayout.Zoom;
 						return _sFileName;
