@@ -77,7 +77,7 @@ namespace ImageRecognition2.Forms
             AnaglyphMode _mode = (AnaglyphMode)cobAnaglyphMode.SelectedItem;
 
             Anaglyph _anaglyph = new Anaglyph();
-            _anaglyph.Mode = AnaglyphMode.TrueColour;
+            _anaglyph.Mode = _mode;
 
             UnsafeBitmap _unsafeBitmapAnaglyph = null;
             // With the swap box checked the right picture goes in as the first argument, so the
@@ -130,7 +130,7 @@ namespace ImageRecognition2.Forms
 
             AnaglyphMode _mode = (AnaglyphMode) cobAnaglyphMode.SelectedItem;
             Anaglyph _anaglyph = new Anaglyph();
-            _anaglyph.Mode = AnaglyphMode.TrueColour;
+            _anaglyph.Mode = _mode;
             UnsafeBitmap _unsafeBitmapAnaglyph = _anaglyph.Process(unsafeBitmapLeft, unsafeBitmapRight);
             _unsafeBitmapAnaglyph.UnlockImage();
 
