@@ -97,9 +97,18 @@ namespace ImageRecognition2.Forms
                     brReadGreen.SetPixelDirect(x, y, (byte)RMore, G, (byte)BMore);
                     brRedBlue.SetPixelDirect(x, y, R, (byte)GMore, (byte)BMore);
                     brGreenBlue.SetPixelDirect(x, y, (byte)RMore, (byte)GMore, (byte)BMore);
-                    // The darker variant is never clamped, whatever the checkbox says. A channel
+                    // The darker variant is clamped at 0 when the checkbox is off. With it on, a channel
                     // below the difference wraps upward: 5 - 10 gives -5, which is stored as 251.
-                    brGreenRedBlue.SetPixelDirect(x, y, (byte)(R - m_nRedDiff), (byte)(G - m_nGreenDiff), (byte)(B - m_nBlueDiff));
+                    int RLess = R - m_nRedDiff;
+                    int GLess = G - m_nGreenDiff;
+                    int BLess = B - m_nBlueDiff;
+                    if (!bShowClipping)
+                    {
+                        RLess = Math.Max(0, RLess);
+                        GLess = Math.Max(0, GLess);
+                        BLess = Math.Max(0, BLess);
+                    }
+                    brGreenRedBlue.SetPixelDirect(x, y, (byte)RLess, (byte)GLess, (byte)BLess);
                 }
             }
 
