@@ -61,9 +61,9 @@ namespace ImageRecognition2.Forms {
                 // (110, 70) give a 100 x 50 rectangle.
                 rect = Rectangle.FromLTRB(xStart, yStart, xEnd, yEnd);
 
-                // Unlike Crop, this draws straight onto m_ImageOriginal, so the red rectangle
-                // stays in the stored image after the preview.
-                Graphics graphics = Graphics.FromImage(m_ImageOriginal);
+                // Like Crop, this draws on a clone, so m_ImageOriginal stays unmarked after the
+                // preview.
+                Graphics graphics = Graphics.FromImage((Bitmap)m_ImageOriginal.Clone());
                 graphics.DrawRectangle(Pens.Red, rect);
             }
 
