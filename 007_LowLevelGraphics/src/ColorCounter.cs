@@ -32,6 +32,7 @@ namespace LowLevelGraphics {
 			}
 			set {
 				M_PROCESSING_MODE = value;
+				m_Calculation = Definitions.ColorCalculationDictionaryProcessingMode[M_PROCESSING_MODE];
 			}
 		}
 
@@ -58,10 +59,10 @@ namespace LowLevelGraphics {
 			int nMinY		= -1;
 			int nMaxY		= -1;
 			Clear();
-			int nHeight = m_Bitmap.Height;
-			int nWidth	= m_Bitmap.Width;
-			for( int y = 0; y < nHeight; y++ ) {
-				for( int x = 0; x < nWidth; x++ ) {
+			int nHeight = _rectangle.Bottom;
+			int nWidth	= _rectangle.Right;
+			for( int y = _rectangle.Top; y < nHeight; y++ ) {
+				for( int x = _rectangle.Left; x < nWidth; x++ ) {
 					//Calcing
 					AddValue( m_Calculation( m_Bitmap.GetPixel( x, y ) ) );
 					// Min and max track each key's count right after it is incremented, so the
