@@ -79,7 +79,8 @@ namespace LowLevelGraphics.ColorSpaces
         {
             CIEXYZ xyz = new CIEXYZ(m_Color);
 
-            // Black gives X, Y and Z of 0, so both denominators are 0 and u and v come out as NaN.
+            // Black gives X, Y and Z of 0, so both denominators are 0; u and v are then set to 0.
+            double dDenom = xyz.X + 15 * xyz.Y + 3 * xyz.Z;
             double ds1 = 4 * xyz.X / (xyz.X + 15 * xyz.Y + 3 * xyz.Z);
             double dt1 = 9 * xyz.Y / (xyz.X + 15 * xyz.Y + 3 * xyz.Z);
 
@@ -102,8 +103,8 @@ namespace LowLevelGraphics.ColorSpaces
             double dt0 = 9 * dRefYr / (dRefXr + 15 * dRefYr + 3 * dRefZr);
 
             m_L = 116 * dY - 16;
-            m_u = 13 * m_L * (ds1 - ds0);
-            m_v = 13 * m_L * (dt1 - dt0);
+            m_u = dDenom == 0 ? 0 : 13 * m_L * (ds1 - ds0);
+            m_v = dDenom == 0 ? 0 : 13 * m_L * (dt1 - dt0);
         }
         public override System.Drawing.Color ToColor()
         {
@@ -123,9 +124,9 @@ namespace LowLevelGraphics.ColorSpaces
             double u0 = 4 * dRefXr / (dRefXr + 15 * dRefYr + 3 * dRefZr);
             double v0 = 9 * dRefYr / (dRefXr + 15 * dRefYr + 3 * dRefZr);
 
-            // Dividing by 13*L fails when L is 0: the result is infinity or NaN.
-            double dS = m_u / (13 * m_L) + u0;
-            double dT = m_v / (13 * m_L) + v0;
+            // Dividing by 13*L fails when L is 0, so the reference u and v are used then.
+            double dS = m_L == 0 ? u0 : m_u / (13 * m_L) + u0;
+            double dT = m_L == 0 ? v0 : m_v / (13 * m_L) + v0;
 
             // calculate XYZ
             double Y = a * 100;
