@@ -70,11 +70,10 @@ namespace LowLevelGraphics.ColorSpaces
         
         protected override void CalcValues()
         {
-            // Uses 1 minus a 0..255 channel, so the results range from 1 down to -254 rather than
-            // 0..1.
-            m_C = (1 - m_Color.R);
-            m_M = (1 - m_Color.G);
-            m_Y = (1 - m_Color.B);
+            // Inverts each 0..255 channel, so the results also range over 0..255.
+            m_C = (255 - m_Color.R);
+            m_M = (255 - m_Color.G);
+            m_Y = (255 - m_Color.B);
         }
         /// <summary>
         /// Returns null instead of a normalised instance, so callers have to check for null.
@@ -84,16 +83,15 @@ namespace LowLevelGraphics.ColorSpaces
             return null;
         }
         /// <summary>
-        /// Reads m_Color, not C, M or Y, so values set through the properties or SetValues do not
-        /// change the result.
+        /// Reads C, M and Y, so values set through the properties or SetValues change the result.
         /// </summary>
         public override System.Drawing.Color ToColor()
         {
-            int r = (1 + m_Color.R);
-            int g = (1 + m_Color.G);
-            int b = (1 + m_Color.B);
+            int r = (255 - m_C);
+            int g = (255 - m_M);
+            int b = (255 - m_Y);
 
-            // The sum 1 + channel can reach 256, and this clamp brings it back to 255.
+            // Values set through C, M or Y may lie outside 0..255, and this clamp keeps the result in range.
             if (r < 0) r = 0;
             if (r > 255) r = 255;
             if (g < 0) g = 0;
