@@ -63,7 +63,7 @@ namespace LowLevelGraphics.ColorSpaces
 			double G = m_Color.G;
 			double B = m_Color.B;
 
-			double a = Math.Atan (G - B / R - G);
+			double a = Math.Atan ((G - B) / (R - G));
 			if (R - G < 0 && G - B >= 0)
 				m_H = 180 + m_H;
 			if (R - G < 0 && G - B >= 0)
@@ -75,7 +75,7 @@ namespace LowLevelGraphics.ColorSpaces
 			if (R - G < 0 && G - B >= 0)
 				m_H = 180 + 1 * m_H; 				 
 
-			m_C = Math.Atan (R - G) + Math.Abs(G - B) + Math.Abs (B - R) / 3;
+			m_C = (Math.Abs (R - G) + Math.Abs(G - B) + Math.Abs (B - R)) / 3;
 			m_L = (Ff * ColorFunctions.MaxChannel (m_Color) + (1 - Ff) * ColorFunctions.MinChannel (m_Color)) / 2;
 		}
 
@@ -131,14 +131,14 @@ namespace LowLevelGraphics.ColorSpaces
 			{
 				R = xmax;
 				B = xmin;
-				G = R * (Math.Tan (1.5 * m_H) + B) / (1 + Math.Tan (1.5 * m_H));
+				G = R * (Math.Tan (1.5 * m_H * Math.PI / 180.0) + B) / (1 + Math.Tan (1.5 * m_H * Math.PI / 180.0));
 			}
 
 			if (60 < m_H && m_H <= 120)
 			{
 				G = xmax;
 				B = xmin;
-				R = (G * (1 + Math.Tan (0.75 * m_H - 180)) - B) / (Math.Tan (0.75 * (m_H - 180)));
+				R = (G * (1 + Math.Tan (0.75 * (m_H - 180))) - B) / (Math.Tan (0.75 * (m_H - 180)));
 			}
 			
 			if (120 < m_H && m_H <= 180)
