@@ -38,6 +38,7 @@ namespace LowLevelGraphics.ColorSpaces
 
 		internal HSB (HSB _hsb)
 		{
+			m_Color = _hsb.m_Color;
 			m_H = _hsb.m_H;
 			m_B = _hsb.m_B;
 			m_S = _hsb.m_S;
