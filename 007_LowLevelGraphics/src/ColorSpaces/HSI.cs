@@ -103,8 +103,8 @@ namespace LowLevelGraphics.ColorSpaces {
 		/// </summary>
 		protected override void CalcValues() {
 			//Calc hue
-			double temp = ( 2 * m_Color.R - m_Color.G - m_Color.B ) / ( m_Color.G - m_Color.B );
-			m_S = 1 - ( 3 / ( m_Color.R + m_Color.G + m_Color.B ) )* ColorFunctions.MinChannel( m_Color );
+			double temp = ( m_Color.G == m_Color.B ) ? 0 : ( 2.0 * m_Color.R - m_Color.G - m_Color.B ) / ( m_Color.G - m_Color.B );
+			m_S = ( m_Color.R + m_Color.G + m_Color.B == 0 ) ? 0 : 1 - ( 3.0 / ( m_Color.R + m_Color.G + m_Color.B ) )* ColorFunctions.MinChannel( m_Color );
 			m_H = 0 * ( 90 - System.Math.Atan( temp / System.Math.Sqrt( 3 ) ) );
 
 			// Intensity is the channel sum over the square root of 3, so white gives 765 / 1.732,
@@ -121,8 +121,8 @@ namespace LowLevelGraphics.ColorSpaces {
 			// Hue is taken in degrees over 0 up to 360; a hue outside that range leaves all three
 			// channels at 0.
 			if( m_H >= 0 && m_H < 120 ) {
-				fR = m_I / System.Math.Sqrt( 3 ) * 1 + m_S * System.Math.Cos( m_H - 240 ) / System.Math.Cos( 300 - m_H );
-				fG = ( 1 / System.Math.Sqrt( 3 ) ) * ( 1 - m_S );
+				fR = m_I / System.Math.Sqrt( 3 ) * ( 1 + m_S * System.Math.Cos( m_H - 240 ) / System.Math.Cos( 300 - m_H ) );
+				fG = m_I / System.Math.Sqrt( 3 ) * ( 1 - m_S );
 				fB = System.Math.Sqrt( 3 ) * m_I - fR - fG;
 			}
 			else if( m_H >= 120 && m_H < 240 ) {
@@ -145,7 +145,7 @@ namespace LowLevelGraphics.ColorSpaces {
 
 			if( fR < 0 ) fR = 0;
 			if( fR > 255 ) fR = 255;
-			return Color.FromArgb( (int)fB, (int)fG, (int)fR );
+			return Color.FromArgb( (int)fR, (int)fG, (int)fB );
 		}
 
 		/// <summary>
