@@ -89,19 +89,19 @@ namespace LowLevelGraphics.ColorSpaces
             double dMax = System.Math.Max(m_Color.R, System.Math.Max(m_Color.G, m_Color.B));   // max. value of RGB
             double dD = dMax - dMin;                                // delta RGB value
 
-            // Channels are on a 0..255 scale here, so L is 0..255, and the 0 < L < 1 saturation
-            // test passes only when L is exactly 0.5.
-            m_L = ((dMax + dMin) / 2);
+            // Channels are on a 0..255 scale here, so L and the delta are divided by 255 to bring
+            // them to 0..1.
+            m_L = ((dMax + dMin) / 2) / 255;
 
             m_S = 0;
             if ((m_L > 0) && (m_L < 1))
-                m_S = dD / (m_L < 0.5 ? 2 * m_L :
+                m_S = dD / 255 / (m_L < 0.5 ? 2 * m_L :
                         2 - 2 * m_L);
             m_H = 0;
 
 
-            // Hue stays in sextant units, about -1..5, and is never multiplied by 60; for pure
-            // green, (0,255,0) gives 2.
+            // Hue is computed in sextant units, about -1..5, and then multiplied by 60; for pure
+            // green, (0,255,0) gives 120.
             if (dD > 0)
             {
                 // The extra inequality tests stop a tie between two maximum channels from adding
@@ -118,6 +118,7 @@ namespace LowLevelGraphics.ColorSpaces
                 {
                     m_H += (4 + (m_Color.R - m_Color.G) / dD);
                 }
+                m_H *= 60;
             }
         }
         /// <summary>
@@ -141,35 +142,34 @@ namespace LowLevelGraphics.ColorSpaces
 
             if (clone.m_H < 120)
             {
-                // The integer casts truncate each weight to 0, 1 or 2 before the Min calls below
-                // cap it at 1.
-                tmpC2.R = (int)((120 - clone.m_H) / 60);
-                tmpC2.G = (int)(clone.H / 60);
+                // Weights are kept on a 0..255 scale so the integer casts keep the fraction; the
+                // Min calls below cap them at 255.
+                tmpC2.R = (int)(255 * (120 - clone.m_H) / 60);
+                tmpC2.G = (int)(255 * clone.H / 60);
                 tmpC2.B = 0;
             }
             else if (clone.m_H < 240)
             {
                 tmpC2.R = 0;
-                tmpC2.G = (int)((240 - clone.m_H) / 60);
-                tmpC2.B = (int)((clone.m_H - 120) / 60);
+                tmpC2.G = (int)(255 * (240 - clone.m_H) / 60);
+                tmpC2.B = (int)(255 * (clone.m_H - 120) / 60);
             }
             else
             {
-                tmpC2.R = (int)((clone.m_H - 240) / 60);
+                tmpC2.R = (int)(255 * (clone.m_H - 240) / 60);
                 tmpC2.G = 0;
-                tmpC2.B = (int)((360 - clone.m_H) / 60);
+                tmpC2.B = (int)(255 * (360 - clone.m_H) / 60);
             }
 
-            tmpC2.R = System.Math.Min(tmpC2.R, 1);
-            tmpC2.G = System.Math.Min(tmpC2.G, 1);
-            tmpC2.B = System.Math.Min(tmpC2.B, 1);
+            tmpC2.R = System.Math.Min(tmpC2.R, 255);
+            tmpC2.G = System.Math.Min(tmpC2.G, 255);
+            tmpC2.B = System.Math.Min(tmpC2.B, 255);
 
             ColorStruct tmpCsat;
-            // The casts truncate, so with S between 0 and 1 the channel values stay small integers
-            // rather than 0..255.
-            tmpCsat.R = (int)(2 * clone.m_S * tmpC2.R + (1 - clone.m_S));
-            tmpCsat.G = (int)(2 * clone.m_S * tmpC2.G + (1 - clone.m_S));
-            tmpCsat.B = (int)(2 * clone.m_S * tmpC2.B + (1 - clone.m_S));
+            // Values here are on a 0..510 scale, twice the final channel range.
+            tmpCsat.R = (int)(2 * clone.m_S * tmpC2.R + 255 * (1 - clone.m_S));
+            tmpCsat.G = (int)(2 * clone.m_S * tmpC2.G + 255 * (1 - clone.m_S));
+            tmpCsat.B = (int)(2 * clone.m_S * tmpC2.B + 255 * (1 - clone.m_S));
 
             if (clone.m_L < 0.5)
             {
@@ -179,9 +179,9 @@ namespace LowLevelGraphics.ColorSpaces
             }
             else
             {
-                tmpC.R = (int)((1 - clone.m_L) * tmpCsat.R + (2 * clone.m_L - 1));
-                tmpC.G = (int)((1 - clone.m_L) * tmpCsat.G + (2 * clone.m_L - 1));
-                tmpC.B = (int)((1 - clone.m_L) * tmpCsat.B + (2 * clone.m_L - 1));
+                tmpC.R = (int)((1 - clone.m_L) * tmpCsat.R + 255 * (2 * clone.m_L - 1));
+                tmpC.G = (int)((1 - clone.m_L) * tmpCsat.G + 255 * (2 * clone.m_L - 1));
+                tmpC.B = (int)((1 - clone.m_L) * tmpCsat.B + 255 * (2 * clone.m_L - 1));
             }
 
             // Clamping keeps Color.FromArgb from throwing.
