@@ -80,6 +80,16 @@ namespace Tests
         }
 
         [Fact]
+        public void HsvKeepsTheFractionsOfSaturationAndHue()
+        {
+            LowLevelGraphics.ColorSpaces.HSV hsv = new LowLevelGraphics.ColorSpaces.HSV(Color.FromArgb(200, 100, 50));
+            Assert.Equal(0.75, hsv.S, 3);
+            Assert.Equal(20, hsv.H, 3);
+            Assert.Equal(Color.FromArgb(200, 100, 50).ToArgb(), hsv.ToColor().ToArgb());
+            Assert.Equal(Color.White.ToArgb(), new LowLevelGraphics.ColorSpaces.HSV(Color.White).ToColor().ToArgb());
+        }
+
+        [Fact]
         public void ColorSegmentationFindsKeyForEveryMaximumCombination()
         {
             // BaseColorSegmentation2 looks up the letters ColorFunctions.RGBMaxLetters gives.

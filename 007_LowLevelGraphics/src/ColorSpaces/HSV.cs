@@ -70,8 +70,7 @@ namespace LowLevelGraphics.ColorSpaces
         }
 
         /// <summary>
-        /// Uses integer arithmetic throughout: S = (max-min)/max truncates to 0 unless min is 0,
-        /// and hue sextants truncate as well.
+        /// Computes S = (max-min)/max and the hue sextants in floating point.
         /// </summary>
         protected override void CalcValues()
         {
@@ -83,15 +82,15 @@ namespace LowLevelGraphics.ColorSpaces
             int max = System.Math.Max(r, System.Math.Max(g, b));    //Max. value of RGB
 
             int V = max;
-            int S = 0;
+            double S = 0;
             int H = max - min;
 
             // A delta of 0 is replaced by 1 so that the hue division never divides by zero.
             if (H == 0)
                 H = 1;
-            int h = 0;
+            double h = 0;
             if (max != 0)
-                S = H / max;
+                S = (double)(max - min) / max;
             else
             {
                 // For black the method returns early, leaving H, S and V at their previous values.
@@ -101,11 +100,11 @@ namespace LowLevelGraphics.ColorSpaces
             }
 
             if (r == max)
-                h = (g - b) / H;
+                h = (double)(g - b) / H;
             else if (g == max)
-                h = 2 + ((b - r) / H);
+                h = 2 + ((double)(b - r) / H);
             else
-                h = 4 + ((r - g) / H);
+                h = 4 + ((double)(r - g) / H);
 
             // Converts sextants to degrees; a negative value, as for magenta with g < b, is
             // wrapped by adding 360.
