@@ -68,8 +68,7 @@ namespace LowLevelGraphics.ColorSpaces
         }
 
         /// <summary>
-        /// Uses the Y-scaled formula; when Y is 0, as for black, the divisions by sqrt(Y) give NaN
-        /// or infinity in a and b.
+        /// Uses the Y-scaled formula; when Y is 0, as for black, a and b are set to 0.
         /// </summary>
         protected override void CalcValues()
         {
@@ -77,8 +76,8 @@ namespace LowLevelGraphics.ColorSpaces
 
             // convert to Hunter-L,a,b:
             m_L = 10.0 * System.Math.Sqrt(xyz.Y);
-            m_a = 17.5 * ((1.02 * xyz.X - xyz.Y) / System.Math.Sqrt(xyz.Y));
-            m_b = 7 * ((xyz.Y - 0.847 * xyz.Z) / System.Math.Sqrt(xyz.Y));
+            m_a = xyz.Y == 0 ? 0 : 17.5 * ((1.02 * xyz.X - xyz.Y) / System.Math.Sqrt(xyz.Y));
+            m_b = xyz.Y == 0 ? 0 : 7 * ((xyz.Y - 0.847 * xyz.Z) / System.Math.Sqrt(xyz.Y));
         }
         /// <summary>
         /// Recovers Y from L, then rebuilds X and Z from a and b before converting through CIEXYZ.
