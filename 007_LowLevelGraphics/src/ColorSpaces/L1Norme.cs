@@ -68,16 +68,16 @@ namespace LowLevelGraphics.ColorSpaces
             int R = m_Color.R;
             int G = m_Color.G;
             int B = m_Color.B;
-            m_fM = 0;
+            m_fM = (R + G + B) / 3f;
             // The two conditions are exact complements, so exactly one branch assigns s.
             if (!(B + R < 2 * G))
             {
-                // With m fixed at 0, s is R when B+R >= 2G, e.g. (R,G,B)=(200,50,30) gives s=200.
+                // When B+R >= 2G, s is R minus the channel mean m.
                 s = 1f * (R - m_fM);
             }
             if (B + R < 2 * G)
             {
-                // Otherwise s is -B, e.g. (10,200,40) gives s=-40.
+                // Otherwise s is the channel mean m minus B.
                 s = 1f * (m_fM - B);
             }
             m_fS= s;
