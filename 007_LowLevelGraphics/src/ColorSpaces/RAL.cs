@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Diagnostics; //für DebuggerDispalay
@@ -299,9 +300,9 @@ namespace LowLevelGraphics.ColorSpaces
 
 		public override void SetValues(object[] _aObject)
 		{
-			// The elements must be boxed ints from 0 to 255, or the cast or Color.FromArgb throws.
+			// The elements must be boxed numbers from 0 to 255, or the conversion or Color.FromArgb throws.
 			// For example, { 247, 186, 11 } gives a key that matches R1003.
-			m_Color = Color.FromArgb((int)_aObject[0], (int)_aObject[1], (int)_aObject[2]);
+			m_Color = Color.FromArgb(Convert.ToInt32(_aObject[0]), Convert.ToInt32(_aObject[1]), Convert.ToInt32(_aObject[2]));
 			// The null check covers instances made from three ints, which have no table. When
 			// there is no match, m_RalIndex keeps its previous code instead of going back to None.
 			if (aRal != null && aRal.ContainsKey(m_Color))
