@@ -90,6 +90,13 @@ namespace Tests
         }
 
         [Fact]
+        public void YCbCrGivesTheColorBack()
+        {
+            Assert.Equal(Color.White.ToArgb(), new LowLevelGraphics.ColorSpaces.YCbCr(Color.White).ToColor().ToArgb());
+            Assert.Equal(Color.FromArgb(200, 100, 50).ToArgb(), new LowLevelGraphics.ColorSpaces.YCbCr(Color.FromArgb(200, 100, 50)).ToColor().ToArgb());
+        }
+
+        [Fact]
         public void ColorSegmentationFindsKeyForEveryMaximumCombination()
         {
             // BaseColorSegmentation2 looks up the letters ColorFunctions.RGBMaxLetters gives.

@@ -89,11 +89,11 @@ namespace LowLevelGraphics.ColorSpaces
         }
         public override System.Drawing.Color ToColor()
         {
-            // These fixed-point constants assume Y and chroma on an offset 16/128 scale, unlike
-            // the zero-centred values from CalcValues.
-            double r = (298 * m_Y + 409 * m_Cr - 57065) / 256;
-            double g = (298 * m_Y - 100 * m_Cb - 208 * m_Cr + 34658) / 256;
-            double b = (298 * m_Y + 516 * m_Cb - 70894) / 256;
+            // These constants expect Y on 0..255 and zero-centred chroma, as produced by
+            // CalcValues.
+            double r = m_Y + 1.402 * m_Cr;
+            double g = m_Y - 0.344136 * m_Cb - 0.714136 * m_Cr;
+            double b = m_Y + 1.772 * m_Cb;
 
             // Clamping keeps Color.FromArgb from throwing.
             if (r < 0d) r = 0;
@@ -103,7 +103,7 @@ namespace LowLevelGraphics.ColorSpaces
             if (b < 0d) b = 0;
             if (b > 255d) b = 255;
 
-            return Color.FromArgb((int)r, (int)g, (int)b);
+            return Color.FromArgb((int)System.Math.Round(r), (int)System.Math.Round(g), (int)System.Math.Round(b));
         }
         public override string ToString()
         {
