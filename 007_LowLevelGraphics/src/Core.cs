@@ -56,11 +56,12 @@ namespace LowLevelGraphics
 
         public static Color GetPixelColorFromScreen()
         {
-            Bitmap bmp = GetDesktop();
-
-            // Throws when GetDesktop returns null.
-            Color cl = bmp.GetPixel(Cursor.Position.X, Cursor.Position.Y);
-            return cl;
+            using (Bitmap bmp = GetDesktop())
+            {
+                // Throws when GetDesktop returns null.
+                Color cl = bmp.GetPixel(Cursor.Position.X, Cursor.Position.Y);
+                return cl;
+            }
         }
     }
 }
