@@ -124,7 +124,7 @@ namespace LowLevelGraphics
         /// </summary>
         public static List<Point> EnvironmentPointList4Clockwise = new List<Point>() { 
                                              new Point(-1, 0),      new Point(0, -1),  
-                                             new Point( 0, 1),      new Point( 1, 0)   
+                                             new Point( 1, 0),      new Point( 0, 1)   
         };
         #region Circluar Masks
 
@@ -256,7 +256,7 @@ namespace LowLevelGraphics
 
             
             m_aDictProcessingMode.Add(PROCESSING_MODE.MulRGB, new ColorCalculation(GetMul));
-            // With alpha 255 this product exceeds the int range before it is converted to float.
+            // With alpha 255 this product exceeds the int range, so it is computed in float.
             m_aDictProcessingMode.Add(PROCESSING_MODE.MulARGB, new ColorCalculation(GetMulARGB));
 
             m_aDictProcessingMode.Add(PROCESSING_MODE.SumRGB, new ColorCalculation(GetSumRGB));
@@ -552,7 +552,7 @@ namespace LowLevelGraphics
         /// <returns></returns>
         public static float GetMulARGB(Color _color)
         {
-            return _color.A * _color.R * _color.G * _color.B;
+            return (float)_color.A * _color.R * _color.G * _color.B;
         }
         /// <summary>
         /// simulates: Summation of RGB channels
