@@ -163,6 +163,7 @@ namespace LowLevelGraphics.Extractors
             ptSnake = GetNextConnectedPixel(ptStart, ref nDirection);
 
             if (ptSnake == m_NoPoint) return null;
+            Point ptFirst = ptSnake;
 
 
             // ptStart itself is never added, so the snake holds every contour point except the
@@ -171,7 +172,7 @@ namespace LowLevelGraphics.Extractors
 
             bool bRepeat = false;
             int failcount = 0;
-            // Not read by the loop; termination relies only on reaching the start or a dead end.
+            // Limits how many revisited points the loop tolerates before it stops.
             int maxFailCount = 1000;
 
             int iii = 0;
@@ -195,14 +196,22 @@ namespace LowLevelGraphics.Extractors
                     // A repeated point means the walk is circling; reversing the neighbour order
                     // flips the sweep direction for later steps so it can break out.
                     Array.Reverse(m_aPoint, 0, m_aPoint.Length);
+                    failcount++;
+                    if (failcount > maxFailCount)
+                    {
+                        break;
+                    }
                 }
                 iii++;
             }
 
-            PointListEvaluator pde = new PointListEvaluator(aSnake);
+            List<Point> aBoxPoint = new List<Point>(aSnake);
+            aBoxPoint.Add(ptStart);
+            aBoxPoint.Add(ptFirst);
+            PointListEvaluator pde = new PointListEvaluator(aBoxPoint);
 
-            // FromLTRB treats Max as exclusive, so a contour spanning x 3..7 gives width 4, not 5.
-            Rectangle r = Rectangle.FromLTRB(pde.XInterval.Min, pde.YInterval.Min, pde.XInterval.Max, pde.YInterval.Max);
+            // FromLTRB treats Max as exclusive, so one is added to include the last column and row.
+            Rectangle r = Rectangle.FromLTRB(pde.XInterval.Min, pde.YInterval.Min, pde.XInterval.Max + 1, pde.YInterval.Max + 1);
 
 
             // Reset to 0 on every call, so each blob gets index 0.
@@ -229,9 +238,9 @@ namespace LowLevelGraphics.Extractors
             for (int i = _nYStart; i < m_nHeight; i++)
             {
                 color = m_Bitmap.GetPixel(_nXStart, i );
-                // Color equality compares ARGB and name state, so a named colour and the same ARGB
-                // from GetPixel may differ.
-                if (color == m_Color)
+                // Colours are compared by ARGB value, so a named colour matches the same ARGB
+                // from GetPixel.
+                if (color.ToArgb() == m_Color.ToArgb())
                 {
                     num = i;
                     bFound = true;
@@ -280,7 +289,7 @@ namespace LowLevelGraphics.Extractors
                     continue;
                 }
 
-                if (m_Bitmap.GetPixel(nINDEX_POINT_X, nINDEX_POINT_Y) == m_Color)
+                if (m_Bitmap.GetPixel(nINDEX_POINT_X, nINDEX_POINT_Y).ToArgb() == m_Color.ToArgb())
                 {
                     _nStartDirection = nIndex;
 
