@@ -144,13 +144,13 @@ namespace LowLevelGraphics.Filter
                 if (0.0f > h)
                     h = 360.0f;
                 if (360.0f < h)
-                    h = 360.0f;
+                    h %= 360.0f;
                 if (0.0f > s)
                     s = 0f;
                 if (1.0f < s)
                     s = 1.0f;
                 if (0.0f > b)
-                    b = 0.5f;
+                    b = 0f;
                 if (1.0f < b)
                     b = 1.0f;
             }
@@ -169,7 +169,7 @@ namespace LowLevelGraphics.Filter
                 if (1.0f < s)
                     s %= 1.0f;
                 if (0.0f > b)
-                    b = 0.5f;
+                    b = 0f;
                 if (1.0f < b)
                     b %= 1.0f;
             }
