@@ -74,7 +74,7 @@ namespace LowLevelGraphics.Filter
                     byte BC = 0;
 
                     byte alphaSource = 0;
-                    byte alpha = 0;
+                    byte alpha = (byte)(Source + Dest * (255 - Source) / 255);
 
                     int colorBackdrop = ColorFunctions.ToIntRGB(DestR, DestG, DestB);
                     int color = ColorFunctions.ToIntRGB(SourceR, SourceG, SourceB);
