@@ -31,11 +31,12 @@ namespace LowLevelGraphics.Filter
             m_aNeighbour = new Neighbours() { new Neighbour(-3, 3), new Neighbour(3, -3) };
         }
         /// <summary>
-        /// Nothing is copied, so a clone uses the default neighbors and a null delegate.
+        /// Copies the neighbors and the delegate of the given filter.
         /// </summary>
         internal ApplyLut(ApplyLut _applyLut)
         {
-
+            m_aNeighbour = _applyLut.m_aNeighbour;
+            m_NeighbouringDelegate = _applyLut.m_NeighbouringDelegate;
         }
         #endregion
         #region Properties
