@@ -96,5 +96,12 @@ namespace Tests
             Assert.Equal(Color.White.ToArgb(), motion.GetPixel(1, 2).ToArgb());
             Assert.Equal(Color.Black.ToArgb(), motion.GetPixel(2, 1).ToArgb());
         }
+
+        [Fact]
+        public void AusschlussIsBlackForEqualAndWhiteForOppositePictures()
+        {
+            Assert.Equal(Color.Black.ToArgb(), new Ausschluss().Process(Flat(255), Flat(255)).GetPixel(2, 2).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), new Ausschluss().Process(Flat(0), Flat(255)).GetPixel(2, 2).ToArgb());
+        }
     }
 }

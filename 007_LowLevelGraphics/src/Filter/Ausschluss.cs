@@ -48,9 +48,6 @@ namespace LowLevelGraphics.Filter
             UnsafeBitmap dest = _bitmapDest;
             Color colorSource = Color.Transparent;
             Color colorDest = Color.Transparent;
-            // About 1/508. It maps the combined value back to roughly -255 to 255, and the sign is
-            // flipped when building the colour.
-            float f1SubValues = 0.001968504f; // 256 mid value / x  mid = + -128 = 0 ... f * x 
             int x = 0;
             int y = 0;
             int pixelY = source.Height;
@@ -69,16 +66,12 @@ namespace LowLevelGraphics.Filter
                     float redColor = colorDest.R;
                     float greenColor = colorDest.G;
                     float blueColor = colorDest.B;
-                    // For example, 255 and 255 give 510 - 130050 = -129540. Multiplied by the
-                    // factor this is about -255, and after negation the result is 255.
-                    red = red + redColor - 2 * red * redColor;
-                    green = green + greenColor - 2 * green * greenColor;
-                    blue = blue + blueColor - 2 * blue * blueColor;
+                    // For example, 255 and 255 give 510 - 510 = 0, and 0 and 255 give 255.
+                    red = red + redColor - 2 * red * redColor / 255;
+                    green = green + greenColor - 2 * green * greenColor / 255;
+                    blue = blue + blueColor - 2 * blue * blueColor / 255;
 
-                    red *= f1SubValues;
-                    green *= f1SubValues;
-                    blue *= f1SubValues;
-                    colorSource = Color.FromArgb ( (int) -red, (int) -green, (int) -blue );
+                    colorSource = Color.FromArgb ( (int) red, (int) green, (int) blue );
                     dest.SetPixel ( x, y,colorSource);
                 }
             }
