@@ -30,13 +30,11 @@ namespace LowLevelGraphics.Filter
         #region Execute
         /// <summary>
         /// Runs the filter with a clone of the bitmap as first source and the bitmap itself as
-        /// second, then hands back the bitmap passed in, not the image Process builds.
+        /// second, then hands back the image Process builds.
         /// </summary>
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
-            Process((UnsafeBitmap)_bitmap.Clone(), _bitmap);
-
-            return _bitmap;
+            return Process((UnsafeBitmap)_bitmap.Clone(), _bitmap);
         }
         #endregion
 
@@ -57,10 +55,10 @@ namespace LowLevelGraphics.Filter
             int nHeight  = bmData.Height;
             if (bmData1.Width > scanline) scanline = bmData1.Width;
             if (bmData1.Height > nHeight) nHeight  = bmData1.Height;
-            bmpimg.Dispose();
-            bmp.Dispose();
             System.Drawing.Bitmap b1 = new System.Drawing.Bitmap(bmpimg.InternalBitmap,   scanline, nHeight );
             System.Drawing.Bitmap b2 = new System.Drawing.Bitmap(bmp.InternalBitmap, scanline, nHeight );
+            bmpimg.Dispose();
+            bmp.Dispose();
             System.Drawing.Bitmap bx = new System.Drawing.Bitmap(scanline, nHeight);
             System.Drawing.Imaging.BitmapData dataImage =
               b1.LockBits(new System.Drawing.Rectangle(0, 0, b1.Width, b1.Height),
@@ -96,9 +94,9 @@ namespace LowLevelGraphics.Filter
                 }
             }
             // Mean byte over both images. Example: 2 x 3 pixels gives 2*3*3 = 18 bytes per image,
-            // and a sum of 1800 gives 1800 / (2*6) = 150. A mean of 0 becomes 1 so the division
+            // and a sum of 1800 gives 1800 / (2*18) = 50. A mean of 0 becomes 1 so the division
             // below cannot divide by zero.
-            int mean = (int)(nSum / (2 * nHeight * scanline));
+            int mean = (int)(nSum / (2 * 3 * nHeight * scanline));
             if (mean == 0) mean = 1;
             p1 = (byte*)(void*)dataImage.Scan0;
             p2 = (byte*)(void*)dataImageLogo.Scan0;
