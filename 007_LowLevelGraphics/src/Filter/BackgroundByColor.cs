@@ -151,7 +151,7 @@ namespace LowLevelGraphics.Filter
                     colCurr = UnsafeInputImage.GetPixel(x, y);
                     // Pixels found within tolerance of the background become black, all others
                     // white, so the result is a two-color mask.
-                    if (ColorFunctions.IsInColorTolerance(colBackground, Color.FromArgb((int)colCurr.R, (int)colBackground.G, (int)colBackground.B), 10, 10, 10))
+                    if (ColorFunctions.IsInColorTolerance(colBackground, Color.FromArgb((int)colCurr.R, (int)colCurr.G, (int)colCurr.B), 10, 10, 10))
                     {
                         col = cBlack;
                     }
