@@ -71,7 +71,7 @@ namespace LowLevelGraphics.Filter
                     {
                         string sComp = string.Empty;
                         int nCount = 0;
-                        PureColor(sTemp, out sComp, out nCount);
+                        PureColor(colCurr, sTemp, out sComp, out nCount);
                         // The pixel keeps its colour only when every complement channel was zero.
                         // nCount == sComp.Length also holds for an empty complement.
                         bmpRetVal.SetPixel(x, y, (nCount == sComp.Length) ? newCol : Definitions.Black);
@@ -96,6 +96,20 @@ namespace LowLevelGraphics.Filter
             foreach (char c in sComplement)
             {
                 nCount += (ColorFunctions.GetChannel(c) == 0) ? 1 : 0;
+            }
+        }
+
+        /// <summary>
+        /// Counts how many complement channels of the given pixel colour are zero.
+        /// </summary>
+        private void PureColor(Color _color, string sTemp, out string sComplement, out int nCount)
+        {
+            sComplement = aComplementChannel[sTemp];
+            nCount = 0;
+            foreach (char c in sComplement)
+            {
+                int nValue = (c == 'R') ? _color.R : (c == 'G') ? _color.G : _color.B;
+                nCount += (nValue == 0) ? 1 : 0;
             }
         }
         #endregion
