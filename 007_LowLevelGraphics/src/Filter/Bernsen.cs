@@ -118,15 +118,17 @@ namespace LowLevelGraphics.Filter
 				    for ( ; col < m_nSize ; col++)
 				    {
 					    XX = XCord + col - halfMask;
-					    // X and Y move together, so only the diagonal of the window is sampled,
-					    // m_nSize pixels in all.
-					    YY = YCord + col - halfMask;
+					    // Every row of the window is sampled for this column, m_nSize * m_nSize pixels in all.
+					    for (int row = 0; row < m_nSize; row++)
+					    {
+					    YY = YCord + row - halfMask;
 					
 					    value = clone[XX, YY, true ].R;
 
 					    // find out if value smaller or larger
 					    if (value < upper ) upper = value;
 					    if ( value > maximum )  maximum  = value;
+					    }
 					
 				    }
 				
