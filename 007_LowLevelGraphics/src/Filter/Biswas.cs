@@ -98,6 +98,14 @@ namespace LowLevelGraphics.Filter
                     while (x < width)
                     {
                         luminance = mapLum[x, y];
+                        if (luminance == 0.0)
+                        {
+                            mapOutput[2][x, y] = 0f;
+                            mapOutput[1][x, y] = 0f;
+                            mapOutput[0][x, y] = 0f;
+                            x++;
+                            continue;
+                        }
 
                         // A 9×9 median per pixel, so this path costs one 81-element sort for every
                         // pixel.
@@ -105,8 +113,8 @@ namespace LowLevelGraphics.Filter
                         contrastLocalMap = median * Math.Log(double.Epsilon + median / luminance) + contrastMap;
                         tonemapFun = luminance / (luminance + contrastLocalMap);
 
-                        // Results are clamped to [0, 1]. A zero luminance makes the ratio divide
-                        // by zero.
+                        // Results are clamped to [0, 1]. A zero luminance is written as black
+                        // before any ratio is taken.
                         mapOutput[2][x, y] = (float)Math.Min(Math.Max(tonemapFun * Math.Pow(mapInput[2][x, y] / luminance, gamma), 0.0), 1.0);
                         mapOutput[1][x, y] = (float)Math.Min(Math.Max(tonemapFun * Math.Pow(mapInput[1][x, y] / luminance, gamma), 0.0), 1.0);
                         mapOutput[0][x, y] = (float)Math.Min(Math.Max(tonemapFun * Math.Pow(mapInput[0][x, y] / luminance, gamma), 0.0), 1.0);
@@ -125,6 +133,14 @@ namespace LowLevelGraphics.Filter
                     while (x < width)
                     {
                         luminance = mapLum[x, y];
+                        if (luminance == 0.0)
+                        {
+                            mapOutput[2][x, y] = 0f;
+                            mapOutput[1][x, y] = 0f;
+                            mapOutput[0][x, y] = 0f;
+                            x++;
+                            continue;
+                        }
                         tonemapFun = luminance / (luminance + contrastMap);
 
                         mapOutput[2][x, y] = (float)Math.Min(Math.Max(tonemapFun * Math.Pow(mapInput[2][x, y] / luminance, gamma), 0.0), 1.0);
