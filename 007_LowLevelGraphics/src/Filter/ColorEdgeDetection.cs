@@ -10,7 +10,7 @@ namespace LowLevelGraphics.Filter
     protected int m_nThreshold = 25;
     protected Color m_EdgeColor = Color.White;
     /// <summary>
-    /// -1 until Threshold is set; both constructors set it through the property.
+    /// -1 until Threshold is set; the constructors set it through the property.
     /// </summary>
     protected int m_nSquaredThreshold = -1;
 
@@ -38,9 +38,12 @@ namespace LowLevelGraphics.Filter
       m_EdgeColor = _detectionColor;
     }
     /// <summary>
-    /// Nothing is copied, so a clone gets the default threshold and edge colour.
+    /// Copies the threshold, edge colour and background option of the given filter.
     /// </summary>
     internal ColorEdgeDetection(ColorEdgeDetection _colorEdgeDetection) {
+      Threshold = _colorEdgeDetection.m_nThreshold;
+      m_EdgeColor = _colorEdgeDetection.m_EdgeColor;
+      m_bSetBackgroundColor = _colorEdgeDetection.m_bSetBackgroundColor;
 
     }
     #endregion
