@@ -90,15 +90,15 @@ namespace LowLevelGraphics.Filter
                             col = _bitmap.GetPixel(p.X, p.Y);
                             break;
                         // Right and Bottom of a Rectangle lie one past its last pixel, so these
-                        // modes sample the next cell's first pixel.
+                        // modes step back one pixel to stay inside the cell.
                         case REDUCINGMODE.RIGHT_BOTTOM_EDGE:
-                            p = new Point(rect.Right, rect.Bottom);
+                            p = new Point(rect.Right - 1, rect.Bottom - 1);
                             break;
                         case REDUCINGMODE.RIGHT_TOP_EDGE:
-                            p = new Point(rect.Right, rect.Top);
+                            p = new Point(rect.Right - 1, rect.Top);
                             break;
                         case REDUCINGMODE.LEFT_BOTTOM_EDGE:
-                            p = new Point(rect.Left, rect.Bottom);
+                            p = new Point(rect.Left, rect.Bottom - 1);
                             break;
                         // PIXELLATE and LEFT_TOP_EDGE both fill the cell with its top left pixel.
                         case REDUCINGMODE.PIXELLATE:
