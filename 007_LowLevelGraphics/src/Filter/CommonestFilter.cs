@@ -82,17 +82,18 @@ namespace LowLevelGraphics.Filter
                             int nDistance = ColorFunctions.DistanceSquared(pixel, dColorMax);
                             if (nDistance < nDistanceMeasurement)
                             {
-                                // A perfect match only leaves the inner loop; the outer loop goes
-                                // on, and the match is never stored as the result.
-                                if (nDistance == 0)
-                                    break;
+                                // A perfect match is stored and ends the search for this pixel.
                                 nDistanceMeasurement = nDistance;
                                 dColorInRange = dColorMax;
+                                if (nDistance == 0)
+                                    break;
                             }
                         }
+                        if (nDistanceMeasurement == 0)
+                            break;
                     }
                     // dColorInRange is not reset for each pixel, so when no neighbour is stored
-                    // (all matches exact) the previous pixel's choice, or Transparent, is written.
+                    // the previous pixel's choice, or Transparent, is written.
                     _bitmap.SetPixel(x, y, dColorInRange);
                 }
             }
