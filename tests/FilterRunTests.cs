@@ -93,6 +93,17 @@ namespace Tests
         }
 
         [Fact]
+        public void CompassMarksTheRowsBesideAnEdgeAndLeavesFlatRowsBlack()
+        {
+            // Black above row 3, white from row 3 down: only the windows centred on rows 2 and 3 see the edge.
+            UnsafeBitmap edges = new Compass().Execute(Filled(5, 6, Color.Black, Enumerable.Range(0, 15).Select(i => new Point(i % 5, 3 + i / 5)).ToArray()));
+            Assert.Equal(Color.Black.ToArgb(), edges.GetPixel(2, 1).ToArgb());
+            Assert.NotEqual(Color.Black.ToArgb(), edges.GetPixel(2, 2).ToArgb());
+            Assert.NotEqual(Color.Black.ToArgb(), edges.GetPixel(2, 3).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), edges.GetPixel(2, 4).ToArgb());
+        }
+
+        [Fact]
         public void OpenRemovesSpecksAndCloseFillsHoles()
         {
             UnsafeBitmap opened = new Open().Execute(Filled(12, 12, Color.Black, Square(2, 2, 3).Concat(new[] { new Point(9, 9) }).ToArray()));

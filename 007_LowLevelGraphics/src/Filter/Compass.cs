@@ -367,55 +367,55 @@ namespace LowLevelGraphics.Filter
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
-                                destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Black);
+                                destBmp1.SetPixel(x, y, System.Drawing.Color.Black);
                             }
                             myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt2)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
-                                destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Blue);
+                                destBmp1.SetPixel(x, y, System.Drawing.Color.Blue);
                             }
                             myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt3)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
-                                destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Green);
+                                destBmp1.SetPixel(x, y, System.Drawing.Color.Green);
                             }
                             myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt4)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
-                                destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Orange);
+                                destBmp1.SetPixel(x, y, System.Drawing.Color.Orange);
                             }
                             myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt5)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
-                                destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Red);
+                                destBmp1.SetPixel(x, y, System.Drawing.Color.Red);
                             }
                             myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt6)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
-                                destBmp1.SetPixel(x, y - 1, System.Drawing.Color.White);
+                                destBmp1.SetPixel(x, y, System.Drawing.Color.White);
                             }
                             myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt7)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
-                                destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Yellow);
+                                destBmp1.SetPixel(x, y, System.Drawing.Color.Yellow);
                             }
                             myOut = new CNewImageFilters(new ConvolutionMatrixCustom(prewitt8)).ApplyConvolution(bmp24, x - 1, y - 1);
                             if (myOut > grayscale)
                             {
                                 grayscale = myOut;
-                                destBmp1.SetPixel(x, y - 1, System.Drawing.Color.Magenta);
+                                destBmp1.SetPixel(x, y, System.Drawing.Color.Magenta);
                             }
 
                             grayscale = (int)(offset + (int)(grayscale * scale));
                             if (grayscale > (int)255) { grayscale = (int)255; }
                             if (grayscale < (int)0) { grayscale = (int)0; }
-                            destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale
+                            destBmp1.SetPixel(x, y, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale
 
                         }
                         catch
