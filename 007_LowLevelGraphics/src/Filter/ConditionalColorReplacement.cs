@@ -112,8 +112,8 @@ namespace LowLevelGraphics.Filter
                 for (int j = 0; j < width; j++)
                 {
                     // All three channel checks use this colour as read before any change. Each
-                    // SetPixel builds its result from it, so a later channel's write replaces the
-                    // whole pixel, including any earlier channel change.
+                    // SetPixel builds its result from the colour as changed so far, so earlier
+                    // channel changes are kept.
                     colour = bitmap.GetPixel(j, i);
                     r = colour.R;
                     g = colour.G;
@@ -122,31 +122,31 @@ namespace LowLevelGraphics.Filter
                     // red
                     if (r > m_nMaxR)
                     {
-                        bitmap.SetPixel(j, i, LowLevelGraphics.ColorFunctions.MaxRed(colour));
+                        bitmap.SetPixel(j, i, colour = LowLevelGraphics.ColorFunctions.MaxRed(colour));
                     }
                     else if (r < m_nMinR)
                     {
-                        bitmap.SetPixel(j, i, LowLevelGraphics.ColorFunctions.ZeroRed(colour));
+                        bitmap.SetPixel(j, i, colour = LowLevelGraphics.ColorFunctions.ZeroRed(colour));
                     }
 
                     // green
                     if (g > m_nMaxG)
                     {
-                        bitmap.SetPixel(j, i, LowLevelGraphics.ColorFunctions.MaxGreen(colour));
+                        bitmap.SetPixel(j, i, colour = LowLevelGraphics.ColorFunctions.MaxGreen(colour));
                     }
                     else if (g < m_nMinG)
                     {
-                        bitmap.SetPixel(j, i, LowLevelGraphics.ColorFunctions.MaxGreen(colour));
+                        bitmap.SetPixel(j, i, colour = System.Drawing.Color.FromArgb(colour.A, colour.R, 0, colour.B));
                     }
 
                     // blue
                     if (b > m_nMaxB)
                     {
-                        bitmap.SetPixel(j, i, LowLevelGraphics.ColorFunctions.MaxBlue(colour));
+                        bitmap.SetPixel(j, i, colour = LowLevelGraphics.ColorFunctions.MaxBlue(colour));
                     }
                     else if (b < m_nMinB)
                     {
-                        bitmap.SetPixel(j, i, LowLevelGraphics.ColorFunctions.ZeroBlue(colour));
+                        bitmap.SetPixel(j, i, colour = LowLevelGraphics.ColorFunctions.ZeroBlue(colour));
                     }
                 }
             }
