@@ -165,6 +165,8 @@ namespace LowLevelGraphics.Filter
 		{
 			numRows = _bitmap.Height;
 			numCols = _bitmap.Width;
+			m_nLabel = 0;
+			objects = new ObjectExtractorObject();
 
 			data = _bitmap.BitmapData;
 			stride = data.Stride;
@@ -198,8 +200,8 @@ namespace LowLevelGraphics.Filter
                             finalY = 0;
                             startX = int.MaxValue;
                             finalX = 0;
-                            // Search recurses once per connected pixel, so stack depth grows with
-                            // component size.
+                            // Search visits each connected pixel once, using an explicit stack
+                            // rather than recursion.
                             Search(m_nLabel, r, c);
                             // Searching area with same label
                            
@@ -237,6 +239,21 @@ namespace LowLevelGraphics.Filter
 		
 		protected unsafe void Search(int Label, int r, int c)
 		{
+			// Pixels still to visit are kept on an explicit stack, so depth does not grow with
+			// component size.
+			Stack pending = new Stack();
+			pending.Push(new int[] { r, c });
+			byte* scan0 = (byte*)(void*)ptr;
+			while (pending.Count > 0)
+			{
+			int[] pos = (int[])pending.Pop();
+			r = pos[0];
+			c = pos[1];
+			// A pixel pushed more than once is only handled the first time it is popped.
+			if (scan0[r * stride + c * 3] != 0)
+			{
+				continue;
+			}
 			// These four tests widen the box to include the current pixel, which is visited
 			// exactly once per component.
 			if (r < startY)
@@ -260,17 +277,13 @@ namespace LowLevelGraphics.Filter
 
 			try
 			{
-				int[] pos = new int[2];
-				pos[0] = r;
-				pos[1] = c;
 				ArrayList posVector = FindNeighbours(pos);
 
-				byte* scan0 = (byte*)(void*)ptr;
-
-                // The pixel is marked before any neighbour is visited, so recursion never comes
-                // back into it. For label 3 the bytes become blue 3, green 3, red 60. The red
-                // value wraps modulo 256, so label 13 writes 4.
-                scan0[r * stride + c * 3] = (byte)Label;
+                // The pixel is marked before any neighbour is visited, so it is not handled
+                // again. For label 3 the bytes become blue 3, green 3, red 60. The red
+                // value wraps modulo 256, so label 13 writes 4. A label that is a multiple of
+                // 256 writes blue 1, because blue 0 means unlabelled.
+                scan0[r * stride + c * 3] = (byte)(Label % 256 == 0 ? 1 : Label);
                 scan0[r * stride + c * 3 + 1] = (byte)Label;
                 scan0[r * stride + c * 3 + 2] = (byte)(Label * 20);
 
@@ -278,11 +291,10 @@ namespace LowLevelGraphics.Filter
                 while (j < posVector.Count)
                 {
                     int[] nxt = (int[])posVector[j];
-                    // Each neighbour is re-tested just before recursing, because an earlier branch
-                    // may already have labelled it.
+                    // Only neighbours that are still unlabelled are queued.
                     if (scan0[nxt[0] * stride + nxt[1] * 3] == 0)
                     {
-                        Search(Label, nxt[0], nxt[1]);
+                        pending.Push(nxt);
                     }
                     j++;
                 }
@@ -292,6 +304,7 @@ namespace LowLevelGraphics.Filter
 			{
 				MessageBox.Show(ex.Message.ToString());
 				return;
+			}
 			}
 
 		}
