@@ -191,12 +191,12 @@ namespace LowLevelGraphics.Filter
 
             // The column can drift left or right at each step. When no candidate matches, nothing
             // is added and the column stays the same.
-            for ( int outerY = y ; outerY < nHeight ; outerY++ )
+            for ( int outerY = y ; outerY < nHeight - 1 ; outerY++ )
             {
                 colorValueCurrent = _calc ( _bitmap.GetPixel ( interX, outerY ) );
                 colorValueLower = _calc ( _bitmap.GetPixel ( interX, outerY + 1 ) );
-                colorValueLowerLeft = _calc ( _bitmap.GetPixel ( interX - 1, outerY + 1 ) );
-                colorValueLowerRight = _calc ( _bitmap.GetPixel ( interX + 1, outerY + 1 ) );
+                colorValueLowerLeft = interX > 0 ? _calc ( _bitmap.GetPixel ( interX - 1, outerY + 1 ) ) : float.NaN;
+                colorValueLowerRight = interX < nWidth - 1 ? _calc ( _bitmap.GetPixel ( interX + 1, outerY + 1 ) ) : float.NaN;
                         
                 
                 float diffRightSide = Math.Abs( colorValueCurrent - colorValueLower );
@@ -204,19 +204,19 @@ namespace LowLevelGraphics.Filter
                 float diffRightMostSide = Math.Abs ( colorValueCurrent - colorValueLowerRight );
                 if ( diffRightSide <= m_fTolerance )
                 {
-                    // Points are built as (outerY, interX), so the row is held in X and the column
+                    // Points are built as (interX, outerY), so the column is held in X and the row
                     // in Y.
-                    aPoint.Add ( new KeyValuePair<Point, float> ( new Point ( outerY, interX ), colorValueLower ) );
+                    aPoint.Add ( new KeyValuePair<Point, float> ( new Point ( interX, outerY ), colorValueLower ) );
                 }
                 else if ( diffLeftSide <= m_fTolerance )
                 {
                     interX--;
-                    aPoint.Add ( new KeyValuePair<Point, float> ( new Point ( outerY, interX ), colorValueLowerLeft ) );
+                    aPoint.Add ( new KeyValuePair<Point, float> ( new Point ( interX, outerY ), colorValueLowerLeft ) );
                 }
                 else if ( diffRightMostSide <= m_fTolerance )
                 {
                     interX++;
-                    aPoint.Add ( new KeyValuePair<Point, float> ( new Point ( outerY, interX ), colorValueLowerRight ) );
+                    aPoint.Add ( new KeyValuePair<Point, float> ( new Point ( interX, outerY ), colorValueLowerRight ) );
                 }
             }
 
