@@ -27,6 +27,8 @@ namespace LowLevelGraphics.Filter
 
         internal Contour(Contour _contour)
         {
+            m_Smooth = _contour.m_Smooth;
+            m_Dilate = _contour.m_Dilate;
         }
 
         /// <summary>
