@@ -15,14 +15,14 @@ namespace LowLevelGraphics.Filter
         #region member
         protected LonelyPixel m_LonelyPixel = new LonelyPixel(); // cleanup the remains 
         /// <summary>
-        /// These fields are static, so the threshold and colors are shared by every instance, and
-        /// the static lambda reads them.
+        /// These fields belong to each instance, so the threshold and colors are kept per filter, and
+        /// the per-pixel lambda reads them.
         /// </summary>
-        protected static Color m_ForegroundColor = Definitions.White;
-        protected static Color m_BackgroundColor = Definitions.Black;
-        protected static int m_nThreshold = 100;
-        protected static int m_nPixelValue = 8;
-        private static BaseImageFilter perPixelFilter = new PerPixelFilter(new PerPixelFilter.PerPixelFilterDelegate((_color) =>  
+        protected Color m_ForegroundColor = Definitions.White;
+        protected Color m_BackgroundColor = Definitions.Black;
+        protected int m_nThreshold = 100;
+        protected int m_nPixelValue = 8;
+        private BaseImageFilter perPixelFilter { get { return new PerPixelFilter(new PerPixelFilter.PerPixelFilterDelegate((_color) =>  
             {
                 // Only pixels with all three channels at or below the threshold become background.
                 // For example (90, 100, 40) with threshold 100 is background, while (101, 0, 0) is
@@ -35,7 +35,7 @@ namespace LowLevelGraphics.Filter
                 {
                     return m_ForegroundColor;
                 }
-            }));
+            })); } }
         #endregion
         #region ctor
         public ContourExtractionTwoSteps(){}
