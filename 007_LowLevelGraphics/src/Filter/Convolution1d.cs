@@ -104,7 +104,7 @@ namespace LowLevelGraphics.Filter
             {
                 for (int x = 0; x < width; x++)
                 {
-                    uint res = 0;
+                    uint a = 0, r = 0, g = 0, b = 0, wsum = 0;
                     for (int i = 0; i < m; i++)
                     {
                         int h = x;
@@ -114,9 +114,16 @@ namespace LowLevelGraphics.Filter
                             continue;
                         // Each weight is cast to uint, so fractional weights are truncated, 0.5
                         // becoming 0.
-                        res += bmpInput.GetPixelAsUInt((uint)x, (uint)w) * (uint)this.m_aKernel[i];
+                        uint px = bmpInput.GetPixelAsUInt((uint)x, (uint)w);
+                        uint k = (uint)this.m_aKernel[i];
+                        a += ((px >> 24) & 0xFF) * k;
+                        r += ((px >> 16) & 0xFF) * k;
+                        g += ((px >> 8) & 0xFF) * k;
+                        b += (px & 0xFF) * k;
+                        wsum += k;
                     }
-                    _bitmap.SetPixel(x, y, System.Drawing.Color.FromArgb((int)(res)));
+                    if (wsum == 0) wsum = 1;
+                    _bitmap.SetPixel(x, y, System.Drawing.Color.FromArgb((int)(a / wsum), (int)(r / wsum), (int)(g / wsum), (int)(b / wsum)));
                 }
             }
         }
@@ -130,7 +137,7 @@ namespace LowLevelGraphics.Filter
             {
                 for (int x = 0; x < width; x++)
                 {
-                    uint res = 0;
+                    uint a = 0, r = 0, g = 0, b = 0, wsum = 0;
                     for (int i = 0; i < m; i++)
                     {
                         // Taps left of column 0 are skipped, like the top row in Vertical.
@@ -138,9 +145,16 @@ namespace LowLevelGraphics.Filter
                         if (h < 0)
                             continue;
                         int w = y;
-                        res += bmpInput.GetPixelAsUInt((uint)h, (uint)w) * (uint)this.m_aKernel[i];
+                        uint px = bmpInput.GetPixelAsUInt((uint)h, (uint)w);
+                        uint k = (uint)this.m_aKernel[i];
+                        a += ((px >> 24) & 0xFF) * k;
+                        r += ((px >> 16) & 0xFF) * k;
+                        g += ((px >> 8) & 0xFF) * k;
+                        b += (px & 0xFF) * k;
+                        wsum += k;
                     }
-                    _bitmap.SetPixel(x, y, System.Drawing.Color.FromArgb((int)res));
+                    if (wsum == 0) wsum = 1;
+                    _bitmap.SetPixel(x, y, System.Drawing.Color.FromArgb((int)(a / wsum), (int)(r / wsum), (int)(g / wsum), (int)(b / wsum)));
                 }
             }
         }
