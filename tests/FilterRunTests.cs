@@ -93,6 +93,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ConvolutionCustomReadsTheNeighboursAsTheyWereBeforeTheRun()
+        {
+            // The kernel takes each pixel's left neighbour, so the picture moves one pixel to the right.
+            ConvolutionCustom shift = new ConvolutionCustom();
+            shift.Kernel = new double[,] { { 0, 1, 0 }, { 0, 0, 0 }, { 0, 0, 0 } };
+            UnsafeBitmap shifted = shift.Execute(Filled(4, 3, Color.Black, new Point(1, 1)));
+            Assert.Equal(Color.White.ToArgb(), shifted.GetPixel(2, 1).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), shifted.GetPixel(1, 1).ToArgb());
+        }
+
+        [Fact]
         public void CompassMarksTheRowsBesideAnEdgeAndLeavesFlatRowsBlack()
         {
             // Black above row 3, white from row 3 down: only the windows centred on rows 2 and 3 see the edge.

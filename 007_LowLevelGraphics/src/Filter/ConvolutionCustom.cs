@@ -66,6 +66,10 @@ namespace LowLevelGraphics.Filter
             
             int xNegative = 0;
             int yNegative = 0;
+            Color[,] aSource = new Color[width, height];
+            for (int sx = 0; sx < width; sx++)
+                for (int sy = 0; sy < height; sy++)
+                    aSource[sx, sy] = bitmap.GetPixel(sx, sy);
             for (int x = 0; x < width; x++)
                 for (int y = 0; y < height; y++)
                 {
@@ -79,14 +83,14 @@ namespace LowLevelGraphics.Filter
                         {
                             xNegative = ((x - 1) + filterX + width)%width;
                             yNegative = (y - 1 + filterY + height)%height;
-                            col = bitmap.GetPixel(xNegative, yNegative);
+                            col = aSource[xNegative, yNegative];
 
                             nRed += (col.R*m_adFilter[filterX, filterY]);
                             nGreen += (col.G*m_adFilter[filterX, filterY]);
                             nBlue += (col.B*m_adFilter[filterX, filterY]);
                         }
-                    // Results are written into the same bitmap that is being read, so later pixels
-                    // see already-filtered neighbours. Alpha is reset to opaque.
+                    // Results are written into the same bitmap, while neighbours are read from a copy
+                    // of the original pixels. Alpha is reset to opaque.
                     bitmap.SetPixel(x, y,
                                     Color.FromArgb(Math.Min(Math.Max((int) (m_dFactor*nRed + m_dBias), 0), 255),
                                                    Math.Min(Math.Max((int) (m_dFactor*nGreen + m_dBias), 0), 255),
