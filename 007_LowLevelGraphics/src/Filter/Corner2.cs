@@ -56,13 +56,15 @@ namespace LowLevelGraphics.Filter
             Color col1 = Color.Transparent;
             int height = bitmap.Height;
             int width = bitmap.Width;
+            m_aPoint.Clear();
             // The border pixels are skipped, so every neighbour offset stays inside the image.
             for (y = 1; y < height - 1; y++)
                 for (x = 1; x < width - 1; x++)
                 {
                     col1 = bitmap.GetPixel(x, y);
-                    // c[7] and c[0] come from the previous pixel, or are default colours on the
-                    // first pixel, because c[0] is never read from the image.
+                    // c[0] and c[7] are read from the image before the ring distances are computed.
+                    c[0] = bitmap.GetPixel(x + aPoint[0].X, y + aPoint[0].Y);
+                    c[7] = bitmap.GetPixel(x + aPoint[7].X, y + aPoint[7].Y);
                     T[0] = ColorFunctions.Distance(c[7], c[0]); //startwert
                     for (z = 1; z < 8; z++) //Gültig für aPoint.Count == 8
                     {
@@ -93,7 +95,7 @@ namespace LowLevelGraphics.Filter
                     {
                         bitmap.SetPixel(x, y, m_ColorBackground);
                     }
-                // m_aPoint is not cleared, so repeated runs add to the points found earlier.
+                // m_aPoint holds only the points found in this run.
                 for (z = 0; z < m_aPoint.Count; z++)
                 {
                     bitmap.SetPixel(m_aPoint[z].X, m_aPoint[z].Y, m_ColorForeground);
