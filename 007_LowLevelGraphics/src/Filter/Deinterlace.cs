@@ -102,6 +102,7 @@ namespace LowLevelGraphics.Filter
             // The clone receives the rows taken from the previous line and is exposed as
             // BitmapOdd.
             UnsafeBitmap evenRows = (UnsafeBitmap)_bitmap.Clone();
+            UnsafeBitmap sourceRows = M_DEINTERLACE == DEINTERLACE.INTERPOLATE ? (UnsafeBitmap)_bitmap.Clone() : null;
             List<Color> colsEven = new List<Color>();
             List<Color> colsOdd = new List<Color>();
             Color[] aColor = new Color[8];
@@ -171,8 +172,8 @@ namespace LowLevelGraphics.Filter
 
                             // Interpolation sets each pixel of collecting rows to the average of
                             // its 8 neighbours in the row above and in its own row.
-                            Color colOdd = ColorFunctions.AverageColor(Segmentation.GetEnvironmentPixelColorArray(UnsafeInputImage, x, y - 1, pEnvironment, aColor));
-                            Color colEven = ColorFunctions.AverageColor(Segmentation.GetEnvironmentPixelColorArray(UnsafeInputImage, x, y, pEnvironment, aColor));
+                            Color colOdd = ColorFunctions.AverageColor(Segmentation.GetEnvironmentPixelColorArray(sourceRows, x, y - 1, pEnvironment, aColor));
+                            Color colEven = ColorFunctions.AverageColor(Segmentation.GetEnvironmentPixelColorArray(sourceRows, x, y, pEnvironment, aColor));
                             evenRows.SetPixel(x, nPreviousRow, colOdd);
                             UnsafeInputImage.SetPixel(x, y, colEven);
 
