@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 
@@ -61,10 +62,10 @@ namespace LowLevelGraphics.Filter
 
             // use max image size of both images to create 
             // a new one (fill with black/transparent)
-            int w = bmpimg.Width;
-            // Width comes from the first image and height from the second. Both inputs are read
-            // over w x h, so each must be at least that large.
-            int h = bmp.Height;
+            int w = Math.Max(bmpimg.Width, bmp.Width);
+            // Width and height are the maximum of both images. Pixels outside a smaller image
+            // are treated as transparent.
+            int h = Math.Max(bmpimg.Height, bmp.Height);
 
             // create new bitmap
             UnsafeBitmap bitmap = (UnsafeBitmap)new Bitmap(w, h);
@@ -80,8 +81,8 @@ namespace LowLevelGraphics.Filter
                 for (int j = 0; j < w; j++)
                 {
                     // get the pixels
-                    colorPixelBMP = bmp.GetPixel(j, i);
-                    colorPixelBMPIMG = bmpimg.GetPixel(j, i);
+                    colorPixelBMP = (j < bmp.Width && i < bmp.Height) ? bmp.GetPixel(j, i) : Color.Transparent;
+                    colorPixelBMPIMG = (j < bmpimg.Width && i < bmpimg.Height) ? bmpimg.GetPixel(j, i) : Color.Transparent;
 
                     // check if the difference is within the tolerance
                     if (// this takes a lot of performance
