@@ -70,8 +70,8 @@ namespace LowLevelGraphics.Filter
                     {
                         d += ColorFunctions.Distance(col, bewohnerColor);
                     }
-                    // The mean distance is multiplied by maxDistance/255.
-                    difference = ((d/colorCount)/(255.0/maxDistance));
+                    // The mean distance is multiplied by 255/maxDistance.
+                    difference = ((d/colorCount)*(255.0/maxDistance));
                     int grayValue = (int) difference;
                     if (grayValue >= 255)
                     {
