@@ -55,7 +55,7 @@ namespace LowLevelGraphics.Filter
             float maxLum = 0f;
             float avgLum = 0f;
 
-            // maxLum and avgLum come from the scan of channel 0 in LuminanceFromYxy.
+            // maxLum and avgLum come from the scan of channel 2 in LuminanceFromYxy.
             LuminanceFromYxy(mapOutput, ref maxLum, ref avgLum);
             Tonemap(mapOutput, maxLum, avgLum, fScale);
             ConvertYxyToRGB(mapOutput);
@@ -125,7 +125,7 @@ namespace LowLevelGraphics.Filter
         }
 
         /// <summary>
-        /// Returns the maximum and mean of channel 0. Starting from float.MinValue lets negative
+        /// Returns the maximum and mean of channel 2. Starting from float.MinValue lets negative
         /// values still set the maximum.
         /// </summary>
         private void LuminanceFromYxy(float[][,] map, ref float maxLum, ref float avgLum)
@@ -142,7 +142,7 @@ namespace LowLevelGraphics.Filter
             for (y = 0; y < height; y++)
                 for (x = 0; x < width; x++)
                 {
-                    lum = map[0][x, y];
+                    lum = map[2][x, y];
                     if (lum > maxLum)
                         maxLum = lum;
                     avgLumSum += lum;
