@@ -96,9 +96,8 @@ namespace LowLevelGraphics.Filter
             p += stride;
             pNew += stride;
 
-            // Runs Height - nOffset rows starting from row 1. At 3 bytes per pixel that covers
-            // rows 1 to Height - 3.
-            for (i = 0; i < nBitmapHeight - nOffset; ++i)
+            // Runs Height - 2 rows starting from row 1, which covers rows 1 to Height - 2.
+            for (i = 0; i < nBitmapHeight - 2; ++i)
             {
                 p += nOffset;
                 pNew += nOffset;
