@@ -92,8 +92,8 @@ namespace LowLevelGraphics.Filter
             p += stride;
             pNew += stride;
 
-            // Runs Height - nOffset rows from row 1. The last row read is pNew + stride.
-            for (int i = 0; i < nBitmapHeight - nOffset; ++i)
+            // Runs Height - 2 rows from row 1. The last row read is pNew + stride.
+            for (int i = 0; i < nBitmapHeight - 2; ++i)
             {
                 p += nOffset;
                 pNew += nOffset;
