@@ -101,6 +101,7 @@ namespace LowLevelGraphics.Filter
             }
 
             bitmap.UnlockImage();
+            bitmap.Dispose();
 
             return _bitmap;
         }
