@@ -80,11 +80,10 @@ namespace LowLevelGraphics.Filter {
           yVert = -strideSource;
           }
 
-          // The vertical difference is assigned to blue and green, and the horizontal block below
-          // overwrites them; b and r stay at zero.
-          blue = src[-strideSource + xVert] - src[strideSource + yVert];
+          // The vertical difference is held in b, g and r, apart from the horizontal values below.
+          b = src[-strideSource + xVert] - src[strideSource + yVert];
           g = src[-strideSource + 1 + xVert] - src[strideSource + 1 + yVert];
-          green = src[-strideSource + 2 + xVert] - src[strideSource + 2 + yVert];
+          r = src[-strideSource + 2 + xVert] - src[strideSource + 2 + yVert];
           #endregion
 
           #region Horizontal Values
@@ -99,19 +98,18 @@ namespace LowLevelGraphics.Filter {
             yHoriz = -bitsPerPixel;
           }
 
-          // Fixed offsets assume four bytes per pixel. At ny == 0 a 4-byte pixel is shifted by +4,
-          // giving src[0] - src[4].
-          blue = src[-4 + xHoriz] - src[4 + yHoriz];
-          red = src[-3 + xHoriz] - src[5 + yHoriz];
-          green = src[-2 + xHoriz] - src[6 + yHoriz];
+          // Offsets follow the pixel step. At ny == 0 the pixel is shifted by one step,
+          // giving src[0] - src[bitsPerPixel].
+          blue = src[-bitsPerPixel + xHoriz] - src[bitsPerPixel + yHoriz];
+          red = src[-bitsPerPixel + 1 + xHoriz] - src[bitsPerPixel + 1 + yHoriz];
+          green = src[-bitsPerPixel + 2 + xHoriz] - src[bitsPerPixel + 2 + yHoriz];
 
           #endregion
 
           vertValue1 = PythagoreanAdd(blue, red, green);
           horiValue2 = PythagoreanAdd(b,g, r);
-          // The square root of the summed squares is cast to byte; values above 255 wrap rather
-          // than clamp.
-          sumValue = (byte)Math.Sqrt(vertValue1+horiValue2);
+          // The square root of the summed squares is clamped to 255 and cast to byte.
+          sumValue = (byte)Math.Min(255.0, Math.Sqrt(vertValue1+horiValue2));
           *dst = sumValue;
           *(dst + 1) = sumValue;
           *(dst + 2) = sumValue;
