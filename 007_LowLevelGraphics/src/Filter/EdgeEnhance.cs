@@ -99,9 +99,9 @@ namespace LowLevelGraphics.Filter
                 p += pixel;
                 pNew += pixel;
 
-                // Starts at 3 regardless of pixel size. The upper bound keeps pNew + j inside the
+                // Starts one pixel in. The upper bound keeps pNew + j inside the
                 // row.
-                for (int x = 3; x < nBitmapWidth - j; ++x)
+                for (int x = j; x < nBitmapWidth - j; ++x)
                 {
                     // get max difference
                     nResult = Math.Abs((pNew - i)[j] - *(pNew + i - j));
