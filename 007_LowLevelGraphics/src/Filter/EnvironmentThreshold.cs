@@ -17,6 +17,7 @@ namespace LowLevelGraphics.Filter {
 
 		internal EnvironmentThreshold( EnvironmentThreshold _environmentThreshold ) {
 			m_nMaxCount = _environmentThreshold.m_nMaxCount;
+			M_PROCESSING_MODE = _environmentThreshold.M_PROCESSING_MODE;
 		}
 		#endregion
 
