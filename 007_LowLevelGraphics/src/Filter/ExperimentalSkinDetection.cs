@@ -62,14 +62,14 @@ namespace LowLevelGraphics.Filter
                     color = _bitmap.GetPixel(x, y);
                     int r = color.R, g = color.G, b = color.B;
                     int i = r + g + b;
-                    if (m_bNormalize)
+                    if (m_bNormalize && i > 0)
                     {
                         r = (int)((float)r / (float)i * 255.0f);
                         g = (int)((float)g / (float)i * 255.0f);
                         b = (int)((float)b / (float)i * 255.0f);
                     }
 
-                    bool bIsSkin = ExtractRGB(_bitmap, color);
+                    bool bIsSkin = ExtractRGB(_bitmap, Color.FromArgb(r, g, b));
                     #endregion
                     // Pixels are replaced one by one in the same bitmap that is being read.
                     _bitmap.SetPixel(x, y, (bIsSkin ? Definitions.White : Definitions.Black));
