@@ -64,9 +64,9 @@ namespace LowLevelGraphics.Filter
                         nCbNorm = color.Cb;
                         nCrNorm = color.Cr;
                     }
-                    nC1 = (-0.819*(nCbNorm - 109.38)) + (0.574*nCbNorm - 109.38) + (-0.819*nCrNorm - 152.02) +
-                          (0.574*(nCrNorm - 152.02));
-                    // nC2 is always 0 in this method, so only nC1 varies in the ellipse test.
+                    nC1 = (-0.819*(nCbNorm - 109.38)) + (0.574*(nCrNorm - 152.02));
+                    nC2 = (-0.574*(nCbNorm - 109.38)) + (-0.819*(nCrNorm - 152.02));
+                    // nC1 and nC2 are the rotated chroma coordinates used in the ellipse test.
                     if ((((nC1 - 1.6)*( nC1 - 1.6))/644.6521 + (( nC2 - 2.41)*( nC2 - 2.41))/196.8409) <= 1)
                     {
                         bitmap.SetPixel(x, y, Color.White);
