@@ -103,5 +103,14 @@ namespace Tests
             Assert.Equal(Color.Black.ToArgb(), new Ausschluss().Process(Flat(255), Flat(255)).GetPixel(2, 2).ToArgb());
             Assert.Equal(Color.White.ToArgb(), new Ausschluss().Process(Flat(0), Flat(255)).GetPixel(2, 2).ToArgb());
         }
+
+        [Fact]
+        public void FadeFXBlendsFromTheFirstPictureOnTheLeftToTheSecondOnTheRight()
+        {
+            UnsafeBitmap fade = new FadeFX().Process(Flat(200), Flat(0));
+            Assert.Equal(200, fade.GetPixel(0, 1).R);
+            Assert.Equal(100, fade.GetPixel(2, 1).R);
+            Assert.Equal(0, fade.GetPixel(3, 1).R);
+        }
     }
 }

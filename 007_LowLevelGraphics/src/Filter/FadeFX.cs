@@ -19,8 +19,8 @@ namespace LowLevelGraphics.Filter
         {
             // Thresholds are compared against destValue + .5, which lies in [0, 1] for pixels
             // inside the image.
-            double max = 40;
-            double min = 60;
+            double max = 0.40;
+            double min = 0.60;
             // With angle 0, cos is 1 and sin is 0, so destValue depends on x only. For example, x
             // = width/2 gives 0.
             double angle = 0;
@@ -49,9 +49,9 @@ namespace LowLevelGraphics.Filter
                                 factor = 1.0;
                             else
                                 factor = ((destValue + .5) - max) / (min - max);
-                            
-                            dst[x, y, channel] = (byte)((1 - factor) * img1[x, y, channel] + factor * img2[x, y, channel]);
                         }
+                        
+                        dst[x, y, channel] = (byte)((1 - factor) * img1[x, y, channel] + factor * img2[x, y, channel]);
                     }
             
             return dst;
