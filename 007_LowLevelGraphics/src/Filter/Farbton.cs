@@ -3,7 +3,7 @@ using System.Drawing;
 namespace LowLevelGraphics.Filter
 {
     /// <summary>
-    /// Hue blend: each destination pixel is rebuilt in HSV, keeping its own hue and value.
+    /// Hue blend: each destination pixel is rebuilt in HSV, taking the source hue and keeping its own value.
     /// </summary>
     public class Farbton : BaseImageFilter, ITwoSourceFilter
     {
@@ -50,6 +50,7 @@ namespace LowLevelGraphics.Filter
                     // Saturation is taken from the destination colour itself; Saettigung takes it
                     // from the source colour instead.
                     dstHSV.S = ColorFunctions.PhotoshopSaturation(colorD);
+                    dstHSV.H = sourceHSV.H;
 
                     colorD = dstHSV.ToColor();
 
