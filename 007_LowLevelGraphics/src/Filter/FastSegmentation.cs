@@ -139,7 +139,7 @@ namespace LowLevelGraphics.Filter
                 foreach (Range currentRange in rang)
                 {
                     for (int i = currentRange.StartX; i <= currentRange.EndX; i++)
-                        _bitmap.SetPixel(x2, i, currentRange.Color);
+                        _bitmap.SetPixel(i, y + 1, currentRange.Color);
                 }
             }
 
@@ -218,7 +218,7 @@ namespace LowLevelGraphics.Filter
                 rang = aList[x];
                 foreach (Range currentRange in rang)
                 {
-                    for (int i = currentRange.StartX; i <= currentRange.EndX; i++)
+                    for (int i = currentRange.StartX; i <= currentRange.EndX && i < nHeigth; i++)
                         _bitmap.SetPixel(x, i, currentRange.Color);
                 }
             }
