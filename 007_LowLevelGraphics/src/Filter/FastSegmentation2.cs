@@ -139,9 +139,8 @@ namespace LowLevelGraphics.Filter
                         yPoints.Add(RPoint);
                     }
                     ++cnt;
-                    // Together with the loop's ++ this advances by two, skipping a pixel between
-                    // runs.
-                    nTempCnt = nTempCnt + 1;
+                    // Offsets the loop's ++, so the next run starts where this one stopped.
+                    nTempCnt = nTempCnt - 1;
                 }
                 Points.Add(yPoints);
             }
@@ -180,10 +179,8 @@ namespace LowLevelGraphics.Filter
                 for (; nTempCnt < height - 1; ++nTempCnt)
                 {
                     Color start = _bitmap.GetPixel(x, nTempCnt);
-                    // Start and end are adjacent pixels in the column. The index is advanced here
-                    // and again by the for-loop, so pairs step by two.
-                    nTempCnt = nTempCnt + 1;
-                    Color end = _bitmap.GetPixel(x, nTempCnt);
+                    // Start and end are adjacent pixels in the column.
+                    Color end = _bitmap.GetPixel(x, nTempCnt + 1);
                     int posX = 0;
                     int posY = 0;
                     if (ColorFunctions.IsInColorTolerance(start, end, r, g, b))
@@ -202,6 +199,8 @@ namespace LowLevelGraphics.Filter
                         pixelColor.Clear();
                         Range RPoint = new Range(posX, posY, x, avgColor);
                         xPoints.Add(RPoint);
+                        // Offsets the loop's ++, so the next run starts where this one stopped.
+                        nTempCnt = nTempCnt - 1;
                     }
                     ++cnt;
                 }
