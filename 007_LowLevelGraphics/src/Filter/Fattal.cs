@@ -73,8 +73,8 @@ namespace LowLevelGraphics.Filter
 
             #region Apply Focs operator
             #region Compute Gaussian pyramid
-            // Needs both sides to be at least MIN_LEVEL_SIZE. Otherwise no level exists and the
-            // assignment to pyramid[0] throws.
+            // A side shorter than MIN_LEVEL_SIZE yields only the base level, with no further
+            // levels built.
             float[][,] pyramid = ComputeGaussianPyramid(mapLogLum, width, height);
             #endregion
 
@@ -127,7 +127,7 @@ namespace LowLevelGraphics.Filter
 
             // Getting max and min
             for (y = 1; y <= height; y++)
-                for (x = 0; x <= width; x++)
+                for (x = 1; x <= width; x++)
                 {
                     if (aDiversionRGB[x, y] < minVal)
                         minVal = aDiversionRGB[x, y];
@@ -262,7 +262,7 @@ namespace LowLevelGraphics.Filter
                 aminVal >>= 1;
             }
 
-            float[][,] pyramid = new float[levels][,];
+            float[][,] pyramid = new float[Math.Max(levels, 1)][,];
 
 
             int x = 0;
@@ -335,9 +335,9 @@ namespace LowLevelGraphics.Filter
                 height = pGrad.GetLength(1);
 
                 avgGrad = avgGrads[l];
-                // Threshold grows with level: 0.1 × mean gradient × 2^l. A zero mean is replaced
+                // Threshold grows with level: alpha × mean gradient × 2^l. A zero mean is replaced
                 // by EPSILON so the division stays finite.
-                alpha_ = ALPHA * avgGrad * (1 << l);
+                alpha_ = (float)alpha * avgGrad * (1 << l);
 
                 alpha_ = alpha_ == 0.0f ? EPSILON : alpha_;
 
@@ -544,8 +544,8 @@ namespace LowLevelGraphics.Filter
                     {
                         // Keeps colour by raising each channel's ratio to the original luminance
                         // to the power saturation, then scaling by the new luminance. A zero input
-                        // luminance divides by zero.
-                        mapOutput[channel][x, y] = (float)Math.Min(Math.Max(Math.Pow((double)(mapInput[channel][x, y] / mapLumIn[x, y]), saturation) * mapLum[x, y], 0.0), 1.0);
+                        // luminance gives black.
+                        mapOutput[channel][x, y] = mapLumIn[x, y] == 0f ? 0f : (float)Math.Min(Math.Max(Math.Pow((double)(mapInput[channel][x, y] / mapLumIn[x, y]), saturation) * mapLum[x, y], 0.0), 1.0);
 
                         x++;
                     }
