@@ -18,6 +18,8 @@ namespace LowLevelGraphics.Filter
 
         internal Fill ( Fill _fill )
         {
+            m_ColorForeground = _fill.m_ColorForeground;
+            m_ColorBackground = _fill.m_ColorBackground;
         }
 
         /// <summary>
