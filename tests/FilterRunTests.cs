@@ -130,6 +130,15 @@ namespace Tests
         }
 
         [Fact]
+        public void FindOnlyKeepsTheListedColoursAndReplacesTheRest()
+        {
+            Bitmap bmp = Filled(3, 1, Color.Black, new Point(1, 0));
+            bmp.SetPixel(2, 0, Color.Blue);
+            UnsafeBitmap found = new FindOnly().Execute(bmp);
+            Assert.Equal(new[] { Color.Black, Color.White, Color.Red }.Select(c => c.ToArgb()), new[] { found.GetPixel(0, 0), found.GetPixel(1, 0), found.GetPixel(2, 0) }.Select(c => c.ToArgb()));
+        }
+
+        [Fact]
         public void UnsafeBitmap24OperatorsCombineKnownPixels()
         {
             UnsafeBitmap24 a = Filled(2, 2, Color.FromArgb(0x3C, 100, 200));

@@ -107,7 +107,7 @@ namespace LowLevelGraphics.Filter
                     {
                         curColor = tmp.GetPixel(x, y);
 
-                        if (!m_aColor.Contains(curColor))
+                        if (!m_aColor.Any(c => c.ToArgb() == curColor.ToArgb()))
                         {
                             tmp.SetPixel(x, y, m_ColorToReplaceWith);
                         }
