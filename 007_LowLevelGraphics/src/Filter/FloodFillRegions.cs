@@ -48,9 +48,10 @@ namespace LowLevelGraphics.Filter
             UnsafeGraphics ug = new UnsafeGraphics(bitmap);
 
 
-            // With no seeds given, a grid is generated; the generated seeds stay in the list for
-            // later calls.
-            if (m_aPoint.Count == 0)
+            // With no seeds given, a grid is generated; the generated seeds are removed from the
+            // list after this call.
+            bool bDefaultSeed = m_aPoint.Count == 0;
+            if (bDefaultSeed)
             {
                 CreateDefaultSeed(bitmap, 10, 10);
             }
@@ -65,6 +66,10 @@ namespace LowLevelGraphics.Filter
                 // color a later seed sees.
                 color = _bitmap.GetPixel(startPoint.X, startPoint.Y);
                 m_AbstractFloodFill.Fill(_bitmap, startPoint.X, startPoint.Y, color);
+            }
+            if (bDefaultSeed)
+            {
+                m_aPoint.Clear();
             }
             ug.Dispose();
             return _bitmap;
