@@ -25,7 +25,7 @@ namespace LowLevelGraphics.Filter {
     #region Constructors
     public FreiChenFilter() { }
     internal FreiChenFilter(FreiChenFilter _freiChenFilter) {
-    
+      this.m_nUsedKernels = _freiChenFilter.m_nUsedKernels;
     }
     #endregion
 
