@@ -29,7 +29,7 @@ namespace LowLevelGraphics.Filter
         {
             sharpMask.SetAll( 2 );
             sharpMask.Pixel = m_nWidth;
-            sharpMask.Factor = 16;
+            sharpMask.Factor = m_nWidth + 12;
             sharpMask.Offset = 0;
             sharpMask.BottomLeft = 1;
             sharpMask.BottomRight = 1;
