@@ -185,7 +185,7 @@ namespace LowLevelGraphics.Filter
                 {
                     right = points[0];
                 }
-                if (i > points[points.Count - 1].Level)
+                if (i >= points[points.Count - 1].Level)
                 {
                     left = points[points.Count - 1];
                 }
