@@ -40,9 +40,10 @@ namespace LowLevelGraphics.Filter
 			m_aColor = _aColor;
 		}
 		
-		internal Gray2PSeudoColor(Gray2PSeudoColor _gray2PSeudoColor)
+		internal Gray2PSeudoColor(Gray2PSeudoColor _gray2PSeudoColor) : this()
 		{
 			m_aColor = _gray2PSeudoColor.m_aColor;
+			m_PREDEFINED_COLORLIST = _gray2PSeudoColor.m_PREDEFINED_COLORLIST;
 		}
 		#endregion // Konstruktor/en
 
