@@ -130,6 +130,14 @@ namespace Tests
         }
 
         [Fact]
+        public void GrayDilationSpreadsABrightPixelToItsNeighbours()
+        {
+            UnsafeBitmap dilated = new GrayDilation().Execute(Filled(5, 5, Color.FromArgb(50, 50, 50), new Point(2, 2)));
+            Assert.Equal(Color.White.ToArgb(), dilated.GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.FromArgb(50, 50, 50).ToArgb(), dilated.GetPixel(0, 0).ToArgb());
+        }
+
+        [Fact]
         public void FindOnlyKeepsTheListedColoursAndReplacesTheRest()
         {
             Bitmap bmp = Filled(3, 1, Color.Black, new Point(1, 0));

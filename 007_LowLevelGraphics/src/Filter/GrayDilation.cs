@@ -67,8 +67,8 @@ namespace LowLevelGraphics.Filter
             unsafe
             {
                 // get bitmap data
-                Byte* readerPointer = (Byte*) (void*) bmpData.Scan0;
-                Byte* writerPointer = (Byte*) (void*) bmpData1.Scan0;
+                Byte* readerPointer = (Byte*) (void*) bmpData1.Scan0;
+                Byte* writerPointer = (Byte*) (void*) bmpData.Scan0;
 
                 // move pointer through the data with an offset
                 readerPointer = readerPointer + bmpData.Stride + 3;
@@ -110,7 +110,6 @@ namespace LowLevelGraphics.Filter
                     writerPointer = writerPointer + offset + 6;
                 }
             }
-            _bitmap.Dispose();
             b2.Dispose();
 
             return _bitmap;
