@@ -19,7 +19,8 @@ namespace LowLevelGraphics.Filter
 
         internal HBreak ( HBreak _hbreak )
         {
-
+            this.m_ColorForeground = _hbreak.m_ColorForeground;
+            this.m_ColorBackground = _hbreak.m_ColorBackground;
         }
 
         /// <summary>
@@ -45,14 +46,16 @@ namespace LowLevelGraphics.Filter
                     neighbourColors = Segmentation.GetEnvironmentPixelColorArray ( resultBitmap, x, y, Definitions.EnvironmentPointListClockwise, neighbourColors );
 
                     // The indices refer to positions in Definitions.EnvironmentPointListClockwise.
-                    // Each pattern needs six specific neighbours to be foreground.
+                    // Each pattern needs six specific neighbours to be foreground and the other two to be background.
                     bool one = (
                          m_ColorForeground == neighbourColors[0] &&
                          m_ColorForeground == neighbourColors[1] &&
                          m_ColorForeground == neighbourColors[2] &&
                          m_ColorForeground == neighbourColors[4] &&
                          m_ColorForeground == neighbourColors[5] &&
-                         m_ColorForeground == neighbourColors[6]
+                         m_ColorForeground == neighbourColors[6] &&
+                         m_ColorBackground == neighbourColors[3] &&
+                         m_ColorBackground == neighbourColors[7]
                          );
 
                     bool two = (
@@ -61,7 +64,9 @@ namespace LowLevelGraphics.Filter
                          m_ColorForeground == neighbourColors[4] &&
                          m_ColorForeground == neighbourColors[6] &&
                          m_ColorForeground == neighbourColors[7] &&
-                         m_ColorForeground == neighbourColors[0]
+                         m_ColorForeground == neighbourColors[0] &&
+                         m_ColorBackground == neighbourColors[1] &&
+                         m_ColorBackground == neighbourColors[5]
                          );
 
                     // If either six-neighbour pattern matches, the centre is set to background
