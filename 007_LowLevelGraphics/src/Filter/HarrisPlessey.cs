@@ -163,13 +163,11 @@ namespace LowLevelGraphics.Filter
 			{
 				for (int j = 0; j < width; j++)
 				{
-					Color p = _bitmap.GetPixel(j, i);
+					A = imgIa2.GetPixel(j, i).R;
+					B = imgIb2.GetPixel(j, i).R;
+					C = imgIc2.GetPixel(j, i).R;
 
-					A = p.R;
-					B = p.G;
-					C = p.B;
-
-					// A, B and C are the R, G and B channels of the input pixel. For example,
+					// A, B and C are read from the blurred images imgIa2, imgIb2 and imgIc2. For example,
 					// A=100, B=50, C=20 and k=0.04 give 5000 - 400 - 900 = 3700, which is kept at
 					// the default threshold of 1000.
 					r = (A * B) - (C * C) - m_fK * ((A + B) * (A + B));
