@@ -136,10 +136,9 @@ namespace LowLevelGraphics.Filter
                     int count1 = y - 1;
                     while (count1 <= (y + 1))
                     {
-                        // Non-short-circuit &; excluding count == x or count1 == y skips the whole
-                        // row and column through the centre, so only the four diagonal neighbours
-                        // are tested.
-                        if ((count < m_nWidth) & (count1 < m_nHeight) & (count >= 0) & (count1 >= 0) & (count != x) & (count1 != y))
+                        // Non-short-circuit &; only the centre pixel itself is excluded, so all
+                        // eight neighbours are tested.
+                        if ((count < m_nWidth) & (count1 < m_nHeight) & (count >= 0) & (count1 >= 0) & !((count == x) & (count1 == y)))
                         {
                             pixel = m_Input[count, count1].ToArgb() & 0x000000FF;
                             // A blue byte of 255 is skipped, so full-intensity pixels are never
