@@ -54,11 +54,12 @@ namespace Tests
         [Fact]
         public void FiltersWritingThroughASecondWrapperChangeThePictureGiven()
         {
-            // Kuwahara (size 3) takes the most uniform of the four one-pixel quadrants: here the darkest.
+            // Kuwahara (size 3) takes the mean of the most uniform of the four 2x2 quadrants: a lone black
+            // pixel lies in all four of its own, so it becomes the mean of the first, (3 * 255 + 0) / 4.
             UnsafeBitmap bitmap = Filled(4, 4, PixelFormat.Format24bppRgb, Color.White);
             bitmap.SetPixel(1, 1, Color.Black);
             new Kuwahara().Execute(bitmap).Dispose();
-            Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(2, 2).ToArgb());
+            Assert.Equal(Color.FromArgb(191, 191, 191).ToArgb(), bitmap.GetPixel(1, 1).ToArgb());
             Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(3, 3).ToArgb());
 
             UnsafeBitmap difference = new Difference2().Execute(Filled(3, 2, PixelFormat.Format24bppRgb, Color.Gray));

@@ -48,8 +48,8 @@ namespace LowLevelGraphics.Filter {
       offsetXQuadrant[2] = -(m_nSize / 2);
 
       offsetXQuadrant_2 = new int[4];
-      // The upper bounds are exclusive, so for size 3 each quadrant covers only offsets -1 to 0 or
-      // 0 to 1 with the end excluded, which is a single column or row.
+      // The upper bounds are inclusive, so for size 3 each quadrant covers offsets -1 to 0 or
+      // 0 to 1, a block that includes the centre pixel.
       offsetXQuadrant_2[1] = (m_nSize / 2);
       offsetXQuadrant_2[3] = (m_nSize / 2);
 
@@ -104,10 +104,10 @@ namespace LowLevelGraphics.Filter {
           botB = new int[] { 255, 255, 255, 255 };
 
           for (quadrant = 0; quadrant < 4; quadrant++) {
-            for (ox = offsetXQuadrant[quadrant]; ox < offsetXQuadrant_2[quadrant]; ox++) {
+            for (ox = offsetXQuadrant[quadrant]; ox <= offsetXQuadrant_2[quadrant]; ox++) {
               newx = nx + ox;
               if (newx >= 0 && newx < width) {
-                for (oy = offsetYQuadrant[quadrant]; oy < offsetYQuadrant_2[quadrant]; oy++) {
+                for (oy = offsetYQuadrant[quadrant]; oy <= offsetYQuadrant_2[quadrant]; oy++) {
                   newy = ny + oy;
                   if (newy >= 0 && newy < height) {
                   pixel = source.GetPixel(newx, newy);
@@ -116,21 +116,20 @@ namespace LowLevelGraphics.Filter {
                   green[quadrant] += pixel.G;
                   blue[quadrant] += pixel.B;
 
-                  // Because of the else, the first sample updates only the maximum; a quadrant
-                  // with one sample keeps its minimum at 255.
+                  // Each sample is compared against both the maximum and the minimum.
                   if (pixel.R > topR[quadrant])
                     topR[quadrant] = pixel.R;
-                  else if (pixel.R < botR[quadrant])
+                  if (pixel.R < botR[quadrant])
                     botR[quadrant] = pixel.R;
 
                   if (pixel.G > topG[quadrant])
                     topG[quadrant] = pixel.G;
-                  else if (pixel.G < botG[quadrant])
+                  if (pixel.G < botG[quadrant])
                     botG[quadrant] = pixel.G;
 
                   if (pixel.B > topB[quadrant])
                     topB[quadrant] = pixel.B;
-                  else if (pixel.B < botB[quadrant])
+                  if (pixel.B < botB[quadrant])
                     botB[quadrant] = pixel.B;
 
                   counter[quadrant]++;
