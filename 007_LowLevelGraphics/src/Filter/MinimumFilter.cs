@@ -90,7 +90,7 @@ namespace LowLevelGraphics.Filter
                         for (xx = 0; xx < m_nSizeX; xx++)
                         {
                             // Packed RGB comparison orders mostly by red, then green, then blue.
-                            value = ColorFunctions.ToIntRGB(tempImage.GetPixel(x - 1 + xx, y - 1 + yy));
+                            value = ColorFunctions.ToIntRGB(tempImage.GetPixel(x - m_nSizeX / 2 + xx, y - m_nSizeY / 2 + yy));
 
                             // The maximum is tracked but not used for the output.
                             if (value > max)
