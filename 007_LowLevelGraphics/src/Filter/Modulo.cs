@@ -23,9 +23,8 @@ namespace LowLevelGraphics.Filter
         /// <returns></returns>
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
-            // The result of Process is discarded and the input is returned as it was.
-            Process((UnsafeBitmap)_bitmap.Clone(),_bitmap);
-            return _bitmap;
+            // The result of Process is returned as the filtered image.
+            return Process((UnsafeBitmap)_bitmap.Clone(),_bitmap);
 
         }
         /// <summary>
