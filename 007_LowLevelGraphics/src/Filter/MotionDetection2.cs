@@ -52,7 +52,8 @@ namespace LowLevelGraphics.Filter
 
         internal MotionDetection2 ( MotionDetection2 _motionDetection2 )
         {
-
+            m_nThreshold = _motionDetection2.m_nThreshold;
+            m_DetectionColor = _motionDetection2.m_DetectionColor;
         }
 
         /// <summary>
