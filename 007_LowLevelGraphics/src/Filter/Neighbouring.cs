@@ -144,9 +144,9 @@ namespace LowLevelGraphics.Filter
                 brightness += Color.FromArgb ( 0, color.G , 0 ).GetBrightness ();
                 brightness += Color.FromArgb ( 0, 0 ,color.B ).GetBrightness ();
             }
-            // For example, two neighbours each (255,255,255) give brightness 3.0. 3.0 / (2 + 3) *
-            // 256 gives 153.6, so the grey is 153.
-            brightness = ( (float) brightness / ( (float) m_aNeighbour.Count +3.0f)) * 256.0f; // mean brightness
+            // For example, two neighbours each (255,255,255) give brightness 3.0. 3.0 / (2 * 3) *
+            // 510 gives 255, so the grey is 255.
+            brightness = ( (float) brightness / ( (float) m_aNeighbour.Count * 3.0f)) * 510.0f; // mean brightness
             int grey = (int) brightness;
             return Color.FromArgb ( grey, grey, grey );
         }
