@@ -22,11 +22,16 @@ namespace LowLevelGraphics.Filter
         public OutlineContours() { }
 
         /// <summary>
-        /// The per-channel tolerances and the allowed error count are not copied, so a clone goes
-        /// back to their defaults.
+        /// Copies the settings of the given filter.
         /// </summary>
         internal OutlineContours(OutlineContours _outlineContours)
         {
+            m_nRTolerance = _outlineContours.m_nRTolerance;
+            m_nGTolerance = _outlineContours.m_nGTolerance;
+            m_nBTolerance = _outlineContours.m_nBTolerance;
+            m_nAllowedErrorCount = _outlineContours.m_nAllowedErrorCount;
+            m_ColorForeground = _outlineContours.m_ColorForeground;
+            m_ColorBackground = _outlineContours.m_ColorBackground;
             m_bDefaultMethod = _outlineContours.m_bDefaultMethod;
             m_nTolerance = _outlineContours.m_nTolerance;
             m_ContourColor = _outlineContours.m_ContourColor;
@@ -115,10 +120,10 @@ namespace LowLevelGraphics.Filter
                 }
 
                 //parse loop from the right
-                x = nWidth - 1 - nBorderSizeX;
+                x = Math.Min(nWidth - 1 - nBorderSizeX, nWidth - 2);
 
-                // The right walk starts at nWidth - 1 - nBorderSizeX; with a border of 0 the read
-                // at x + 1 is past the right edge.
+                // The right walk starts at nWidth - 1 - nBorderSizeX, but no further right than
+                // nWidth - 2, so the read at x + 1 stays inside the row.
                 while (x > -1)
                 {
                     c = bmp_orig.GetPixel(x, y);
@@ -186,28 +191,34 @@ namespace LowLevelGraphics.Filter
             //draw contours
             for (y = 0; y < nHeight; y = y + 1)
             {
+                best_start_x = -1;
+                best_end_x = -1;
                 for (x = 0; x < nWidth; x = x + 1)
                 {
                     c = bitmap.GetPixel(x, y);
-                    // The last matching x is kept, so best_start_x is the rightmost pixel that
+                    // The first matching x is kept, so best_start_x is the leftmost pixel that
                     // differs from the tolerance color.
                     if (c != m_ContourToleranceColor)
                     {
                         best_start_x = x;
+                        break;
                     }
                 }
-                // Scanning down from the right, the last match is the leftmost pixel, so start and
-                // end come out swapped.
+                // Scanning down from the right, the first match is the rightmost pixel.
                 for (x = nWidth - 1; x > -1; x = x - 1)
                 {
                     c = bitmap.GetPixel(x, y);
                     if (c != m_ContourToleranceColor)
                     {
                         best_end_x = x;
+                        break;
                     }
                 }
-                // A row with no matching pixel reuses the values from the row before.
-                ranges.Add(new Range(best_start_x, best_end_x, y, m_ContourColor));
+                // A row with no matching pixel adds no range.
+                if (best_start_x != -1)
+                {
+                    ranges.Add(new Range(best_start_x, best_end_x, y, m_ContourColor));
+                }
             }
 
             //clear image
