@@ -26,20 +26,20 @@ namespace LowLevelGraphics.Filter {
 
         }
         internal QuadrilateralDistortion (QuadrilateralDistortion _quadrilateralDistortion) {
-    
+            m_aPointarray = (Point[])_quadrilateralDistortion.m_aPointarray.Clone();
+            m_nInterpolation = _quadrilateralDistortion.m_nInterpolation;
         }
         public QuadrilateralDistortion(Point topleft, Point topright, Point bottomleft, Point bottomright)
             : this(topleft, topright, bottomleft, bottomright, 2) { }
         /// <summary>
-        /// The interpolation argument is not stored here, so m_nInterpolation stays at 1 whichever
-        /// constructor is used.
+        /// The interpolation argument is stored in m_nInterpolation.
         /// </summary>
         public QuadrilateralDistortion(Point topleft, Point topright, Point bottomleft, Point bottomright, int interpolation) {
             // Bottom-right is placed before bottom-left so the four corners run round the shape;
             // the angle and intersection code below indexes them in that order.
             Point[] a = { topleft, topright, bottomright, bottomleft };
             m_aPointarray = a;
-
+            m_nInterpolation = interpolation;
 
         }
         #endregion
@@ -100,10 +100,10 @@ namespace LowLevelGraphics.Filter {
             double[,,] rgbcache = new double[m_nInterpolation, m_nInterpolation, 4];
 
             // Iterate the extent of the quadrilateral
-            for (int y = 0; y < maxY; y++) {
+            for (int y = 0; y < maxY && y < height; y++) {
                 // Rows outer, columns inner; every destination pixel inside the bounding extent is
                 // mapped back to a source pixel.
-                for (int x = 0; x < maxX; x++) {
+                for (int x = 0; x < maxX && x < width; x++) {
 
                     // Get current position
                     PointF p = new PointF(x, y);
@@ -278,7 +278,7 @@ namespace LowLevelGraphics.Filter {
         }
 
         public override object Clone() {
-          // The copy constructor ignores its argument, so a clone starts with the default corners.
+          // The copy constructor copies the corners and interpolation of this filter.
           return new QuadrilateralDistortion(this);
         }
 	}
