@@ -61,19 +61,20 @@ namespace LowLevelGraphics.Filter
 			m_BInterval = new IntInterval(0, 0);
 			
 			if (_colorable == Colorable.Blue) {
-				m_BInterval = new IntInterval(0, 0);
+				m_BInterval = new IntInterval(0, 255);
 			}
 			else if (_colorable == Colorable.Green) {
 				m_GInterval = new IntInterval(0, 255);
 			}
 			else if (_colorable == Colorable.Magenta) {
-				return;
+				m_RInterval = new IntInterval(0, 255);
+				m_BInterval = new IntInterval(0, 255);
 			}
 			else if (_colorable == Colorable.Red) {
 				m_RInterval = new IntInterval(0, 255);
 			}
 			else if (_colorable == Colorable.Cyan) {
-				m_BInterval = new IntInterval(0, 0);
+				m_BInterval = new IntInterval(0, 255);
 				m_GInterval = new IntInterval(0, 255);
 			}
 			else if (_colorable == Colorable.White) {
