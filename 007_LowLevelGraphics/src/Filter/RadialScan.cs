@@ -54,13 +54,12 @@ namespace LowLevelGraphics.Filter
             for ( iNhalt = 0 ; iNhalt < 360 ; iNhalt++ )
             {
                 colorLine = Color.Blue;
-                // Math.Sin and Math.Cos take radians, so each step of iNhalt turns by one radian,
-                // not one degree. The end point is added to the previous one and builds up over
-                // the loop.
-                rX = rX + Math.Sin ( iNhalt ) * nMaxInRect;
+                // Math.Sin and Math.Cos take radians, so iNhalt is converted from degrees. The end
+                // point lies nMaxInRect away from the centre in that direction.
+                rX = nRadialCenterX + Math.Sin ( iNhalt * Math.PI / 180 ) * nMaxInRect;
                 rX = (int) Math.Round ( rX );
 
-                rY = rY + Math.Cos ( iNhalt ) * nMaxInRect;
+                rY = nRadialCenterY + Math.Cos ( iNhalt * Math.PI / 180 ) * nMaxInRect;
                 rY = (int) Math.Round ( rY );
                 var bres = Bresenham.RenderLine ( new Point ( nRadialCenterX, nRadialCenterY ),
                     new Point ( (int) rX, (int) rY ) );
@@ -78,11 +77,7 @@ namespace LowLevelGraphics.Filter
                         bresPoint.Y < 0 || bresPoint.Y > nHeight - 1 )
                         continue;
 
-                    if ( rX < 0 || rX > nWidth - 1 ||
-                            rY < 0 || rY > nHeight - 1)
-                            continue;
-
-                    colorLine = bitmapClone.GetPixel ( (int) rX, (int) rY );
+                    colorLine = bitmapClone.GetPixel ( bresPoint.X, bresPoint.Y );
 
                     // A run continues while the colour distance to the previous colour stays under
                     // m_nThreshold, which defaults to 7.
