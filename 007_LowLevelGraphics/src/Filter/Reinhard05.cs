@@ -141,6 +141,7 @@ namespace LowLevelGraphics.Filter
                             if (pPixel != 0)
                                 mapInput[dim][x, y] = (float)(pPixel / (pPixel + Math.Pow(k * Lp, m)));
 
+                            pPixel = mapInput[dim][x, y];
                             if (pPixel > max)
                                 max = pPixel;
                             if (pPixel < min)
@@ -194,6 +195,7 @@ namespace LowLevelGraphics.Filter
                                 mapInput[dim][x, y] = pOut;
                             }
 
+                            pPixel = mapInput[dim][x, y];
                             if (pPixel > max) max = pPixel;
                             if (pPixel < min) min = pPixel;
                         }
