@@ -18,10 +18,14 @@ namespace LowLevelGraphics.Filter
         { }
 
         /// <summary>
-        /// Copies no settings, so Clone yields Count 1, Resample false and Filter null.
+        /// Copies Count, Resample and Filter from the given filter.
         /// </summary>
         internal ResampleFilter(ResampleFilter _resampleFilter)
-        { }
+        {
+            this.m_nCount = _resampleFilter.m_nCount;
+            this.m_bResample = _resampleFilter.m_bResample;
+            this.m_aFilter = _resampleFilter.m_aFilter;
+        }
 
         public int Count
         {
