@@ -83,8 +83,8 @@ namespace LowLevelGraphics.Filter
             {
                 for (x = 1; x < w - 1; x++)
                 {
-                    dh = (_bitmap.GetGrayPixelValue(x + 1, y) - _bitmap.GetGrayPixelValue(x - 1, y));
-                    dv = (_bitmap.GetGrayPixelValue(x, y + 1) - _bitmap.GetGrayPixelValue(x, y - 1));
+                    dh = Math.Abs(_bitmap.GetGrayPixelValue(x + 1, y) - _bitmap.GetGrayPixelValue(x - 1, y));
+                    dv = Math.Abs(_bitmap.GetGrayPixelValue(x, y + 1) - _bitmap.GetGrayPixelValue(x, y - 1));
                     dm = Math.Max(dh, dv);
 
                     dn += dm;
@@ -98,7 +98,7 @@ namespace LowLevelGraphics.Filter
             byte siv = dn == 0 ? (byte)0 : (byte)(dfi / dn);
 
             // threshold
-            byte t = (byte)(siv + m_bThreshold);
+            byte t = (byte)Math.Min(255, siv + m_bThreshold);
 
             // apply threshold to image
             for (y = 0; y < h; y++)
