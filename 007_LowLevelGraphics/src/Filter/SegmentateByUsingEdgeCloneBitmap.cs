@@ -66,10 +66,9 @@ namespace LowLevelGraphics.Filter
                     }
                 }
             }
-            // Disposes the input and returns the edge-marked copy; callers must not use the bitmap
-            // they passed in.
-            _bitmap.Dispose();
-            return image;
+            // Disposes the edge-marked copy and returns the painted input.
+            image.Dispose();
+            return _bitmap;
         }
         public override object Clone()
         {
