@@ -138,6 +138,14 @@ namespace Tests
         }
 
         [Fact]
+        public void SegmentationOtusKeepsABlackAndWhitePicture()
+        {
+            UnsafeBitmap segmented = new SegmentationOtus().Execute(Filled(6, 6, Color.Black, Square(1, 1, 3)));
+            Assert.Equal(Color.Black.ToArgb(), segmented.GetPixel(0, 0).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), segmented.GetPixel(2, 2).ToArgb());
+        }
+
+        [Fact]
         public void FindOnlyKeepsTheListedColoursAndReplacesTheRest()
         {
             Bitmap bmp = Filled(3, 1, Color.Black, new Point(1, 0));

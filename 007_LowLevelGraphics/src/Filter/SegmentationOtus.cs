@@ -164,6 +164,9 @@ namespace LowLevelGraphics.Filter
             if (nModePixels == 0)
             {
                 modifiedImage.Dispose();
+                originalImage.Dispose();
+                modGrayImage.Dispose();
+                equalizedImage.Dispose();
 
                 return _bitmap;
             }
@@ -209,15 +212,19 @@ namespace LowLevelGraphics.Filter
             {
                 for (int _widthCounter = 0; _widthCounter < modWidth; _widthCounter++)
                 {
-                    int pixel = modifiedImage.GetPixel(_widthCounter, _heightCounter).R;
+                    int pixel = modGrayImage.GetPixel(_widthCounter, _heightCounter).R;
 
-                    // Reads the caller's bitmap, which is still in colour, so the red channel is
-                    // compared with a threshold derived from luminance.
-                    if (pixel < m_nThresholdValue) modifiedImage.SetPixel(_widthCounter, _heightCounter, Definitions.Black);
+                    // Reads the grey copy, so the luminance is compared with a threshold derived
+                    // from luminance.
+                    if (pixel <= m_nThresholdValue) modifiedImage.SetPixel(_widthCounter, _heightCounter, Definitions.Black);
                     else modifiedImage.SetPixel(_widthCounter, _heightCounter, Definitions.White);
 
                 }
             }
+
+            originalImage.Dispose();
+            modGrayImage.Dispose();
+            equalizedImage.Dispose();
 
             return _bitmap;
         }
