@@ -39,9 +39,9 @@ namespace LowLevelGraphics.Filter.Segmentations
         int sR,
         int sG,
         int sB,
-        double X,
-        double Y,
-        double Z)
+        out double X,
+        out double Y,
+        out double Z)
         {
             double R, G, B;
             R = sR / 255.0;//R from 0 to 255
@@ -75,13 +75,13 @@ namespace LowLevelGraphics.Filter.Segmentations
         int sR,
         int sG,
         int sB,
-        double lval,
-        double aval,
-        double bval)
+        out double lval,
+        out double aval,
+        out double bval)
         {
             double X = 0, Y = 0, Z = 0;
 
-            RGB2XYZ(sR, sG, sB, X, Y, Z);
+            RGB2XYZ(sR, sG, sB, out X, out Y, out Z);
 
             const double e = 0.008856; // intent is 216/24389
             const double k = 903.3;    // intent is 24389/27
@@ -114,9 +114,9 @@ namespace LowLevelGraphics.Filter.Segmentations
         {
             // ubuff must hold at least m_width * m_height pixels.
             int sz = m_width * m_height;
-            lvec = new double[sz];
-            avec = new double[sz];
-            bvec = new double[sz];
+            lvec = lvec ?? new double[sz];
+            avec = avec ?? new double[sz];
+            bvec = bvec ?? new double[sz];
 
 
             for (int j = 0; j < sz; j++)
@@ -127,7 +127,7 @@ namespace LowLevelGraphics.Filter.Segmentations
                 int g = (int)((ubuff[j] >> 8) & 0xFF);
                 int b = (int)((ubuff[j]) & 0xFF);
 
-                RGB2LAB(r, g, b, lvec[j], avec[j], bvec[j]);
+                RGB2LAB(r, g, b, out lvec[j], out avec[j], out bvec[j]);
             }
         }
 
@@ -148,7 +148,7 @@ namespace LowLevelGraphics.Filter.Segmentations
                     int g = (int)((ubuff[d][j] >> 8) & 0xFF);
                     int b = (int)((ubuff[d][j]) & 0xFF);
 
-                    RGB2LAB(r, g, b, lvec[d][j], avec[d][j], bvec[d][j]);
+                    RGB2LAB(r, g, b, out lvec[d][j], out avec[d][j], out bvec[d][j]);
                 }
             }
         }
