@@ -7,7 +7,7 @@ namespace LowLevelGraphics.Filter {
   public class Shear : BaseImageFilter {
 
     /// <summary>
-    /// Slope and intercept of the target line: the target row is slope * x + intercept.
+    /// Slope and intercept of the shear: the target row is the source row plus slope * x + intercept.
     /// </summary>
     protected float m_Steigung = 1;
     protected float m_Constant = 3;
@@ -32,9 +32,8 @@ namespace LowLevelGraphics.Filter {
         for (nx = 0; nx < width; nx++) {
           int point_x = nx;
           int point_y = ny;
-          // The destination row depends only on the column, so every pixel in a column lands in
-          // the same row and later rows overwrite earlier ones.
-          point_y = (int)(m_Steigung * nx + m_Constant);
+          // The destination row is the source row shifted by an offset that depends on the column.
+          point_y = ny + (int)(m_Steigung * nx + m_Constant);
 
           // Wenn Pixel(nX,nY) des DestBitmap in der DestBitmap liegt,
           // wird  Position(nX, nY) im SourceBitmap auf die DestBitmap uebertragen.
