@@ -115,6 +115,18 @@ namespace Tests
         }
 
         [Fact]
+        public void SimpleConvolutionReadsTheUntouchedPictureInEveryChannel()
+        {
+            // The mask takes each pixel from its left neighbour, so a white column moves one pixel right without smearing.
+            CSharpMask mask = new CSharpMask();
+            mask.Pixel = 0;
+            mask.MiddleLeft = 1;
+            UnsafeBitmap shifted = new SimpleConvolution(mask).Execute(Filled(10, 6, Color.Black, Enumerable.Range(0, 6).Select(y => new Point(3, y)).ToArray()));
+            Assert.Equal(Color.White.ToArgb(), shifted.GetPixel(4, 2).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), shifted.GetPixel(5, 2).ToArgb());
+        }
+
+        [Fact]
         public void OpenRemovesSpecksAndCloseFillsHoles()
         {
             UnsafeBitmap opened = new Open().Execute(Filled(12, 12, Color.Black, Square(2, 2, 3).Concat(new[] { new Point(9, 9) }).ToArray()));

@@ -66,44 +66,44 @@ namespace LowLevelGraphics.Filter
             // The window's top-left corner runs over width-2 by height-2 positions, so the window
             // never reads past the image; the result goes to the centre pixel, one row down and
             // one pixel across.
-            for ( int i = 0; i < sourceBitmapWidthMinusSaveAreaOnBothEdges; ++i )
+            for ( int i = 0; i < sourceBitmapHeightMinusSaveAreaOnBothEdges; ++i )
             {
-                for ( int j = 0; j < sourceBitmapHeightMinusSaveAreaOnBothEdges; ++j )
+                for ( int j = 0; j < sourceBitmapWidthMinusSaveAreaOnBothEdges; ++j )
                 {
                     // Offset 5 plus nStride is channel 2 of the centre pixel. Each sum is divided
                     // by Factor, Offset is added, and the result is clamped to 0..255.
-                    nPixelValue = ( ( ( pResultPixel[ 2 ] * sharpMask.TopLeft ) + ( pResultPixel[ 5 ] * sharpMask.TopMiddle ) + ( pResultPixel[ 8 ] * sharpMask.TopRight ) +
-                                      ( pResultPixel[ nStride + 2 ] * sharpMask.MiddleLeft ) + ( pResultPixel[ nStride + 5 ] * sharpMask.Pixel ) + ( pResultPixel[ nStride + 8 ] * sharpMask.MiddleRight ) +
-                                      ( pResultPixel[ nStrideTwice + 2 ] * sharpMask.BottomLeft ) + ( pResultPixel[ nStrideTwice + 5 ] * sharpMask.BottomMiddle ) + ( pResultPixel[ nStrideTwice + 8 ] * sharpMask.BottomRight ) ) / sharpMask.Factor ) + sharpMask.Offset;
+                    nPixelValue = ( ( ( pSourcePixel[ 2 ] * sharpMask.TopLeft ) + ( pSourcePixel[ 5 ] * sharpMask.TopMiddle ) + ( pSourcePixel[ 8 ] * sharpMask.TopRight ) +
+                                      ( pSourcePixel[ nStride + 2 ] * sharpMask.MiddleLeft ) + ( pSourcePixel[ nStride + 5 ] * sharpMask.Pixel ) + ( pSourcePixel[ nStride + 8 ] * sharpMask.MiddleRight ) +
+                                      ( pSourcePixel[ nStrideTwice + 2 ] * sharpMask.BottomLeft ) + ( pSourcePixel[ nStrideTwice + 5 ] * sharpMask.BottomMiddle ) + ( pSourcePixel[ nStrideTwice + 8 ] * sharpMask.BottomRight ) ) / sharpMask.Factor ) + sharpMask.Offset;
 
                     if ( nPixelValue < 0 ) nPixelValue = 0;
                     if ( nPixelValue > 255 ) nPixelValue = 255;
                     pResultPixel[ 5 + nStride ] = ( byte )nPixelValue;
 
-                    nPixelValue = ( ( ( pResultPixel[ 1 ] * sharpMask.TopLeft ) + ( pResultPixel[ 4 ] * sharpMask.TopMiddle ) + ( pResultPixel[ 7 ] * sharpMask.TopRight ) +
-                                      ( pResultPixel[ 1 + nStride ] * sharpMask.MiddleLeft ) + ( pResultPixel[ 4 + nStride ] * sharpMask.Pixel ) + ( pResultPixel[ 7 + nStride ] * sharpMask.MiddleRight ) +
-                                      ( pResultPixel[ 1 + nStrideTwice ] * sharpMask.BottomLeft ) + ( pResultPixel[ 4 + nStrideTwice ] * sharpMask.BottomMiddle ) + ( pResultPixel[ 7 + nStrideTwice ] * sharpMask.BottomRight ) ) / sharpMask.Factor ) + sharpMask.Offset;
+                    nPixelValue = ( ( ( pSourcePixel[ 1 ] * sharpMask.TopLeft ) + ( pSourcePixel[ 4 ] * sharpMask.TopMiddle ) + ( pSourcePixel[ 7 ] * sharpMask.TopRight ) +
+                                      ( pSourcePixel[ 1 + nStride ] * sharpMask.MiddleLeft ) + ( pSourcePixel[ 4 + nStride ] * sharpMask.Pixel ) + ( pSourcePixel[ 7 + nStride ] * sharpMask.MiddleRight ) +
+                                      ( pSourcePixel[ 1 + nStrideTwice ] * sharpMask.BottomLeft ) + ( pSourcePixel[ 4 + nStrideTwice ] * sharpMask.BottomMiddle ) + ( pSourcePixel[ 7 + nStrideTwice ] * sharpMask.BottomRight ) ) / sharpMask.Factor ) + sharpMask.Offset;
 
                     if ( nPixelValue < 0 ) nPixelValue = 0;
                     if ( nPixelValue > 255 ) nPixelValue = 255;
-                    pSourcePixel[ 4 + nStride ] = ( byte )nPixelValue;
+                    pResultPixel[ 4 + nStride ] = ( byte )nPixelValue;
 
-                    nPixelValue = ( ( ( pResultPixel[ 0 ] * sharpMask.TopLeft ) + ( pResultPixel[ 3 ] * sharpMask.TopMiddle ) +
-                                      ( pResultPixel[ 6 ] * sharpMask.TopRight ) + ( pResultPixel[ 0 + nStride ] * sharpMask.MiddleLeft ) +
-                                      ( pResultPixel[ 3 + nStride ] * sharpMask.Pixel ) + ( pResultPixel[ 6 + nStride ] * sharpMask.MiddleRight ) +
-                                      ( pResultPixel[ 0 + nStrideTwice ] * sharpMask.BottomLeft ) + ( pResultPixel[ 3 + nStrideTwice ] * sharpMask.BottomMiddle ) +
-                                      ( pResultPixel[ 6 + nStrideTwice ] * sharpMask.BottomRight ) ) / sharpMask.Factor ) + sharpMask.Offset;
+                    nPixelValue = ( ( ( pSourcePixel[ 0 ] * sharpMask.TopLeft ) + ( pSourcePixel[ 3 ] * sharpMask.TopMiddle ) +
+                                      ( pSourcePixel[ 6 ] * sharpMask.TopRight ) + ( pSourcePixel[ 0 + nStride ] * sharpMask.MiddleLeft ) +
+                                      ( pSourcePixel[ 3 + nStride ] * sharpMask.Pixel ) + ( pSourcePixel[ 6 + nStride ] * sharpMask.MiddleRight ) +
+                                      ( pSourcePixel[ 0 + nStrideTwice ] * sharpMask.BottomLeft ) + ( pSourcePixel[ 3 + nStrideTwice ] * sharpMask.BottomMiddle ) +
+                                      ( pSourcePixel[ 6 + nStrideTwice ] * sharpMask.BottomRight ) ) / sharpMask.Factor ) + sharpMask.Offset;
 
                     if ( nPixelValue < 0 ) nPixelValue = 0;
                     if ( nPixelValue > 255 ) nPixelValue = 255;
-                    pSourcePixel[ 3 + nStride ] = ( byte )nPixelValue;
+                    pResultPixel[ 3 + nStride ] = ( byte )nPixelValue;
                     // One window step is one 3-byte pixel.
                     pSourcePixel += 3;
                     pResultPixel += 3;
                 }
 
-                pSourcePixel += nHelper;
-                pResultPixel += nHelper;
+                pSourcePixel += nHelper + 6;
+                pResultPixel += nHelper + 6;
             }
 
             sourceBitmap.Dispose();
