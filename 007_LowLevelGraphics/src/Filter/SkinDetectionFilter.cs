@@ -104,6 +104,10 @@ namespace LowLevelGraphics.Filter
             // gets returned.
             channelDifferences.ExecutedMasked(_bitmap, resultImage);
 
+            roundedImage.Dispose();
+            segmentedImage.Dispose();
+            resultImage.Dispose();
+
             return  _bitmap;
         }
     }
