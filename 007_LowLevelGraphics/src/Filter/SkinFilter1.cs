@@ -47,10 +47,10 @@ namespace LowLevelGraphics.Filter
 
         private bool IsSkin( Color color )
         {
-            // Two rules: skin in ordinary light (strong red, little blue, spread above 15) or skin
+            // Two rules: skin in ordinary light (strong red, blue above 20, spread above 15) or skin
             // in bright light (all channels high, red and green within 15 of each other, blue the
             // lowest).
-            return ( color.R > 95 && color.G > 40 && color.B < 20 && ColorFunctions.MaxChannel( color ) - ColorFunctions.MinChannel( color ) > 15 && Math.Abs( color.R - color.G ) > 15 && color.R > color.G && color.R > color.B ) || ( color.R > 220 && color.G > 210 && color.B > 170 && Math.Abs( color.R - color.G ) <= 15 && color.R > color.B && color.G > color.B );
+            return ( color.R > 95 && color.G > 40 && color.B > 20 && ColorFunctions.MaxChannel( color ) - ColorFunctions.MinChannel( color ) > 15 && Math.Abs( color.R - color.G ) > 15 && color.R > color.G && color.R > color.B ) || ( color.R > 220 && color.G > 210 && color.B > 170 && Math.Abs( color.R - color.G ) <= 15 && color.R > color.B && color.G > color.B );
         }
 
         public override object Clone()
