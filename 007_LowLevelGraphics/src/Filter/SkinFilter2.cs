@@ -15,6 +15,7 @@ namespace LowLevelGraphics.Filter
 
         internal SkinFilter2( SkinFilter2 _skinFilter )
         {
+            m_ColorBackground = _skinFilter.m_ColorBackground;
         }
 
         public override UnsafeBitmap Execute( UnsafeBitmap _bitmap )
