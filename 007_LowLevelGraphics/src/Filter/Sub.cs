@@ -89,10 +89,18 @@ namespace LowLevelGraphics.Filter
                 for ( x = 0; x < cx; x++ )
                 {
                     clrCur1 = _bitmap1.GetPixel( x, y );
-                    // This subtracts from the packed ARGB integer, so any borrow crosses channel
-                    // boundaries and can change alpha; for example, taking 1 from a blue of 0
-                    // lowers green too.
-                    bitmapResult.SetPixel( x, y, Color.FromArgb( _bitmap1.GetPixel( x, y ).ToArgb() - _nConstant ) );
+                    // Channels are subtracted one at a time and alpha is kept; without clipping, a
+                    // value outside 0..255 makes Color.FromArgb throw.
+                    iTempR = clrCur1.R - _nConstant;
+                    iTempG = clrCur1.G - _nConstant;
+                    iTempB = clrCur1.B - _nConstant;
+                    if ( m_bClipColor )
+                    {
+                        iTempR = System.Math.Max( 0, System.Math.Min( 255, iTempR ) );
+                        iTempG = System.Math.Max( 0, System.Math.Min( 255, iTempG ) );
+                        iTempB = System.Math.Max( 0, System.Math.Min( 255, iTempB ) );
+                    }
+                    bitmapResult.SetPixel( x, y, Color.FromArgb( clrCur1.A, iTempR, iTempG, iTempB ) );
                 }
             }
             return bitmapResult;
@@ -147,13 +155,13 @@ namespace LowLevelGraphics.Filter
         }
         protected Color ColorSub( Color color1, Color color2 )
         {
-            // Whole ARGB values are subtracted as integers, so a borrow crosses from one channel
-            // into the next; opaque colours have a negative ARGB value, and the result is clamped
-            // at 0, which is transparent black.
-            int temp1 = color1.ToArgb() - color2.ToArgb();
-            if ( temp1 < 0 ) temp1 = 0;
+            // Red, green and blue are subtracted one at a time and clamped at 0; the alpha of
+            // the first colour is kept.
+            int tempR = System.Math.Max( 0, color1.R - color2.R );
+            int tempG = System.Math.Max( 0, color1.G - color2.G );
+            int tempB = System.Math.Max( 0, color1.B - color2.B );
 
-            return Color.FromArgb( temp1 );
+            return Color.FromArgb( color1.A, tempR, tempG, tempB );
         }
 
         public override object Clone()
