@@ -54,10 +54,10 @@ namespace LowLevelGraphics.Filter {
             int newx2 = nx - ox;
             // Both pixels of a mirrored pair must lie inside the image, or the pair is dropped.
             if (newx1 >=0 && newx1 < destinationImage.Width && newx2 >=0 && newx2 < destinationImage.Width) {
-              for (int oy=minOffsetY;oy<maxOffsetY;oy++) {
+              for (int oy=minOffsetY;oy<=maxOffsetY;oy++) {
                 int newy1 = ny + oy;
                 int newy2 = ny - oy;
-                if (newy1 >=0 && newy1 < destinationImage.Height && newy2 >=0 && newy2 < destinationImage.Height) {
+                if ((ox < 0 || oy < 0) && newy1 >=0 && newy1 < destinationImage.Height && newy2 >=0 && newy2 < destinationImage.Height) {
                   Color centerPixel = sourceImage.GetPixel(nx,ny);
                   Color newPixel1 = sourceImage.GetPixel(newx1, newy1);
                   Color newPixel2 = sourceImage.GetPixel(newx2, newy2);
@@ -80,8 +80,9 @@ namespace LowLevelGraphics.Filter {
             }
           }
 
-          // The filter needs at least one valid pair; for a size below 2 the loop is empty and
-          // this divides by zero.
+          // A pixel without a valid pair inside the image (a corner, or a size below 2) keeps
+          // its colour.
+          if (sumPixels == 0) continue;
           Color newColor = Color.FromArgb(sumRed/sumPixels, sumGreen/sumPixels, sumBlue/sumPixels);
           destinationImage.SetPixel(nx, ny, newColor);
         }
