@@ -119,7 +119,7 @@ namespace LowLevelGraphics.Filter
                             // contributions to nearby pixels.
                             if (distanceWeight < 0.01) continue;
                             
-                            double phaseWeight=(float)(1-Math.Cos(directions[y * nWidth + x]+directions[y2 * nWidth + x2]-2 * Math.Atan((double)(x2 - y2 / x - y))))*(1 - (float)Math.Cos(directions[y * nWidth + x]-directions[y2 * nWidth + x2]));
+                            double phaseWeight=(float)(1-Math.Cos(directions[y * nWidth + x]+directions[y2 * nWidth + x2]-2 * Math.Atan((double)(y2 - y) / (x2 - x))))*(1 - (float)Math.Cos(directions[y * nWidth + x]-directions[y2 * nWidth + x2]));
                             if (phaseWeight < 0.1) continue;
                             
                             double contribution=distanceWeight*phaseWeight*logOfInput[y * nWidth + x]*logOfInput[y2*nWidth+x2];
@@ -141,8 +141,8 @@ namespace LowLevelGraphics.Filter
             }
             
             // The magnitudes are scaled so the largest becomes 255. If every magnitude is 0, the
-            // ratio becomes infinity.
-            double ratio=255/(double)maxMagnitude;
+            // ratio is 0.
+            double ratio=maxMagnitude == 0 ? 0 : 255/(double)maxMagnitude;
             Console.WriteLine(ratio + "=ratio");
             short column=1;
             
@@ -152,11 +152,11 @@ namespace LowLevelGraphics.Filter
                 
                 for (;row < nHeight - 1; row++)
                 {
-                    // Color.FromArgb(int) reads the value as packed ARGB. A value from 0 to 255
-                    // therefore sets only the blue byte, and alpha stays 0.
+                    // The scaled value from 0 to 255 is written as an opaque grey with equal red,
+                    // green and blue.
                     magnitude[row * nWidth + column] = (int)(magnitude[row * nWidth + column] * ratio);
                     int value=(int)magnitude[row*nWidth+column];
-                    _bitmap.SetPixel(column,row,Color.FromArgb(value));
+                    _bitmap.SetPixel(column,row,Color.FromArgb(value,value,value));
                 }
                 column++;
             }
@@ -215,14 +215,14 @@ namespace LowLevelGraphics.Filter
                     logOfInput[x * nWidth + y] = Math.Log(1+intensity);
                 }
             }
-            for (y = 1;y < nWidth;y++)
+            for (y = 0;y < nWidth;y++)
             {
-                x = 1;
+                x = 0;
                 while (x < nHeight)
                 {
                     // The weight falls off as exp(-d / (2·sigma)). With sigma 20, a distance of 40
-                    // gives 0.0892 · e^-1, about 0.0328. Index 0 on either axis keeps its default
-                    // of 0, so pixels in the same row or column get no weight.
+                    // gives 0.0892 · e^-1, about 0.0328. Index 0 on either axis covers pixels in
+                    // the same row or column.
                     distanceLookup[y,x] = distanceWeightingMultiplier * (double)Math.Pow(2.718281828459045,-(Math.Sqrt((y*y+x*x))/(2.0f*sigma)));
                     x++;
                 }
