@@ -21,6 +21,7 @@ namespace LowLevelGraphics.Filter
 
         public Texture( Image _texture, float _textureTransparency )
         {
+            m_TextureImage = _texture;
             m_fTextureTransparency = _textureTransparency;
         }
 
@@ -75,7 +76,7 @@ namespace LowLevelGraphics.Filter
             // convert Bitmap to grayscale for better processing (only grayscale supported)
             m_Grayscale.Execute((UnsafeBitmap) m_TextureImage).Dispose();
 
-            Bitmap imgTexture = (Bitmap)m_TextureImage;
+            Bitmap imgTexture = new Bitmap( m_TextureImage );
 
             int height = imgTexture.Height;
             int width = imgTexture.Width;
@@ -111,8 +112,7 @@ namespace LowLevelGraphics.Filter
             // dispose resources
             srcImgTexture.Dispose();
             grTexture.Dispose();
-            // imgTexture is the same object as m_TextureImage, so this disposes the stored texture
-            // too.
+            // imgTexture is a copy of m_TextureImage, so the stored texture stays usable.
             imgTexture.Dispose();
             return _bitmap;
         }
