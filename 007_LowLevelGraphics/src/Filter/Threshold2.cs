@@ -79,7 +79,7 @@ namespace LowLevelGraphics.Filter
                 for (x = 0; x < nWidth; ++x)
                 {
                     // Calculate gray value and store it in all channels.
-                    p[2] = p[1] = p[0] = m_Threshold2Delegate(p[0], p[1], p[2]);
+                    p[2] = p[1] = p[0] = m_Threshold2Delegate(p[2], p[1], p[0]);
                     // Only values strictly below the threshold become background, so a value equal
                     // to it (127 by default) becomes foreground.
                     if (m_nThreshold > p[0])
