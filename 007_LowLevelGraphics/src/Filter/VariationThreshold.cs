@@ -256,7 +256,10 @@ namespace LowLevelGraphics.Filter
                     targetColor = m_ColorDistanceDelegate.Invoke(lastColorBitmap, currentColorBitmap) > this.m_nVariationVertical ? m_ColorBackground : m_ColorForeground;
                     // The mask keeps the vertical result for Horizontal to combine with.
                     _bitmapMask.SetPixel(x, y, targetColor);
-                    _bitmap.SetPixel(x, y, targetColor);
+                    if (m_bHorizontal != MODE.BOTH)
+                    {
+                        _bitmap.SetPixel(x, y, targetColor);
+                    }
                 }
             }
         }
