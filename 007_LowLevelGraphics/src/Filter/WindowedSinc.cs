@@ -96,10 +96,11 @@ namespace LowLevelGraphics.Filter
             int x = 0;
             int y = 0;
             int c = 0;
-            for (int i = 0; i < winSize; i++)
+            for (int i = 0; i <= winSize; i++)
             {
                 for (x = 0; x < width; x++)
                 {
+                    int xs = Math.Min(Math.Max(x + i - winSize / 2, 0), width - 1);
                     for (y = 0; y < height; y++)
                     {
                         pixel = img.GetPixel(x, y);
@@ -112,8 +113,8 @@ namespace LowLevelGraphics.Filter
                                 _bitmap[x, y, c] = ((byte)0);
                             }
                             // Masking with 0xff keeps the channel in 0..255 before it is weighted.
-                            double tmpPixelValue = (img[x, y, c] & 0xff) * weights[i] / sumWeights;
-                            byte convBits = (byte)FloatToBinaryInt((float)tmpPixelValue);
+                            double tmpPixelValue = (img[xs, y, c] & 0xff) * weights[i] / sumWeights;
+                            byte convBits = (byte)(int)Math.Round(tmpPixelValue);
                             // The byte addition wraps modulo 256 rather than clamping.
                             _bitmap[x, y, c] = (byte)(_bitmap[x, y, c] + convBits);
                         }
