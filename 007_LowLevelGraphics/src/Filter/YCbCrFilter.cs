@@ -39,6 +39,8 @@ namespace LowLevelGraphics.Filter
 			m_YInterval = _ycbcr.m_YInterval;
 			m_CbInterval = _ycbcr.m_CbInterval;
 			m_CrInterval = _ycbcr.m_CrInterval;
+			m_ColorForeground = _ycbcr.m_ColorForeground;
+			m_ColorBackground = _ycbcr.m_ColorBackground;
 		}
 		#endregion // Konstruktor/en
 
