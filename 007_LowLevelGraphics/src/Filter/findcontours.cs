@@ -73,12 +73,12 @@ namespace LowLevelGraphics.Filter
 
             int x = 0, y = 0;
 
-            // Starts at row 1 because each pixel is compared with the one above, so row 0 is never
-            // rewritten.
+            // Starts at row 1 because each pixel is compared with the one above, so row 0 is only
+            // rewritten where a contour mark is set from row 1.
             for (y = 1; y < nHeigth; y++)
             {
-                // The table is cleared per row, so marks set on row y - 1 are lost and never
-                // painted.
+                // The table is cleared per row; marks for row y - 1 are painted directly into the
+                // bitmap.
                 table.Clear();
                 for (x = 0; x < nWidth; x++)
                 {
@@ -94,9 +94,9 @@ namespace LowLevelGraphics.Filter
 
                     // The comparison with the pixel above uses a fixed tolerance of 15 and ignores
                     // the R, G and B settings.
-                    if (!ColorFunctions.IsInColorTolerance(currentColor, tmp.GetPixel(x, y - 1), 15, 15, 15))
+                    if (!ColorFunctions.IsInColorTolerance(currentColor, y > 1 ? aColor[nIndex - nWidth] : tmp.GetPixel(x, y - 1), 15, 15, 15))
                     {
-                        table[new Point(x, y - 1)] = Color.Red;
+                        tmp.SetPixel(x, y - 1, m_ColorForeground);
                     }
                     nIndex++;
                 }
