@@ -70,7 +70,7 @@ namespace LowLevelGraphics
 				Maths.FastFourierTransformation(Blue, B, N);
 				for (j = 0; j < h; j++)
 				{ // результирующее значение в итогам преобразования помещаем в результирующий массив
-					temp.SetPixel(i, j, System.Drawing.Color.FromArgb((int)R[j].x, (int)G[j].x, (int)B[j].x));
+					temp.SetPixel(i, j, System.Drawing.Color.FromArgb(Math.Max(0, Math.Min(255, (int)R[j].x)), Math.Max(0, Math.Min(255, (int)G[j].x)), Math.Max(0, Math.Min(255, (int)B[j].x))));
 				}
 			}
 			System.Drawing.Bitmap result = new System.Drawing.Bitmap(w, h);
@@ -84,7 +84,7 @@ namespace LowLevelGraphics
 				PointD[] B = new PointD[w];
 				for (i = 0; i < w; i++)
 				{
-					if (i < width && j < height)
+					if (i < width)
 					{
 
 						c = temp.GetPixel(i, j);
@@ -2513,14 +2513,14 @@ namespace LowLevelGraphics
 			int sourceX, sourceY;
 
 			double[] dataOut = new double[_width * _height];
-			// x runs over _height and y over _width, and both are passed to GetPixel and used in
-			// the index in that order. Only pixels with gray below 255 count towards the mean and
-			// the moments.
+			// x runs over _height and y over _width; GetPixel takes y as the column and x as the
+			// row, and the index uses them in that order. Only pixels with gray below 255 count
+			// towards the mean and the moments.
 			for (x = 0; x < _height; x++)
 				for (y = 0; y < _width; y++)
 				{
 					dataOut[x * _width + y] = 255;
-					pixel = MyBitmap.GetPixel(x, y);
+					pixel = MyBitmap.GetPixel(y, x);
 					gray = (2 * pixel.R + 7 * pixel.G + pixel.B) / 10;
 					if (gray < 255)
 					{
@@ -2571,7 +2571,7 @@ namespace LowLevelGraphics
 					sourceY = (int)(-x * covariance[1, 0] + y * covariance[1, 1] + sumY);
 					if (sourceX >= 0 && sourceX < _height && sourceY >= 0 && sourceY < _width)
 					{
-						pixel = MyBitmap.GetPixel(sourceX, sourceY);
+						pixel = MyBitmap.GetPixel(sourceY, sourceX);
 						gray = (2 * pixel.R + 7 * pixel.G + pixel.B) / 10;
 						// The output is centred on the image centre. Targets that fall outside the
 						// image are skipped, and those pixels keep the white fill of 255.
@@ -2582,13 +2582,13 @@ namespace LowLevelGraphics
 					}
 				}
 
-			// The result is size x size and is filled from dataOut with stride size, while dataOut
-			// has _width * _height entries.
+			// The result is size x size and is filled from dataOut with stride _width, over its
+			// _width * _height entries.
 			System.Drawing.Bitmap resultingBitmap = new System.Drawing.Bitmap(size, size);
-			for (x = 0; x < size; x++)
-				for (y = 0; y < size; y++)
+			for (x = 0; x < _height; x++)
+				for (y = 0; y < _width; y++)
 				{
-					gray = (int)dataOut[x * size + y];
+					gray = (int)dataOut[x * _width + y];
 					resultingBitmap.SetPixel(_height - 1 - x, y, System.Drawing.Color.FromArgb(gray, gray, gray));
 				}
 		}
