@@ -34,14 +34,14 @@ namespace LowLevelGraphics.ImageFormats.SVG.Shapes
       System.Drawing.Pen pen = new System.Drawing.Pen(BrushStrokeColor, m_Style.StrokeWidth / 2);
       if (m_Style.FillColor != System.Drawing.Color.Transparent)
       {
-        // The radius is used as the full bounding width and height and is centred on X, Y. A
-        // radius of 10 at (50, 50) gives a box from (45, 45) that is 10 by 10 in size.
-        g.FillEllipse(Brush, X - m_fRadius / 2, Y - m_fRadius / 2, m_fRadius, m_fRadius);
-        g.DrawEllipse(pen, X - m_fRadius / 2, Y - m_fRadius / 2, m_fRadius, m_fRadius);
+        // Twice the radius is used as the bounding width and height and is centred on X, Y. A
+        // radius of 10 at (50, 50) gives a box from (40, 40) that is 20 by 20 in size.
+        g.FillEllipse(Brush, X - m_fRadius, Y - m_fRadius, m_fRadius * 2, m_fRadius * 2);
+        g.DrawEllipse(pen, X - m_fRadius, Y - m_fRadius, m_fRadius * 2, m_fRadius * 2);
       }
       else
       {
-        g.DrawEllipse(pen, X - m_fRadius / 2, Y - m_fRadius / 2, m_fRadius, m_fRadius);
+        g.DrawEllipse(pen, X - m_fRadius, Y - m_fRadius, m_fRadius * 2, m_fRadius * 2);
       }
       pen.Dispose();
       BrushStrokeColor.Dispose();
