@@ -235,6 +235,19 @@ namespace Tests
         }
 
         [Fact]
+        public void SVGReader_Create_DrawsShapesWithoutPositionOrStyleAttribute()
+        {
+            string sFile = TempFile(".svg");
+            File.WriteAllText(sFile, "<svg xmlns=\"http://www.w3.org/2000/svg\"><rect width=\"20\" height=\"20\" style=\"fill:rgb(255,0,0)\"/>"
+                + "<line x1=\"100\" y1=\"50\" x2=\"200\" y2=\"50\" stroke=\"blue\"/></svg>");
+
+            UnsafeBitmap bitmap = SVGReader.Create(sFile);
+
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(10, 10).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(150, 50).ToArgb());
+        }
+
+        [Fact]
         public void PSD_Create_ReturnsThePicture()
         {
             UnsafeBitmap bitmap = PSD.Create(WritePsd());

@@ -139,9 +139,9 @@ namespace LowLevelGraphics.ImageFormats.SVG
 
             int nIndex = 0;
             nIndex = 1;
-            // Starts at 1 and stops before the last entry, so a leading empty entry is skipped and
-            // the final coordinate chunk is never added as a polygon vertex.
-            while (nIndex < aElement.Length - 1)
+            // Starts at 1, so a leading empty entry is skipped; every later entry is visited,
+            // including the final coordinate chunk.
+            while (nIndex < aElement.Length)
             {
                 string sElement = aElement[nIndex].ToString();
 
@@ -155,9 +155,12 @@ namespace LowLevelGraphics.ImageFormats.SVG
 
                 sElement = sElement.Trim();
                 List<PointD> aCoordinate = GetCoordinatesFromElement(sElement);
-                // Only the first coordinate of each chunk becomes a vertex; any further pairs in
-                // the same chunk are dropped. Ceiling rounds up, e.g. 10.2 becomes 11.
-                transformPoints.Add(PointD.Ceiling(aCoordinate[0]));
+                // Every coordinate of each chunk becomes a vertex. Ceiling rounds up, e.g. 10.2
+                // becomes 11.
+                foreach (PointD ptCoordinate in aCoordinate)
+                {
+                    transformPoints.Add(PointD.Ceiling(ptCoordinate));
+                }
 
                 nIndex++;
             }
@@ -207,7 +210,7 @@ namespace LowLevelGraphics.ImageFormats.SVG
                 List<PointD> aCoordinate = null;
                 // Arc text is not parsed into points, so aCoordinate stays null for "A" and must
                 // not be dereferenced in that case.
-                if (sElement != "A")
+                if (sElement != "A" && !string.IsNullOrEmpty(sCoordinates))
                 {
                     aCoordinate = GetCoordinatesFromElement(sCoordinates);
                 }
@@ -223,20 +226,22 @@ namespace LowLevelGraphics.ImageFormats.SVG
                         ptCurrentPoint = PointD.Ceiling(aCoordinate[0]);
                         break;
                     case "L":
-                        graphicsPath.AddLine(ptCurrentPoint, PointD.Ceiling(aCoordinate[0]));
-                        // The second point of an "L" chunk becomes the next start; with a single
-                        // point the current point stays where it was.
-                        if (aCoordinate.Count > 1)
-                            ptCurrentPoint = PointD.Ceiling(aCoordinate[1]);
+                        // Each point of an "L" chunk is joined in turn and the last one becomes
+                        // the current point.
+                        foreach (PointD ptLineEnd in aCoordinate)
+                        {
+                            graphicsPath.AddLine(ptCurrentPoint, PointD.Ceiling(ptLineEnd));
+                            ptCurrentPoint = PointD.Ceiling(ptLineEnd);
+                        }
                         break;
                     case "H":
                         break;
                     case "V":
                         break;
                     case "C":
-                        // AddCurve draws a cardinal spline through the three points, which is not
-                        // a cubic Bezier, and the last point becomes the current point.
-                        graphicsPath.AddCurve(new PointF[] { PointD.Ceiling(aCoordinate[0]), PointD.Ceiling(aCoordinate[1]), PointD.Ceiling(aCoordinate[2]) });
+                        // AddBezier draws a cubic Bezier from the current point using the two
+                        // control points, and the last point becomes the current point.
+                        graphicsPath.AddBezier(ptCurrentPoint, PointD.Ceiling(aCoordinate[0]), PointD.Ceiling(aCoordinate[1]), PointD.Ceiling(aCoordinate[2]));
                         ptCurrentPoint = PointD.Ceiling(aCoordinate[2]);
                         break;
                     case "Q":
@@ -314,7 +319,7 @@ namespace LowLevelGraphics.ImageFormats.SVG
             string sXValue = string.Empty;
             string sYValue = string.Empty;
 
-            foreach (string sElementToken in _sElement.Split(' '))
+            foreach (string sElementToken in _sElement.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 if (sElementToken.Contains(","))
                 {
@@ -420,13 +425,13 @@ namespace LowLevelGraphics.ImageFormats.SVG
             {
                 Color color = Color.Transparent;
 
-                if (string.IsNullOrEmpty(sStyle))
+                if (string.IsNullOrEmpty(sStyle.Trim()))
                     continue;
 
                 string[] sKey = sStyle.Split(':');
 
                 string sKeyName = sKey[0].Trim();
-                string sValue = sKey[1];
+                string sValue = sKey[1].Trim();
                 aKeyValuePair.Add(new KeyValuePair<string, string>(sKeyName, sValue));
 
                 if (sKeyName == "fill")
@@ -591,9 +596,10 @@ namespace LowLevelGraphics.ImageFormats.SVG
             float fRadiusX = float.Parse(_xmlNode.Attributes["rx"].Value, CultureInfo.InvariantCulture);
             float fRadiusY = float.Parse(_xmlNode.Attributes["ry"].Value, CultureInfo.InvariantCulture);
 
-            // No style is read, so an ellipse always keeps whatever style the Ellipse constructor
-            // sets.
+            // The style attribute is read when present; otherwise the presentation attributes are.
             Ellipse ellipse = new Ellipse(fPositionX, fPositionY, fRadiusX, fRadiusY);
+            XmlAttribute xmlAttribute = _xmlNode.Attributes["style"];
+            ellipse.Style = xmlAttribute != null ? CreateStyle(xmlAttribute.Value) : CreateStyle(_xmlNode);
 
             return ellipse;
         }
@@ -628,10 +634,10 @@ namespace LowLevelGraphics.ImageFormats.SVG
         #region Polyline
         private static Element CreatePolyline(XmlNode _xmlNode, Element _element)
         {
-            // Unlike the polygon, a polyline requires a style attribute; without one the indexer
-            // returns null and .Value throws.
-            string sStyle = _xmlNode.Attributes["style"].Value;
-            Style style = CreateStyle(sStyle);
+            // Like the polygon, a polyline falls back to presentation attributes when no style
+            // attribute is given.
+            XmlAttribute xmlAttribute = _xmlNode.Attributes["style"];
+            Style style = xmlAttribute != null ? CreateStyle(xmlAttribute.Value) : CreateStyle(_xmlNode);
 
             string sPoints = _xmlNode.Attributes["points"].Value;
             List<PointD> points = GetCoordinatesFromElement(sPoints);
@@ -670,10 +676,9 @@ namespace LowLevelGraphics.ImageFormats.SVG
 
             Line line = new Line(sX1, sY1, sX2, sY2);
 
-            // A style attribute is required here too; lines carry no presentation-attribute
-            // fallback.
-            string sStyle = _xmlNode.Attributes["style"].Value;
-            Style style = CreateStyle(sStyle);
+            // Without a style attribute the presentation attributes are used.
+            XmlAttribute xmlAttribute = _xmlNode.Attributes["style"];
+            Style style = xmlAttribute != null ? CreateStyle(xmlAttribute.Value) : CreateStyle(_xmlNode);
             line.Style = style;
 
             return line;
@@ -682,8 +687,8 @@ namespace LowLevelGraphics.ImageFormats.SVG
         #region Rectangle
         private static Element CreateRectangle(XmlNode _xmlNode, Element _element)
         {
-            float x = float.Parse(_xmlNode.Attributes["x"].Value, CultureInfo.InvariantCulture);
-            float y = float.Parse(_xmlNode.Attributes["y"].Value, CultureInfo.InvariantCulture);
+            float x = HasAttribute(_xmlNode, "x") ? float.Parse(_xmlNode.Attributes["x"].Value, CultureInfo.InvariantCulture) : 0;
+            float y = HasAttribute(_xmlNode, "y") ? float.Parse(_xmlNode.Attributes["y"].Value, CultureInfo.InvariantCulture) : 0;
             float width = float.Parse(_xmlNode.Attributes["width"].Value, CultureInfo.InvariantCulture);
             float height = float.Parse(_xmlNode.Attributes["height"].Value, CultureInfo.InvariantCulture);
 
