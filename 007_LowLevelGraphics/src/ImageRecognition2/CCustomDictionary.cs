@@ -168,7 +168,9 @@ namespace ImageRecognition2
     /// <returns></returns>
     public virtual object Clone()
     {
-      CCustomDictionary<K,T> clonedList = ( CCustomDictionary<K, T> ) this.MemberwiseClone(); 
+      CCustomDictionary<K,T> clonedList = new CCustomDictionary<K, T>();
+      clonedList.m_bThrowCloneModeException = m_bThrowCloneModeException;
+      int nKeysDone = 0;
 
       //enumerate all elements in the object
       System.Collections.IEnumerator oIterator =  ( System.Collections.IEnumerator ) this.GetEnumerator();
@@ -203,9 +205,12 @@ namespace ImageRecognition2
           // is set. Keys like int throw InvalidCastException here.
           clonedList.Add( (K) ((ICloneable) oPair.Key).Clone(), (T) oObj2  ) ;
         }
+        if ( T_List.Count == 0 )
+          clonedList[ (K) ((ICloneable) oPair.Key).Clone() ] = clonedT_List;
+        nKeysDone++;
 
         if ( m_bThrowCloneModeException == true )
-          if ( clonedList.Keys.Count != this.Keys.Count ) //not all elements have been cloned!
+          if ( clonedList.Keys.Count != nKeysDone ) //not all elements have been cloned!
             throw new CCustomDictionaryCloneException( oPair.Key, oPair.Value ); 
       }
       //return duplicated enumeration
