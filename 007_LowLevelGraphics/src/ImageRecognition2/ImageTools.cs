@@ -34,11 +34,10 @@ namespace ImageRecognition2
         IntPtr ctrlDC = ctrlGraphics.GetHdc();
         IntPtr imgDC = imgGraphics.GetHdc();
 
-        // The source offset is the control's Location in its parent, while the DC belongs to the
-        // control itself, so a control away from the parent's origin is copied from a shifted
-        // spot.
+        // The DC belongs to the control itself, so the copy starts at the control's own client
+        // origin.
         BitBlt(imgDC, 0, 0, ctrl.ClientRectangle.Width, ctrl.ClientRectangle.Height,
-            ctrlDC, ctrl.Location.X, ctrl.Location.Y, SRCCOPY);
+            ctrlDC, 0, 0, SRCCOPY);
 
         // Each HDC must be released before its Graphics is used again for drawing.
         ctrlGraphics.ReleaseHdc(ctrlDC);
