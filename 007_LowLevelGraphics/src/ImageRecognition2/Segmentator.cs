@@ -52,12 +52,12 @@ namespace ImageRecognition2
 
                 aColor.Add( a.GetPixel(0, nEnd));
                 nRun = 1;
-                for (nStart = 0; nStart < nWidth - 1; nStart++)
+                for (nStart = 0; nStart < nWidth - 1; )
                 {
                     // scan line 
                     Color cLeft     = a.GetPixel(nStart, nEnd);
-                    // The loop variable advances here as well as in the for header, so each
-                    // comparison starts two pixels after the last one.
+                    // The loop variable advances here only, so each comparison pairs a pixel
+                    // with its right neighbour.
                     nStart++;
                     Color cCurrent   = a.GetPixel(nStart, nEnd);
 
