@@ -118,14 +118,15 @@ namespace ImageRecognition2
 					return IntPtr.Size;
 				}
 
-				// Sum all fields sizes for value types (structs)
+				// Size of value types (structs) as laid out in memory, padding included
 				if (type.IsValueType)
 				{
-					var size = 0;
-					foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-						size += SizeOf(field.FieldType);
+					var method = new DynamicMethod("SizeOf", typeof(int), Type.EmptyTypes, type.Module);
+					var il = method.GetILGenerator();
+					il.Emit(OpCodes.Sizeof, type);
+					il.Emit(OpCodes.Ret);
 
-					return size;
+					return (int)method.Invoke(null, null);
 
 				}
 			}
