@@ -133,8 +133,8 @@ namespace LowLevelGraphics
             Color clrRangeColor = Color.Transparent;
             for (y = 0; y < m_nHeight; y++)
             {
-                // Runs are reset at each row start, so a run still open at the right edge is never
-                // stored.
+                // Runs are reset at each row start; a run still open at the right edge was stored
+                // at the end of the previous row.
                 bObjectFound = false;
                 for (x = 0; x < m_nWidth; x++)
                 {
@@ -172,7 +172,15 @@ namespace LowLevelGraphics
                         Startpos = x - 1;
                     }
                 }
+                if (bObjectFound)
+                {
+                    Endpos = m_nWidth;
+                    clrRangeColor = bitmap.GetPixel(Startpos + (Endpos - Startpos) / 2, y);
+                    rTmp = new Range(Startpos, Endpos, y, clrRangeColor);
+                    aAllRanges.Add(rTmp);
+                }
             }
+            m_aRange = aAllRanges;
             bFirstMatch = false;
             BitmapObject bo = null;
             // Only ranges that follow each other in the list are compared, so ranges are chained
@@ -186,9 +194,9 @@ namespace LowLevelGraphics
                 {
                     bFirstMatch = true;
                     bo = new BitmapObject();
-                    // The first range of a matched pair is not added; the object starts with the
-                    // second.
-                    bo.Ranges.Add(range2);
+                    // The object starts with the first range of a matched pair; the loop below
+                    // adds the second.
+                    bo.Ranges.Add(range1);
                 }
                 while (bFirstMatch)
                 {
@@ -206,11 +214,11 @@ namespace LowLevelGraphics
                     // loop continues after them.
                     nIndex += 1;
                 }
-                // bo keeps its last value, so when no new pair matches the previous object is
-                // added again.
+                // bo is cleared once added, so each object is added only once.
                 if (bo != null)
                 {
                     aOpenObjects.Add(bo);
+                    bo = null;
                 }
                 bFirstMatch = false;
             }
@@ -226,6 +234,7 @@ namespace LowLevelGraphics
             // The bitmap is unlocked after extraction, so further pixel access through m_Bitmap
             // needs locking again.
             bitmap.UnlockImage();
+            m_aObject = aOpenObjects;
             return aOpenObjects;
         }
 
