@@ -98,6 +98,15 @@ namespace Tests
         }
 
         [Fact]
+        public void VectorMatrixScalesEveryValueOfANonSquareArray()
+        {
+            // The array is indexed [column, row]: three columns of two rows.
+            VectorMatrix matrix = new VectorMatrix(new double[,] { { 1, 2 }, { 3, 4 }, { 5, 6 } }) * 2;
+            Assert.Equal(2, matrix[0, 0]);
+            Assert.Equal(12, matrix[2, 1]);
+        }
+
+        [Fact]
         public void ColorSegmentationFindsKeyForEveryMaximumCombination()
         {
             // BaseColorSegmentation2 looks up the letters ColorFunctions.RGBMaxLetters gives.

@@ -107,11 +107,10 @@ namespace LowLevelGraphics
             set
             {
                 m_aValue = value;
-                // Unlike the size constructor, this reads the first dimension as rows and the
-                // second as columns, so for non-square arrays Rows and Columns are swapped
-                // relative to the [column, row] indexing used by the loops.
-                m_nRows = value.GetLength(0);
-                m_nColumns = value.GetLength(1);
+                // Like the size constructor, this reads the first dimension as columns and the
+                // second as rows, matching the [column, row] indexing used by the loops.
+                m_nRows = value.GetLength(1);
+                m_nColumns = value.GetLength(0);
                 m_bIsSquare = m_nRows == m_nColumns;
             }
         }
