@@ -44,6 +44,7 @@ namespace RemoteScriptingLibrary
 			MethodInfo objMethod;
 			String sCommand;
 			int iParameterCount;
+			aCommand = new SortedDictionary<string,List<int>>();
 
 			// list the public methods of the type
 			MethodInfo[] aMethods = (MethodInfo[])type.GetMethods();
@@ -71,7 +72,7 @@ namespace RemoteScriptingLibrary
 					aCommand.Add(sCommand,new List<int>(new int[]{iParameterCount}));
 				}
 			}
-			// This is the shared static dictionary, so entries from earlier calls remain in it.
+			// The dictionary is built anew on each call, so it holds only this type's methods.
 			return aCommand;
 		}
 
