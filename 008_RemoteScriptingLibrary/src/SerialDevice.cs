@@ -56,7 +56,7 @@ namespace RemoteScriptingLibrary
         {
             // Clears replies left from the previous call, so the returned text holds only what
             // arrives during this call.
-            myReceivedLines.Clear();
+            lock (myReceivedLines) myReceivedLines.Clear();
             // Removing the handler before adding it keeps exactly one subscription across repeated
             // calls; without the removal each call would add another handler and every chunk would
             // be stored once more per call.
@@ -114,7 +114,8 @@ namespace RemoteScriptingLibrary
             System.Threading.Thread.Sleep(300); // give device time to respond. Adust this if needed.
             // Only the chunks that arrived before the wait ended are joined; an empty string means
             // no reply in time.
-            string strJoin = string.Join("", myReceivedLines);
+            string strJoin;
+            lock (myReceivedLines) strJoin = string.Join("", myReceivedLines);
             return strJoin;
         }
 
@@ -159,10 +160,11 @@ namespace RemoteScriptingLibrary
         private static void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             SerialPort sp = (SerialPort)sender;
-            // Runs on a port worker thread, so adding to the list can overlap with the join on the
+            // Runs on a port worker thread, so adding to the list is locked against the join on the
             // calling thread.
             int i = serialPort1.BytesToRead;
-            myReceivedLines.Add(serialPort1.ReadExisting());
+            string sData = serialPort1.ReadExisting();
+            lock (myReceivedLines) myReceivedLines.Add(sData);
             if (i < serialPort1.DataBits)
             {
             }
