@@ -16,8 +16,11 @@ namespace RemoteScriptingLibrary
         /// <param name="_sText"></param>
         public static void TrayTip(string _sText, string _sIconPath)
         {
-            // A new icon is created for each call and is never hidden or disposed here.
+            // A new icon is created for each call and is hidden and disposed once its balloon closes or is clicked.
             NotifyIcon notifyIcon = new NotifyIcon();
+            System.EventHandler release = (s, e) => { notifyIcon.Visible = false; notifyIcon.Dispose(); };
+            notifyIcon.BalloonTipClosed += release;
+            notifyIcon.BalloonTipClicked += release;
             // The icon is made visible before the balloon is shown, since a balloon needs a
             // visible tray icon.
             notifyIcon.Visible = true;
