@@ -409,10 +409,22 @@ namespace Scripter.Interpreter
               // The bitmap is unlocked so InternalBitmap can be cloned for the picture box, then
               // locked again for later filters.
               m_Bitmap.UnlockImage();
-              pBox.BackgroundImage = (Bitmap)m_Bitmap.InternalBitmap.Clone();
-
-              pBox.Invalidate();
+              Image image = (Bitmap)m_Bitmap.InternalBitmap.Clone();
               m_Bitmap.LockImage();
+
+              if (pBox.InvokeRequired)
+              {
+                pBox.Invoke((MethodInvoker)(() =>
+                {
+                  pBox.BackgroundImage = image;
+                  pBox.Invalidate();
+                }));
+              }
+              else
+              {
+                pBox.BackgroundImage = image;
+                pBox.Invalidate();
+              }
               break;
             }
           }
@@ -473,8 +485,8 @@ namespace Scripter.Interpreter
       {
         // The window shows a clone, so later filter results appear only through the refresh in
         // ExecuteFilter.
+        m_Bitmap.UnlockImage();
         pBox.BackgroundImage = (Image)m_Bitmap.InternalBitmap.Clone();
-        m_Bitmap.Dispose();
         m_Bitmap.LockImage();
       }
       pBox.BackgroundImageLayout = ImageLayout.Zoom;
@@ -483,6 +495,7 @@ namespace Scripter.Interpreter
       {
         Application.Run(m_Form);
       });
+      thread.SetApartmentState(ApartmentState.STA);
       thread.Start();
 
       OnEvent(new RunTimeInterpreterEventArgs(false, false));
