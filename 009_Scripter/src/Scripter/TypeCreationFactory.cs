@@ -122,8 +122,8 @@ namespace Scripter
 
         /// <summary>
         /// Checks the known framework assemblies first, then the registered types. The suffix match
-        /// takes the first hit; the break leaves only the inner loop, so a match in a later
-        /// assembly replaces an earlier one. The ambiguity flag is not used.
+        /// must start at a name boundary and the first hit in any assembly is returned. The
+        /// ambiguity flag is not used.
         /// </summary>
         public static Type GetType(string _sOnlyTypeName, bool _bExceptionOnAmbiguousTypes)
         {
@@ -140,12 +140,13 @@ namespace Scripter
                 {
                     foreach (Type t in pair.Value)
                     {
-                        if (t.FullName.EndsWith(_sOnlyTypeName))
+                        if (t.FullName == _sOnlyTypeName || t.FullName.EndsWith("." + _sOnlyTypeName) || t.FullName.EndsWith("+" + _sOnlyTypeName))
                         {
                             type = t;
                             break;
                         }
                     }
+                    if (type != null) break;
                 }
             }
             return type;
