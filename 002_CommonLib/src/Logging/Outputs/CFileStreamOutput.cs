@@ -59,9 +59,9 @@ namespace CommonLib.Logging.Outputs
 			set
 			{
 				m_sFileName = value;
-				// Unlike the file constructor, this writer overwrites the file instead of
-				// appending.
-				m_StreamWriter = new StreamWriter(m_sFileName);
+				if (m_StreamWriter != null)
+					m_StreamWriter.Close();
+				m_StreamWriter = new StreamWriter(m_sFileName, true);
 			}
 		}
 		#endregion
