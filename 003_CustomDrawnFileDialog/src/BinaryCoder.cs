@@ -24,7 +24,7 @@ namespace CustomDrawnFileDialog
             // "x_coded_coded".
             if (!_sFileName.EndsWith("_coded"))        // Sequential coding is illegal !
             {
-                BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open));
+                BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open, FileAccess.Read));
                 FileInfo fInfo = new FileInfo(_sFileName);
                 // The (int) cast limits a file to int.MaxValue bytes.
                 byte[] abData = reader.ReadBytes((int)fInfo.Length);
@@ -54,7 +54,7 @@ namespace CustomDrawnFileDialog
             FileInfo fInfo = new FileInfo(_sFileName);
             if (_sFileName.EndsWith("_coded")) 
             {
-                BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open));
+                BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open, FileAccess.Read));
                 res = reader.ReadBytes((int)fInfo.Length);
                 reader.Close();
                 ReverseByteArray(res);
@@ -67,7 +67,7 @@ namespace CustomDrawnFileDialog
         public byte[] Read(string _sFileName)
         {
             FileInfo fInfo = new FileInfo(_sFileName);
-            BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open));
+            BinaryReader reader = new BinaryReader(new FileStream(_sFileName, FileMode.Open, FileAccess.Read));
             byte[] abData = new byte[fInfo.Length];
             abData = reader.ReadBytes((int)fInfo.Length);
             reader.Close();
