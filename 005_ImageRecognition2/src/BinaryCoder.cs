@@ -82,7 +82,7 @@ namespace ImageRecognition2
 
         public Image GetAsImage(string _sFileName)
         {
-            byte[] aByte = ReadDecoded(_sFileName);
+            byte[] aByte = ReadDecoded(_sFileName) ?? Read(_sFileName);
             // The stream is left open, as GDI+ needs it for the life of the image.
             MemoryStream stream = new MemoryStream(aByte);
             Image image = Image.FromStream(stream);

@@ -26,8 +26,7 @@ namespace ImageRecognition2.Action
             BinaryCoder bc = new BinaryCoder();
             foreach (string sFile in arrFiles)
             {
-                // GetAsImage decodes only names ending in _coded, so other jpg files give a null
-                // byte array and fail.
+                // GetAsImage decodes names ending in _coded and reads other jpg files as they are.
                 Image bmp = bc.GetAsImage(sFile);
                 Bitmap bmpTemp = (Bitmap)bmp;
                 // Works on a quarter-size copy; for example 1600 by 1200 becomes 400 by 300.
