@@ -121,8 +121,8 @@ namespace LowLevelGraphics.ColorSpaces
 		}
 
 		/// <summary>
-		/// Clamps the inputs first. A negative h becomes 360, and a negative b becomes 0.5 rather
-		/// than 0.
+		/// Clamps the inputs first. A negative h becomes 360, an h above 360 wraps round, and a
+		/// negative b becomes 0.
 		/// </summary>
 		private Color ColorFromAhsb(int a, float h, float s, float b)
 		{
@@ -143,7 +143,7 @@ namespace LowLevelGraphics.ColorSpaces
 
 			if(360f < h)
 			{
-				h = 360f;
+				h %= 360f;
 			}
 		
 			if(0f > s)
@@ -158,7 +158,7 @@ namespace LowLevelGraphics.ColorSpaces
 
 			if(0f > b)
 			{
-				b = 0.5f;
+				b = 0f;
 			}
 
 			if(1f < b)
