@@ -63,7 +63,7 @@ namespace LowLevelGraphics.Filter
             p += stride;
             pNew += stride;
 
-            for (int y = 0; y < nBitmapHeight - nOffset; y++)
+            for (int y = 0; y < nBitmapHeight - 2; y++)
             {
                 // A step of 9 bytes with neighbour offsets of ±3, ±6 and ±9 means three pixels on
                 // each side at 3 bytes per pixel.
