@@ -88,7 +88,7 @@ namespace LowLevelGraphics.Filter
             int j = pixel;
             int nResult = 0, nTemp = 0;
             int nBitmapHeight = bitmap.Height;
-            int nWorkingHeight = nBitmapHeight - pixel;
+            int nWorkingHeight = nBitmapHeight - 2;
 
             // init pointers
             p += stride;
