@@ -91,7 +91,7 @@ namespace LowLevelGraphics.Filter
                         {
                             // Compares packed RGB integers, so the red channel dominates the
                             // ordering, then green, then blue.
-                            value = ColorFunctions.ToIntRGB(tempImage.GetPixel(x - 1 + xx, y - 1 + yy));
+                            value = ColorFunctions.ToIntRGB(tempImage.GetPixel(x - m_nSizeX / 2 + xx, y - m_nSizeY / 2 + yy));
 
                             if (value > max)
                                 max = value;
