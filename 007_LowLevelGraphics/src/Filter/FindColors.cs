@@ -84,10 +84,9 @@ namespace LowLevelGraphics.Filter
                 {
                     curColor = tmp.GetPixel(x, y);
 
-                    // Colours are compared with Color equality, which also counts ARGB and
-                    // known-colour identity, so a named colour may not match a pixel with the same
-                    // ARGB value.
-                    if (!aColor.Contains(curColor))
+                    // Colours are compared by their ARGB value, so a named colour matches a pixel
+                    // with the same value.
+                    if (!aColor.Any(c => c.ToArgb() == curColor.ToArgb()))
                     {
                         tmp.SetPixel(x, y, colorToReplaceWith);
                     }
@@ -113,7 +112,7 @@ namespace LowLevelGraphics.Filter
                 {
                     curColor = tmp.GetPixel(x, y);
 
-                    if (aColor.Contains(curColor))
+                    if (aColor.Any(c => c.ToArgb() == curColor.ToArgb()))
                     {
                         tmp.SetPixel(x, y, colorToReplaceWith);
                     }
