@@ -55,8 +55,7 @@ namespace LowLevelGraphics.Filter
 
         public override object Clone()
         {
-            // The copy gets the default colours, not this filter's foreground and background.
-            return new SkinFilter1();
+            return new SkinFilter1( m_ColorForeground, m_ColorBackground );
         }
     }
 }
