@@ -97,9 +97,6 @@ namespace LowLevelGraphics.Filter
             int nHeight = bitmap.Height;
             for (int y = 1; y < nHeight; y++)
             {
-                // enable or disable color buffering
-                colorMarkings.Clear();
-
                 for (int x = 0; x < nWidth; x++)
                 {
                     tempColor = bitmap.GetPixel(x, y);
