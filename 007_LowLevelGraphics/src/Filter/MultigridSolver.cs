@@ -159,7 +159,7 @@ namespace LowLevelGraphics.Filter
 		
 		/// <summary>
 		/// Interior points take 1/2 of the centre and 1/8 of each of the four neighbours. Edge rows
-		/// and columns copy every second fine point, and nfO2pn = 2*nc-1 is the fine size.
+		/// and columns copy every second fine point, and nf = 2*nc-1 is the fine size.
 		/// </summary>
 		private void rstrct(double[,] uc, double[,] uf, int nc)
 		/*
@@ -167,7 +167,7 @@ namespace LowLevelGraphics.Filter
 		 * coase grid solution is returned in uc.
 		 */
 		{
-			int nfO2pn = 2 * nc - 1;
+			int nf = 2 * nc - 1;
 
 			for (int jf = 3, jc = 2; jc < nc; jc++, jf += 2)	// interior points only
 				for (int ic = 2, iif = 3; ic < nc; ic++, iif += 2)
@@ -177,14 +177,14 @@ namespace LowLevelGraphics.Filter
 			for (int jc=1, jf=1; jc <= nc; jc++, jf += 2)
 			{
 				uc[jc,1] = uf[jf,1];
-				uc[jc,nc] = uf[jf,nfO2pn];
+				uc[jc,nc] = uf[jf,nf];
 			}
 			 
 			//do the flanks
 			for (int jc=1, jf=1; jc <= nc; jc++, jf += 2)
 			{
 				uc[1,jc] = uf[1,jf];
-				uc[nc,jc] = uf[nfO2pn,jf];
+				uc[nc,jc] = uf[nf,jf];
 			}
 		}//end of rstrct
 		
