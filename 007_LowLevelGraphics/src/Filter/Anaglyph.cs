@@ -48,7 +48,7 @@ namespace LowLevelGraphics.Filter
         {
             int nWidth = _bitmapLeft.Width;
             int nHeight = _bitmapLeft.Height;
-            UnsafeBitmap bitmapResult = (UnsafeBitmap)new Bitmap(nWidth, nHeight);
+            UnsafeBitmap bitmapResult = new Bitmap(nWidth, nHeight);
             Color colorLeft = Color.Transparent;
             Color colorRight = Color.Transparent;
 

@@ -26,7 +26,7 @@ namespace LowLevelGraphics.Filter
         {
             int width = _bitmap1.Width;
             int height = _bitmap1.Height;
-            UnsafeBitmap retImage = (UnsafeBitmap)new Bitmap(width, height);
+            UnsafeBitmap retImage = new Bitmap(width, height);
             for (int row = 0; row < height; row++)
             {
                 for (int column = 0; column < width; column++)

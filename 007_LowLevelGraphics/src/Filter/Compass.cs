@@ -340,7 +340,7 @@ namespace LowLevelGraphics.Filter
                             // 0xFF000000, which is full alpha. A grey value of 128 gives
                             // 0xFF808080. This write comes after the marker writes above, so it
                             // sets the pixel's final value.
-                            destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale 
+                            destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << 16) | (grayscale << 8) | grayscale)); //grayscale 
 
                         }
                         catch
@@ -415,7 +415,7 @@ namespace LowLevelGraphics.Filter
                             grayscale = (int)(offset + (int)(grayscale * scale));
                             if (grayscale > (int)255) { grayscale = (int)255; }
                             if (grayscale < (int)0) { grayscale = (int)0; }
-                            destBmp1.SetPixel(x, y, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale
+                            destBmp1.SetPixel(x, y, System.Drawing.Color.FromArgb(-16777216 | (grayscale << 16) | (grayscale << 8) | grayscale)); //grayscale
 
                         }
                         catch
@@ -492,7 +492,7 @@ namespace LowLevelGraphics.Filter
                         grayscale = (int)(offset + (int)(grayscale * scale));
                         if (grayscale > (int)255) { grayscale = (int)255; }
                         if (grayscale < (int)0) { grayscale = (int)0; }
-                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale
+                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << 16) | (grayscale << 8) | grayscale)); //grayscale
 
                     }
                 }
@@ -559,7 +559,7 @@ namespace LowLevelGraphics.Filter
                         grayscale = (int)(offset + (int)(grayscale * scale));
                         if (grayscale > (int)255) { grayscale = (int)255; }
                         if (grayscale < (int)0) { grayscale = (int)0; }
-                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale
+                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << 16) | (grayscale << 8) | grayscale)); //grayscale
 
                     }
                 }
@@ -628,7 +628,7 @@ namespace LowLevelGraphics.Filter
                         grayscale = (int)(offset + (int)(grayscale * scale));
                         if (grayscale > (int)255) { grayscale = (int)255; }
                         if (grayscale < (int)0) { grayscale = (int)0; }
-                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale
+                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << 16) | (grayscale << 8) | grayscale)); //grayscale
                     }
                 }
             }
@@ -693,7 +693,7 @@ namespace LowLevelGraphics.Filter
                         grayscale = (int)(offset + (int)(grayscale * scale));
                         if (grayscale > (int)255) { grayscale = (int)255; }
                         if (grayscale < (int)0) { grayscale = (int)0; }
-                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale
+                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << 16) | (grayscale << 8) | grayscale)); //grayscale
                     }
                 }
             }
@@ -760,7 +760,7 @@ namespace LowLevelGraphics.Filter
                         grayscale = (int)(offset + (int)(grayscale * scale));
                         if (grayscale > (int)255) { grayscale = (int)255; }
                         if (grayscale < (int)0) { grayscale = (int)0; }
-                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale
+                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << 16) | (grayscale << 8) | grayscale)); //grayscale
                     }
                 }
             }
@@ -825,7 +825,7 @@ namespace LowLevelGraphics.Filter
                         grayscale = (int)(offset + (int)(grayscale * scale));
                         if (grayscale > (int)255) { grayscale = (int)255; }
                         if (grayscale < (int)0) { grayscale = (int)0; }
-                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << (int)16) | (grayscale << (int)8) | grayscale)); //grayscale
+                        destBmp1.SetPixel(x, y - 1, System.Drawing.Color.FromArgb(-16777216 | (grayscale << 16) | (grayscale << 8) | grayscale)); //grayscale
                     }
                 }
             }

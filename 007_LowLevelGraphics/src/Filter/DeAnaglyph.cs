@@ -47,8 +47,8 @@ namespace LowLevelGraphics.Filter
         {
             int nWidth = _bitmap.Width;
             int nHeight = _bitmap.Height;
-            m_BitmapLeft = (UnsafeBitmap)new Bitmap(nWidth, nHeight);
-            m_BitmapRight = (UnsafeBitmap)new Bitmap(nWidth, nHeight);
+            m_BitmapLeft = new Bitmap(nWidth, nHeight);
+            m_BitmapRight = new Bitmap(nWidth, nHeight);
             Color color = Color.Transparent;
             int nRight = 0;
 

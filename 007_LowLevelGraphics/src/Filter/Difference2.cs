@@ -68,7 +68,7 @@ namespace LowLevelGraphics.Filter
             int h = Math.Max(bmpimg.Height, bmp.Height);
 
             // create new bitmap
-            UnsafeBitmap bitmap = (UnsafeBitmap)new Bitmap(w, h);
+            UnsafeBitmap bitmap = new Bitmap(w, h);
             UnsafeBitmap final = new UnsafeBitmap(bitmap);
 
             // local variables

@@ -27,7 +27,7 @@ namespace LowLevelGraphics.Filter {
       int strideSource = srcData.Stride;
 
       // A new bitmap, so the energy values are written away from the pixels still being read.
-      UnsafeBitmap energyMatrix = (UnsafeBitmap)new Bitmap(_bitmap.Width, _bitmap.Height);
+      UnsafeBitmap energyMatrix = new Bitmap(_bitmap.Width, _bitmap.Height);
 
       BitmapData dstData = energyMatrix.BitmapData;
       IntPtr Scan0Dest = dstData.Scan0;

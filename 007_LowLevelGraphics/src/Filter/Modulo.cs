@@ -37,7 +37,7 @@ namespace LowLevelGraphics.Filter
 
             int nWidth = _bitmap1.Width;
             int nHeight = _bitmap1.Height;
-            UnsafeBitmap bitmap = (UnsafeBitmap)new Bitmap(nWidth, nHeight);
+            UnsafeBitmap bitmap = new Bitmap(nWidth, nHeight);
 
             Color color1 = Color.Transparent;
             Color color2 = Color.Transparent;
@@ -67,7 +67,7 @@ namespace LowLevelGraphics.Filter
 
             int nWidth = _bitmap1.Width;
             int nHeight = _bitmap1.Height;
-            UnsafeBitmap bitmap = (UnsafeBitmap)new Bitmap(nWidth, nHeight);
+            UnsafeBitmap bitmap = new Bitmap(nWidth, nHeight);
 
             Color color1 = Color.Transparent;
             Color color2 = Color.Transparent;
@@ -94,7 +94,7 @@ namespace LowLevelGraphics.Filter
 
             int nWidth = _bitmap1.Width;
             int nHeight = _bitmap1.Height;
-            UnsafeBitmap bitmap = (UnsafeBitmap)new Bitmap(nWidth, nHeight);
+            UnsafeBitmap bitmap = new Bitmap(nWidth, nHeight);
 
             Color color1 = Color.Transparent;
             Color color2 = Color.Transparent;

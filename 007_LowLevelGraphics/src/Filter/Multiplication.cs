@@ -30,7 +30,7 @@ namespace LowLevelGraphics.Filter
             int width = _bitmap1.Width;
             int height = _bitmap1.Height;
 
-            UnsafeBitmap bitmap = (UnsafeBitmap)new Bitmap(width, height);
+            UnsafeBitmap bitmap = new Bitmap(width, height);
 
             Color colPixel1 = Color.Transparent;
             Color colPixel2 = Color.Transparent;
@@ -83,7 +83,7 @@ namespace LowLevelGraphics.Filter
             int width = _bitmap.Width;
             int height = _bitmap.Height;
 
-            UnsafeBitmap newbitmap = (UnsafeBitmap)new Bitmap(width, height);
+            UnsafeBitmap newbitmap = new Bitmap(width, height);
 
             Color colPixel = Color.Transparent;
 

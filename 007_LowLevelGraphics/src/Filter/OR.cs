@@ -34,7 +34,7 @@ namespace LowLevelGraphics.Filter
             int column = 0;
             int width = _bitmap1.Width;
             int height = _bitmap1.Height;
-            UnsafeBitmap retImage = (UnsafeBitmap)new Bitmap(width, height);
+            UnsafeBitmap retImage = new Bitmap(width, height);
             Color color1 = Color.Transparent;
             Color color2 = Color.Transparent;
 
@@ -61,7 +61,7 @@ namespace LowLevelGraphics.Filter
             int column = 0;
             int width = _bitmap1.Width;
             int height = _bitmap1.Height;
-            UnsafeBitmap retImage = (UnsafeBitmap)new Bitmap(width, height);
+            UnsafeBitmap retImage = new Bitmap(width, height);
             Color color1 = Color.Transparent;
             Color color2 = Color.Transparent;
 
@@ -86,7 +86,7 @@ namespace LowLevelGraphics.Filter
             int column = 0;
             int width = _bitmap1.Width;
             int height = _bitmap1.Height;
-            UnsafeBitmap retImage = (UnsafeBitmap)new Bitmap(width, height);
+            UnsafeBitmap retImage = new Bitmap(width, height);
             Color color1 = Color.Transparent;
 
             for (row = 0; row < height; row++)
