@@ -4,7 +4,7 @@
  * Exports MAPILogon, MAPISendMail and MAPILogoff. MAPISendMail writes each message, with its
  * recipients and attachments, as a mail file (<n>.eml) into the folder named by the environment
  * variable MAPI32_OUTBOX (default: "MapiOutbox" in the working directory), where a run can read it.
- * Built by 002_CommonLib/CommonLib.csproj; mapped by CommonLib.dll.config.
+ * Built by CommonLib/CommonLib.csproj; mapped by CommonLib.dll.config.
  */
 #include <stdio.h>
 #include <stdlib.h>

@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the web picture-search sites of 004 (flickr.com and the "Zooomr" Google-images
+"""Stand-in for the web picture-search sites of LowLevelGraphics.ImageAcquiring (flickr.com and the "Zooomr" Google-images
 search): serves on 127.0.0.1 result pages in the form FlickrOnlineSearchProvider and
 ZooomrOnlineSearchProvider parse, and the pictures they link.
 

@@ -7,7 +7,7 @@
  * wParam, lParam). A thread watches the CLIPBOARD selection (XFixes) and sends
  * WM_DRAWCLIPBOARD to the first viewer of the chain each time the clipboard is set (owner
  * changes carrying the same selection timestamp are one setting).
- * Built by 002_CommonLib/CommonLib.csproj; mapped by CommonLib.dll.config.
+ * Built by CommonLib/CommonLib.csproj; mapped by CommonLib.dll.config.
  */
 #include <X11/Xlib.h>
 #include <X11/extensions/Xfixes.h>

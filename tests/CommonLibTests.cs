@@ -28,7 +28,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// One test per job of 002_CommonLib. Servers (FTP, SMTP) are Debian packages started on 127.0.0.1.
+    /// One test per job of CommonLib. Servers (FTP, SMTP) are Debian packages started on 127.0.0.1.
     /// </summary>
     public class CommonLibTests
     {

@@ -176,7 +176,7 @@ namespace Tests
         public void ScriptGuiRunsTheScriptOnThePictureItIsHanded()
         {
             var bitmap = new Bitmap(MakePicture("gui"));
-            // 009's FormScript; the desktop program (005) has its own class of the same name
+            // Scripter's FormScript; the desktop program has its own class of the same name
             Type tFormScript = typeof(RuntimeInterpreter).Assembly.GetType("ImageRecognition2.Forms.FormScript");
             var form = (Form)Activator.CreateInstance(tFormScript, new PictureBox { BackgroundImage = bitmap });
             // The form references LowLevelGraphics.dll in the program's folder; the test host's

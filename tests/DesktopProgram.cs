@@ -8,7 +8,7 @@ using ImageRecognition2;
 namespace Tests
 {
     /// <summary>
-    /// Drives the desktop program's main form in the tests of 005 (needs DISPLAY).
+    /// Drives the desktop program's main form in the tests of ImageRecognition2 (needs DISPLAY).
     /// </summary>
     static class DesktopProgram
     {

@@ -17,7 +17,7 @@ using Form1 = ImageRecognition2.Form1;
 namespace Tests
 {
     /// <summary>
-    /// The desktop program's filter menus and tool strip: the filters only 005 uses, and one test
+    /// The desktop program's filter menus and tool strip: the filters only the desktop program uses, and one test
     /// per Action class through its Run as Form1.InitializeEventHandlers joins it.
     /// </summary>
     [Collection("GUI")]

@@ -450,7 +450,7 @@ namespace Tests
             Click(_form, "updateFilterlistToolStripMenuItem");
             Show(_bitmap);
             Click(_form, "skriptToolStripMenuItem");
-            // 005's FormScript (Scripter holds a class of the same name)
+            // ImageRecognition2's FormScript (Scripter holds a class of the same name)
             return Application.OpenForms.Cast<Form>().Last(f => f.GetType().FullName == "ImageRecognition2.Forms.FormScript" && f.GetType().Assembly == typeof(Form1).Assembly);
         }
 

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 007 image formats, Fourier, connected components, screen capture and video.
+    /// LowLevelGraphics image formats, Fourier, connected components, screen capture and video.
     /// </summary>
     public class LowLevelGraphicsFormatsTests
     {

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the Windows host DLLs shell32.dll and user32.dll, as far as 003 CustomDrawnFileDialog calls them
+ * Stand-in for the Windows host DLLs shell32.dll and user32.dll, as far as CustomDrawnFileDialog calls them
  * (Shell32.SHGetFileInfo, DLLFunction.ShellExecute, User32.DestroyIcon). Built by CustomDrawnFileDialog.csproj
  * into libshellstub.so; CustomDrawnFileDialog.dll.config maps shell32.dll and User32.dll to it (Mono <dllmap>).
  *

@@ -1,5 +1,5 @@
 /*
- * Stands in for the serial device that 008's SerialDevice talks to on port "COM2": a loopback
+ * Stands in for the serial device that RemoteScriptingLibrary's SerialDevice talks to on port "COM2": a loopback
  * plug on a pseudo-terminal. Every byte the program sends comes back to it, as with a plug that
  * joins TX to RX.
  *

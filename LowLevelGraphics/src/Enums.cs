@@ -122,7 +122,7 @@ namespace LowLevelGraphics
 		PerChannelLuminance,
 		PerChannelSaturation,
 		PerChannelHue,
-		// names the desktop program (005) uses
+		// names the desktop program uses
 		LUMINANCE = Luminance,
 		RED_GREEN_BLUE_MEAN = SumRGB,
 		PROCESS_PARALLELY = PerChannelHue + 1,

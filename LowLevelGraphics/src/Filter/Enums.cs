@@ -15,7 +15,7 @@ namespace LowLevelGraphics.Filter
         Gray,
         Color,
         Optimized,
-        // names the desktop program (005) uses
+        // names the desktop program uses
         Disable = None,
         TrueColour = True,
         GrayScaleCompare = Gray

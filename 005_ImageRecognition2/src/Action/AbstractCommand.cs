@@ -1,2 +1,0 @@
-// The Action classes derive from CommonLib's command base (002_CommonLib/src/Action/AbstractCommand.cs).
-global using AbstractCommand = CommonLib.Action.AbstractCommand;
