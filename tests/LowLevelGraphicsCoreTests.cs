@@ -91,6 +91,21 @@ namespace Tests
         }
 
         [Fact]
+        public void HclLightnessOfColoursWithAZeroChannel()
+        {
+            Assert.Equal(127.5, new LowLevelGraphics.ColorSpaces.HCL(Color.FromArgb(255, 0, 0)).L, 3);
+            Assert.Equal(0, new LowLevelGraphics.ColorSpaces.HCL(Color.FromArgb(0, 0, 0)).L, 3);
+        }
+
+        [Fact]
+        public void PointSortBothDownOrdersByXThenY()
+        {
+            System.Collections.Generic.List<Point> points = new System.Collections.Generic.List<Point> { new Point(2, 0), new Point(1, 150), new Point(1, 5) };
+            points.Sort(new PointSort(PointSort.Mode.BothDown));
+            Assert.Equal(new[] { new Point(1, 5), new Point(1, 150), new Point(2, 0) }, points);
+        }
+
+        [Fact]
         public void YCbCrGivesTheColorBack()
         {
             Assert.Equal(Color.White.ToArgb(), new LowLevelGraphics.ColorSpaces.YCbCr(Color.White).ToColor().ToArgb());

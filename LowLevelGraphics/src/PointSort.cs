@@ -6,8 +6,8 @@ namespace LowLevelGraphics
     public class PointSort : IComparer<Point>
     {
         /// <summary>
-        /// X and Y order ascending by a single coordinate. BothDown orders ascending by X * 100 +
-        /// Y, and BothUp orders descending by the same key.
+        /// X and Y order ascending by a single coordinate. BothDown orders ascending by X, then Y,
+        /// and BothUp orders descending by the same key.
         /// </summary>
         public enum Mode { X, Y, BothUp, BothDown };
         public PointSort(Mode mode)
@@ -54,11 +54,9 @@ namespace LowLevelGraphics
         else
             {
                 int result;
-                // This combined key ranks X ahead of Y only while Y stays below 100. For example,
-                // (1, 150) gives 250 and sorts after (2, 0), which gives 200. The multiplication
-                // can also overflow for very large X.
-                int n = point1.X * 100 + point1.Y;
-                int n1 = point2.X * 100 + point2.Y;
+                // This combined key ranks X ahead of Y: X fills the upper 32 bits and Y the lower.
+                long n = ((long)point1.X << 32) + point1.Y;
+                long n1 = ((long)point2.X << 32) + point2.Y;
                 if (currentMode == Mode.BothDown)
                 {
                     result = n.CompareTo(n1);

@@ -50,13 +50,13 @@ namespace LowLevelGraphics.ColorSpaces
 		#region Methods
 
 		/// <summary>
-		/// Ma is the max/min channel ratio divided by 100, and Ff is e raised to 3 × Ma. L blends
-		/// the max and min channels using Ff as the weight, then halves the result.
+		/// Ma is the min/max channel ratio divided by 100 (0 for black), and Ff is e raised to 3 × Ma.
+		/// L blends the max and min channels using Ff as the weight, then halves the result.
 		/// </summary>
 		protected override void CalcValues ()
 		{
 			double gamma = 100.0;
-			double Ma = ColorFunctions.MaxChannel (m_Color) / ColorFunctions.MinChannel (m_Color) * (1/gamma);
+			double Ma = ColorFunctions.MaxChannel (m_Color) == 0 ? 0 : (double)ColorFunctions.MinChannel (m_Color) / ColorFunctions.MaxChannel (m_Color) * (1/gamma);
 			double K = 3.0;
 			double Ff = Math.Pow (Math.E, (Ma * K));
 			double R = m_Color.R;
