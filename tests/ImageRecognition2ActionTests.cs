@@ -412,10 +412,15 @@ namespace Tests
         {
             Gui(form =>
             {
+                // The one masked pixel takes the colour of its unmasked upper-left neighbour.
                 Bitmap bitmap = Show(Filled(8, 8, Color.FromArgb(100, 100, 100)));
-                SecondWindow(form, Filled(8, 8, Color.White));
+                bitmap.SetPixel(3, 3, Color.Red);
+                Bitmap mask = Filled(8, 8, Color.Black);
+                mask.SetPixel(3, 3, Color.White);
+                SecondWindow(form, mask);
                 Click(form, "impainterToolStripMenuItem", PickOther);
                 Assert.Equal(bitmap.Size, Shown().Size);
+                Assert.Equal(Argb(Color.FromArgb(100, 100, 100)), Argb(Shown().GetPixel(3, 3)));
             });
         }
 

@@ -370,6 +370,19 @@ namespace Tests
         }
 
         [Fact]
+        public void BlobExtractor_Detect_KeepsABranchingShapeInOneBlob()
+        {
+            string[] aRow = { "#.....#.", "#.#####.", ".#.###.#", "...#...." };
+            Bitmap bitmap = new Bitmap(8, 4);
+            for (int y = 0; y < 4; y++)
+                for (int x = 0; x < 8; x++)
+                    bitmap.SetPixel(x, y, aRow[y][x] == '#' ? Color.White : Color.Black);
+            Blob[] aBlob = new BlobExtractor(bitmap).Detect();
+            Assert.Equal(2, aBlob.Length);
+            Assert.Equal(14, aBlob[1].Points.Count);
+        }
+
+        [Fact]
         public void Segmentator_FastSegmentation_PaintsRunsWithTheirAverage()
         {
             Bitmap bitmap = new Bitmap(12, 4);

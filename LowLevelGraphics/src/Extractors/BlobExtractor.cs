@@ -140,10 +140,10 @@ namespace LowLevelGraphics.Extractors
           {
             //If we have a pixel here, then check surronding pixels...
 
-            nScanX = (nIndex > 0 && nIndexWithoutOffset > 0) ? labelTable[labelBuffer[nUpperLeft]] : 0;
-            nScanY = (nIndexWithoutOffset > 0) ? labelTable[labelBuffer[nUpper]] : 0;
-            nScanber = (nIndex < (nWidth - 1) && nIndexWithoutOffset > 0) ? labelTable[labelBuffer[nUpperRight]] : 0;
-            nLabelLast = (nIndex > 0) ? labelTable[labelBuffer[nLeft]] : 0;
+            nScanX = (nIndex > 0 && nIndexWithoutOffset > 0) ? Root(labelBuffer[nUpperLeft]) : 0;
+            nScanY = (nIndexWithoutOffset > 0) ? Root(labelBuffer[nUpper]) : 0;
+            nScanber = (nIndex < (nWidth - 1) && nIndexWithoutOffset > 0) ? Root(labelBuffer[nUpperRight]) : 0;
+            nLabelLast = (nIndex > 0) ? Root(labelBuffer[nLeft]) : 0;
 
             nLabel = int.MaxValue;
 
@@ -185,8 +185,8 @@ namespace LowLevelGraphics.Extractors
               if (nIndex > xMaxTable[nLabel])
                 xMaxTable[nLabel] = nIndex;
 
-              // Every neighbouring label is redirected to the chosen minimum, which records that
-              // the components are equivalent.
+              // The root of every neighbouring label is redirected to the chosen minimum, which
+              // records that the components are equivalent.
               if (nScanX > 0)
                 labelTable[nScanX] = nLabel;
               if (nScanY > 0)
@@ -311,6 +311,18 @@ namespace LowLevelGraphics.Extractors
 
       m_aDetectedBlob = blobList.ToArray();
       return m_aDetectedBlob;
+    }
+    #endregion
+
+    #region private int Root(int _nLabel)
+    /// <summary>
+    /// Follows labelTable from the label to the root of its component.
+    /// </summary>
+    private int Root(int _nLabel)
+    {
+      while (labelTable[_nLabel] != _nLabel)
+        _nLabel = labelTable[_nLabel];
+      return _nLabel;
     }
     #endregion
 

@@ -162,7 +162,7 @@ namespace LowLevelGraphics.Extractors
                                     continue;
                                 }
 
-                                if (bMask.GetPixel(nDirectionX, nDirectionY) != Definitions.Black)
+                                if (bMask.GetPixel(nDirectionX, nDirectionY) == Definitions.Black)
                                 {
                                     color = bSrc.GetPixel(nDirectionX, nDirectionY);
                                     bDst.SetPixel(x, y, color);
