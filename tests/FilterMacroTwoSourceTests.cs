@@ -105,6 +105,25 @@ namespace Tests
         }
 
         [Fact]
+        public void SubAndDifferenceReturnTheirResultForAPictureWithItself()
+        {
+            // Sub leaves nothing; Difference paints equal pixels white.
+            Assert.Equal(Color.Black.ToArgb(), new Sub().Execute(Flat(100)).GetPixel(2, 2).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), new Difference().Execute(Flat(100)).GetPixel(2, 2).ToArgb());
+        }
+
+        [Fact]
+        public void StereoAnaglyphOfAFlatDepthMapKeepsEveryChannelOnARowWithPadding()
+        {
+            // 30 pixels make a 90 byte row, padded to 92; depth 0 shifts nothing.
+            Bitmap still = new Bitmap(30, 2, PixelFormat.Format24bppRgb), depth = new Bitmap(30, 2, PixelFormat.Format24bppRgb);
+            using (Graphics g = Graphics.FromImage(still)) g.Clear(Color.FromArgb(10, 200, 50));
+            using (Graphics g = Graphics.FromImage(depth)) g.Clear(Color.Black);
+            UnsafeBitmap anaglyph = new StereoFromStillAndDepthmap(still, depth, true).Execute(Flat(0));
+            Assert.Equal(Color.FromArgb(10, 200, 50).ToArgb(), anaglyph.GetPixel(15, 1).ToArgb());
+        }
+
+        [Fact]
         public void FadeFXBlendsFromTheFirstPictureOnTheLeftToTheSecondOnTheRight()
         {
             UnsafeBitmap fade = new FadeFX().Process(Flat(200), Flat(0));

@@ -191,6 +191,40 @@ namespace Tests
         }
 
         [Fact]
+        public void FourierTransformationShowsTheSpectrumOfAFlatPictureAsOnePointInTheMiddle()
+        {
+            UnsafeBitmap spectrum = new FourierTransformation().Execute(Filled(8, 8, Color.FromArgb(128, 128, 128)));
+            Assert.Equal(Color.White.ToArgb(), spectrum.GetPixel(4, 4).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), spectrum.GetPixel(1, 2).ToArgb());
+        }
+
+        [Fact]
+        public void ColorEdgeDetectionOnABackgroundMarksOnlyRealEdges()
+        {
+            ColorEdgeDetection detection = new ColorEdgeDetection();
+            detection.SetBackgroundColor = true;
+            UnsafeBitmap edges = detection.Execute(Filled(6, 6, Color.Black, Enumerable.Range(0, 18).Select(i => new Point(3 + i % 3, i / 3)).ToArray()));
+            Assert.Equal(Color.Black.ToArgb(), edges.GetPixel(4, 2).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), edges.GetPixel(2, 2).ToArgb());
+        }
+
+        [Fact]
+        public void ClusteringGivesEveryRowTheOneMean()
+        {
+            // 5 pixels make a 15 byte row, padded to 16.
+            UnsafeBitmap clustered = new Clustering().Execute(Filled(5, 4, Color.Black, Square(0, 2, 2)));
+            Assert.Equal(clustered.GetPixel(0, 0).ToArgb(), clustered.GetPixel(4, 3).ToArgb());
+            Assert.Equal(clustered.GetPixel(0, 0).ToArgb(), clustered.GetPixel(0, 3).ToArgb());
+        }
+
+        [Fact]
+        public void SymmetryFindsTheMiddleBetweenTwoEdges()
+        {
+            UnsafeBitmap symmetry = new Symmetry().Execute(Filled(12, 12, Color.Black, Square(3, 3, 6)));
+            Assert.Contains(Enumerable.Range(1, 10).SelectMany(y => Enumerable.Range(1, 10).Select(x => symmetry.GetPixel(x, y).ToArgb())), c => c == Color.White.ToArgb());
+        }
+
+        [Fact]
         public void CenterPointReflectionTurnsEveryQuarterHalfWayRound()
         {
             Bitmap bmp = Picture(PixelFormat.Format24bppRgb);

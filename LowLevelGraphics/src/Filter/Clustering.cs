@@ -37,9 +37,9 @@ namespace LowLevelGraphics.Filter
             Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
             BitmapData BmpData = bitmap.BitmapData;
             IntPtr Scan0 = BmpData.Scan0;
-            // nSize ignores row padding (stride), so only the first Width*Height bytes of the
-            // buffer are read and written back.
-            int nSize = bitmap.Width * bitmap.Height;
+            // nSize covers every row with its padding (stride), so each byte of the buffer is read
+            // and written back as one value.
+            int nSize = BmpData.Stride * bitmap.Height;
             byte[] grayValues = new byte[nSize];
             Marshal.Copy(Scan0, grayValues, 0, nSize);
 
@@ -221,7 +221,7 @@ namespace LowLevelGraphics.Filter
                         }
                         else
                         {
-                            int dist = 255;
+                            int dist = 256;
                             int kmin = 0;
                             int c = 0;
                             for (int i = 0; i < unk; i++)

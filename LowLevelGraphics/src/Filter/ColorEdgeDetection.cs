@@ -60,17 +60,15 @@ namespace LowLevelGraphics.Filter
 
       bool boolean = false;
 
-      // Column-major traversal. The destination is read after earlier writes, so pixels already
-      // marked as edges feed later comparisons.
+      // Column-major traversal. The pixel is read from the untouched copy; the neighbours tested
+      // lie later in the traversal, so they are not yet written.
       for (int nx = 0; nx < width; nx++) {
         for (int ny = 0; ny < height; ny++) {
           boolean = false;
           if (m_bSetBackgroundColor) {
-            // With this option on, the pixel is overwritten before it is read, so every comparison
-            // uses background-filled values.
             destinationImage.SetPixel(nx, ny, m_ColorBackground);
           }
-          pixelColor = destinationImage.GetPixel(nx, ny);
+          pixelColor = sourceImage.GetPixel(nx, ny);
 
           // The diagonal neighbour is preferred. The flag makes sure only one neighbour is tested
           // per pixel, with vertical or horizontal used only on the last column or row.

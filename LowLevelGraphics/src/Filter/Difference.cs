@@ -24,12 +24,8 @@ namespace LowLevelGraphics.Filter
         /// <returns>Filtered Bitmap.</returns>
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
-            // apply filter on itself
-            Process(_bitmap, _bitmap);
-
-            // Execute compares the bitmap with itself and ignores the result of Process; the
-            // caller gets back the instance it passed in.
-            return _bitmap;
+            // apply filter on itself; the result of Process is returned.
+            return Process(_bitmap, _bitmap);
         }
 
         public unsafe UnsafeBitmap Process(UnsafeBitmap bmpimg, UnsafeBitmap bmp)

@@ -102,8 +102,12 @@ namespace LowLevelGraphics.Filter
                     }
             }
 
-            // The result is held in bitmapc.Data; the returned bitmap is the unchanged input
-            // object.
+            // The moduli in bitmapc.Data are drawn as grey over the input, scaled from the padded
+            // size back to the input's size.
+            _bitmap.UnlockImage();
+            Graphics g = Graphics.FromImage(_bitmap.InternalBitmap);
+            g.DrawImage(bitmapc.ToBitmap(), 0, 0, _bitmap.Width, _bitmap.Height);
+            g.Dispose();
             return _bitmap;
         }
 

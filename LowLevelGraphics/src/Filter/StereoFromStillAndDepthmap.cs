@@ -128,7 +128,7 @@ namespace LowLevelGraphics.Filter
                             // The right-view cursor starts at pixel Width-1-i_maxDisplacement and
                             // walks leftwards. For width 100 (bconv 300), row 0 starts at byte
                             // 261, which is pixel 87.
-                            IntPtr x_DepthMap = (IntPtr)((i + 1) * bconv - i_maxDisplacement * 3 - 3);
+                            IntPtr x_DepthMap = (IntPtr)(i * bconv + DepthMap.Width * 3 - i_maxDisplacement * 3 - 3);
                             // The left-view cursor starts at pixel i_maxDisplacement and walks
                             // rightwards.
                             IntPtr x_Image = (IntPtr)(i * bconv + i_maxDisplacement * 3);
@@ -331,7 +331,7 @@ namespace LowLevelGraphics.Filter
 
                         for (int i = 0; i <= DepthMap.Height - 1; i++)
                         {
-                            IntPtr x_DepthMap = (IntPtr)((i + 1) * bconv - i_maxDisplacement * 3 - 3);
+                            IntPtr x_DepthMap = (IntPtr)(i * bconv + DepthMap.Width * 3 - i_maxDisplacement * 3 - 3);
                             IntPtr x_Image = (IntPtr)(i * bconv + i_maxDisplacement * 3);
 
                             for (int j = i_maxDisplacement; j <= DepthMap.Width - 1 - i_maxDisplacement; j++)

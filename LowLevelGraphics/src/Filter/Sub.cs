@@ -25,10 +25,8 @@ namespace LowLevelGraphics.Filter
         public override UnsafeBitmap Execute( UnsafeBitmap _bitmap )
         {
             UnsafeBitmap temp = ( UnsafeBitmap )_bitmap.Clone();
-            // Subtracts the image from a copy of itself; the result of Process is discarded, and
-            // _bitmap is returned as it was.
-            Process( temp, _bitmap );
-            return _bitmap;
+            // Subtracts the image from a copy of itself and returns the result of Process.
+            return Process( temp, _bitmap );
         }
 
         public UnsafeBitmap Process( UnsafeBitmap _bitmap1, UnsafeBitmap _bitmap2 )

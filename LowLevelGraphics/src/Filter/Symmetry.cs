@@ -67,6 +67,7 @@ namespace LowLevelGraphics.Filter
             double minDirection=1000;
             double[] directions = new double[nWidth * nHeight];
             int[] greyValues = new int[nWidth * nHeight];
+            int[] inputValues = new int[_bitmap.Width * _bitmap.Height];
 
             int x = 0;
             int y = 0;
@@ -81,6 +82,11 @@ namespace LowLevelGraphics.Filter
             {
                 for (y = 1;y < nHeight - 1;y++)
                 {
+                    // Each pixel's intensity and the angle of its brightness gradient, shifted into
+                    // 0 to 2·pi, are taken from the image.
+                    inputValues[y * nWidth + x] = _bitmap.GetPixel(x, y).ToArgb();
+                    directions[y * nWidth + x] = Math.Atan2(ColorFunctions.Gray(_bitmap.GetPixel(x, y + 1)) - ColorFunctions.Gray(_bitmap.GetPixel(x, y - 1)),
+                        ColorFunctions.Gray(_bitmap.GetPixel(x + 1, y)) - ColorFunctions.Gray(_bitmap.GetPixel(x - 1, y))) + Math.PI;
                     int grey=(int)(directions[y * nWidth + x] * greyScale);
                     
                     directions[y * nWidth + x] = directions[y * nWidth + x] * directionScale;
@@ -89,7 +95,6 @@ namespace LowLevelGraphics.Filter
                     greyValues[y * nWidth + x] = grey << 16 | grey << 8 | grey;
                 }
             }
-            int[] inputValues = new int[_bitmap.Width * _bitmap.Height];
 
             Init(inputValues,directions,nSigma,0,nWidth,nHeight);
             progress=0.00;
