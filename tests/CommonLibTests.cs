@@ -377,6 +377,8 @@ namespace Tests
             Assert.True(mda.IsMDAEnabled);
             mda.EnableMDA(MDA_MODE.COMPLUS_MDA_GC_UNMANAGED_TO_MANAGED);
             Assert.Equal("COMPLUS_MDA=gcUnmanagedToManaged", Environment.GetEnvironmentVariable("COMPLUS_MDA"));
+            Assert.True(mda.EnableMDA(false, true));
+            Assert.False(mda.IsMDAEnabled);
         }
 
         [Fact]

@@ -87,5 +87,27 @@ namespace Tests
             Color c = ((Bitmap)aPictures[0].BackgroundImage).GetPixel(20, 15);
             Assert.True(c.G > 100 && c.R < 40 && c.B < 40, c.ToString());
         }
+
+        [Fact]
+        public void SearchWithNoSiteToReachEndsWithoutPictures()
+        {
+            // The search thread's start method; a site that can't be reached finds nothing and throws nothing.
+            string sHost = Environment.GetEnvironmentVariable("ONLINE_SEARCH_HOST");
+            Environment.SetEnvironmentVariable("ONLINE_SEARCH_HOST", "127.0.0.1:1");
+            try
+            {
+                int nFound = 0;
+                foreach (OnlineSearchProvider provider in new OnlineSearchProvider[] { new FlickrOnlineSearchProvider(), new ZooomrOnlineSearchProvider() })
+                {
+                    provider.FileDownloaded += (s, e) => nFound++;
+                    provider.DownloadFiles((object)"car");
+                }
+                Assert.Equal(0, nFound);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ONLINE_SEARCH_HOST", sHost);
+            }
+        }
     }
 }

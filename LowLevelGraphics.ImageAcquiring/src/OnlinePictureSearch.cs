@@ -833,7 +833,16 @@ namespace LowLevelGraphics.ImageAcquiring
                 WebClient client = new WebClient();
                 // The search text goes into the URL as it is. GetFlickrString is not applied here.
                 string sUrl = "http://" + Host + "/search/?q=" + _sSearch + "&m=" + m_aSearchType[m_SearchType];
-                sSource = client.DownloadString(sUrl);
+                // Without a network, or on a server error, nothing is found, and the search thread
+                // ends normally.
+                try
+                {
+                    sSource = client.DownloadString(sUrl);
+                }
+                catch (WebException ex)
+                {
+                    Console.WriteLine(ex.ToString());
+                }
             }
             else
             {
@@ -982,7 +991,16 @@ namespace LowLevelGraphics.ImageAcquiring
             {
                 WebClient client = new WebClient();
                 string sUrl = "http://" + Host + "/images?hl=de&q=" + _sSearch;
-                sSource = client.DownloadString(sUrl);
+                // Without a network, or on a server error, nothing is found, and the search thread
+                // ends normally.
+                try
+                {
+                    sSource = client.DownloadString(sUrl);
+                }
+                catch (WebException ex)
+                {
+                    Console.WriteLine(ex.ToString());
+                }
             }
             else
             {

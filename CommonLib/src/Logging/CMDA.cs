@@ -111,10 +111,8 @@ namespace CommonLib.Logging
         {
             // get the MDA key
             RegistryKey LocMachine = Registry.LocalMachine;
-            // The key is opened read-only because no writable flag is passed, so the SetValue
-            // calls below throw and the method returns false. Both catch blocks just log the
-            // exception and fall through to that false.
-            RegistryKey MDAKey = LocMachine.OpenSubKey(@"Software\Microsoft\.NETFramework");
+            // The key is opened writable, so the SetValue calls below can change it.
+            RegistryKey MDAKey = LocMachine.OpenSubKey(@"Software\Microsoft\.NETFramework", true);
             object oValue = MDAKey.GetValue("MDA");
             try
             {

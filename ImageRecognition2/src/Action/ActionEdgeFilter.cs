@@ -63,9 +63,8 @@ namespace ImageRecognition2.Action
                     else if (m_Filter.GetType() == typeof(EdgeDetectConvolution))
                     {
                         EdgeDetectConvolution temp2 = m_Filter as EdgeDetectConvolution;
-                        // The first argument fixes the convolution variant at 1, whatever variant
-                        // the template held.
-                        m_Filter = new EdgeDetectConvolution(1, (Byte)formFilter.trackbAmount.Value);
+                        // The template's convolution variant is kept.
+                        m_Filter = new EdgeDetectConvolution(temp2.Type, (Byte)formFilter.trackbAmount.Value);
                     }
                     else if (m_Filter.GetType() == typeof(EdgeDetectQuick))
                     {
