@@ -218,7 +218,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SymmetryFindsTheMiddleBetweenTwoEdges()
+        public void SymmetryGivesThePictureOfASquareAWeightSomewhere()
         {
             UnsafeBitmap symmetry = new Symmetry().Execute(Filled(12, 12, Color.Black, Square(3, 3, 6)));
             Assert.Contains(Enumerable.Range(1, 10).SelectMany(y => Enumerable.Range(1, 10).Select(x => symmetry.GetPixel(x, y).ToArgb())), c => c == Color.White.ToArgb());
