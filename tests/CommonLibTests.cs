@@ -142,7 +142,12 @@ namespace Tests
             byte[] aSent = new byte[4096];
             string sSent;
             using (TcpClient client = listener.AcceptTcpClient())
+            {
                 sSent = Encoding.ASCII.GetString(aSent, 0, client.GetStream().Read(aSent, 0, aSent.Length));
+                // the output closes its connection after the message
+                client.ReceiveTimeout = 5000;
+                Assert.Equal(0, client.GetStream().Read(aSent, 0, aSent.Length));
+            }
             listener.Stop();
             foreach (string sText in new[] { console.ToString(), File.ReadAllText(sFile), textBox.Text, sSent, File.ReadAllText(sXml) })
                 Assert.Contains("hello log", sText);
@@ -166,9 +171,11 @@ namespace Tests
             {
                 CDebugLog.Write("plain text");
                 CDebugLog.WriteLine(new InvalidOperationException("logged failure"));
+                CDebugLog.WriteLine("{0} of {1} {2}", 3, "5", "runs");
             }
             finally { CDebugLog.Outputs.Remove(fileOutput); }
             fileOutput.Close();
+            Assert.Contains("3 of 5 runs", File.ReadAllText(sFile));
             Assert.Contains("plain text", File.ReadAllText(sFile));
             Assert.Contains("logged failure", File.ReadAllText(sFile));
         }
@@ -185,7 +192,7 @@ namespace Tests
                 CDebugLog.Outputs.Add(smtpOutput);
                 try { CDebugLog.WriteLine("mailed by smtp"); }
                 finally { CDebugLog.Outputs.Remove(smtpOutput); }
-                new CDOSYSMailOutput("app@example.org", "log@example.org", "cdosys log", "mailed by cdosys", "127.0.0.1").Write("");
+                Assert.True(new CDOSYSMailOutput("app@example.org", "log@example.org", "cdosys log", "mailed by cdosys", "127.0.0.1").Write(""));
                 Wait(() => Directory.GetFiles(Path.Combine(sMailDir, "new")).Length == 2);
                 string sMails = string.Concat(Directory.GetFiles(Path.Combine(sMailDir, "new")).Select(File.ReadAllText));
                 Assert.Contains("mailed by smtp", sMails);
@@ -304,6 +311,10 @@ namespace Tests
             CIO.MoveFile(Path.Combine(sDest, "a.txt"), Path.Combine(sDest, "sub"));
             Assert.True(File.Exists(Path.Combine(sDest, "sub", "a.txt")));
             Assert.True(CIO.IsEmpty(Path.Combine(sDest, "sub", "zero.txt")));
+            // with whitespace counted as empty: an empty file is empty, words with spaces are not
+            Assert.True(CIO.IsEmpty(Path.Combine(sDest, "sub", "zero.txt"), true));
+            File.WriteAllText(Path.Combine(sDest, "sub", "words.txt"), "two words");
+            Assert.False(CIO.IsEmpty(Path.Combine(sDest, "sub", "words.txt"), true));
             CIO.ClearDirectory(FILETRANSFERTYPE.COPY, sDest);
             Assert.Empty(Directory.GetFileSystemEntries(sDest));
         }
@@ -376,7 +387,8 @@ namespace Tests
             CMDA mda = new CMDA();
             Assert.True(mda.IsMDAEnabled);
             mda.EnableMDA(MDA_MODE.COMPLUS_MDA_GC_UNMANAGED_TO_MANAGED);
-            Assert.Equal("COMPLUS_MDA=gcUnmanagedToManaged", Environment.GetEnvironmentVariable("COMPLUS_MDA"));
+            Assert.Equal("gcUnmanagedToManaged", Environment.GetEnvironmentVariable("COMPLUS_MDA"));
+            Assert.Equal(MDA_MODE.COMPLUS_MDA_GC_UNMANAGED_TO_MANAGED, mda.MDAMode);
             Assert.True(mda.EnableMDA(false, true));
             Assert.False(mda.IsMDAEnabled);
         }

@@ -177,6 +177,18 @@ namespace Tests
             Assert.Equal(Color.FromArgb(0x4B, 255, 200).ToArgb(), (a + b).GetPixel(1, 1).ToArgb());
             Assert.Equal(Color.FromArgb(255, 127, 255).ToArgb(), (a / b).GetPixel(1, 1).ToArgb());
             Assert.Equal(Color.FromArgb(255 - 0x3C, 155, 55).ToArgb(), (!a).GetPixel(0, 0).ToArgb());
+            // the shifts move the blue byte 200 (0xC8) as a grey: left 0x90, right 0x64
+            UnsafeBitmap24 c = Filled(2, 2, Color.FromArgb(0x3C, 100, 200));
+            Assert.Equal(Color.FromArgb(0x90, 0x90, 0x90).ToArgb(), (c << 1).GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.FromArgb(0x64, 0x64, 0x64).ToArgb(), (c >> 1).GetPixel(1, 1).ToArgb());
+        }
+
+        [Fact]
+        public void Convolution1dAveragesOverTheWholeKernel()
+        {
+            // the five-tap kernel averages a pixel with the four before it in its row
+            UnsafeBitmap result = new Convolution1d().Execute(Filled(6, 1, Color.Black, new Point(0, 0)));
+            Assert.Equal(51, result.GetPixel(4, 0).R);
         }
             [Fact]
         public void CoarsePaintsEachBlockInItsOwnTopLeftColour()

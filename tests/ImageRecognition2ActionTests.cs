@@ -222,12 +222,17 @@ namespace Tests
         }
 
         [Fact]
-        public void ActionEdge_KirschFindsNoEdgeInAFlatPicture()
+        public void ActionEdge_KirschFindsNoEdgeInAFlatPictureAndKonvolutionNoneBelowTheThreshold()
         {
             Gui(form =>
             {
                 Show(Filled(6, 6, Color.FromArgb(120, 120, 120)));
                 Click(form, "kirshToolStripMenuItem", d => Number(d, 0).Value = 0);
+                Assert.Equal(Argb(Color.Black), Argb(Shown().GetPixel(3, 3)));
+                // the edge between rows of 140 and 128 is 48, below the threshold 100
+                Bitmap bitmap = Show(Filled(6, 6, Color.FromArgb(128, 128, 128)));
+                for (int y = 0; y < 3; y++) for (int x = 0; x < 6; x++) bitmap.SetPixel(x, y, Color.FromArgb(140, 140, 140));
+                Click(form, "konvolutionToolStripMenuItem", d => Number(d, 0).Value = 100);
                 Assert.Equal(Argb(Color.Black), Argb(Shown().GetPixel(3, 3)));
             });
         }
@@ -465,6 +470,11 @@ namespace Tests
                     Assert.Equal(Argb(Color.Black), Argb(Shown().GetPixel(20, 35)));
                     Assert.Equal(Argb(Color.White), Argb(Shown().GetPixel(5, 5)));
                 }
+                // MapFill on a picture that already has the fill colour ends and keeps it
+                Show(Filled(10, 10, Color.Yellow));
+                Click(form, "mode2ToolStripMenuItem");
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pictureBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                Assert.Equal(Argb(Color.Yellow), Argb(Shown().GetPixel(5, 5)));
             });
         }
 

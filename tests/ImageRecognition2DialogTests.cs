@@ -253,6 +253,12 @@ namespace Tests
                     Press(d, "cbLoadPictureLeft");
                     AnswerFileDialog(sRight);
                     Press(d, "cbLoadPictureRight");
+                    // a crop by no number, or by the whole width, leaves the left picture as it is
+                    foreach (string sCrop in new[] { "x", "4" })
+                    {
+                        Get<TextBox>(d, "tbLeft").Text = sCrop;
+                        Press(d, "cbLeftLeft");
+                    }
                     Press(d, "button1");
                     Press(d, "cbOK");
                 });
@@ -463,6 +469,11 @@ namespace Tests
                 Assert.Contains("LowLevelGraphics.Filter.Invert", File.ReadAllLines(ImageRecognition2Definitions.FilterTypeStringListFile));
                 Get<ComboBox>(script, "comboBox1").Text = "Invert";
                 Press(script, "cbExecuteSelectedFilter");
+                Assert.Equal(Color.FromArgb(245, 235, 225).ToArgb(), Active.GetPixel(1, 1).ToArgb());
+                // a filter added and then deleted no longer runs with the added filters
+                Press(script, "cbAdd");
+                Press(script, "cbDelete");
+                Press(script, "cbExecuteAddedFilters");
                 Assert.Equal(Color.FromArgb(245, 235, 225).ToArgb(), Active.GetPixel(1, 1).ToArgb());
             });
         }

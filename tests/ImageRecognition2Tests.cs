@@ -386,6 +386,15 @@ namespace Tests
                 Bitmap shown = Shown();
                 for (int x = 1; x < shown.Width; x += 7)
                     Assert.Contains(shown.GetPixel(x, 5).ToArgb(), new[] { Color.White.ToArgb(), Color.Black.ToArgb() });
+                // cbTest3 balances a picture without blue: red and green get the same mean
+                using (Bitmap bmp = new Bitmap(4, 4))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.FromArgb(200, 100, 0));
+                    bmp.Save(sFile, ImageFormat.Png);
+                }
+                MainFormSingleton.ActiveFormChild.LoadPicture(sFile);
+                Click(form, "cbTest3");
+                Assert.Equal(Color.FromArgb(200, 200, 0).ToArgb(), Shown().GetPixel(1, 1).ToArgb());
             });
         }
     }

@@ -110,6 +110,9 @@ namespace Tests
         {
             Assert.Equal(Color.White.ToArgb(), new LowLevelGraphics.ColorSpaces.YCbCr(Color.White).ToColor().ToArgb());
             Assert.Equal(Color.FromArgb(200, 100, 50).ToArgb(), new LowLevelGraphics.ColorSpaces.YCbCr(Color.FromArgb(200, 100, 50)).ToColor().ToArgb());
+            LowLevelGraphics.ColorSpaces.CIELCH lch = new LowLevelGraphics.ColorSpaces.CIELCH(Color.FromArgb(200, 100, 50));
+            Color fromLch = new LowLevelGraphics.ColorSpaces.CIELCH(lch.L, lch.C, lch.H).ToColor();
+            Assert.True(Math.Abs(fromLch.R - 200) <= 1 && Math.Abs(fromLch.G - 100) <= 1 && Math.Abs(fromLch.B - 50) <= 1, fromLch.ToString());
         }
 
         [Fact]

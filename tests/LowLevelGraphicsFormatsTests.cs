@@ -467,6 +467,12 @@ namespace Tests
             List<int> aPixelCount = aObject.ConvertAll(o => o.PixelCount);
             aPixelCount.Sort();
             Assert.Equal(new List<int> { 30, 64 }, aPixelCount);
+
+            // columns of red and magenta differ in blue only, so compared by R they make one object
+            using (Graphics g = Graphics.FromImage(bitmap)) { g.Clear(Color.Black); for (int x = 20; x < 28; x++) g.FillRectangle(x % 2 == 0 ? Brushes.Red : Brushes.Magenta, x, 10, 1, 8); }
+            ObjectExtractor extractor = new ObjectExtractor(bitmap, 3, true);
+            extractor.ProcessingMode = LowLevelGraphics.Filter.EXPERIMENTAL1.R;
+            Assert.Equal(new List<int> { 64 }, extractor.Extract().ConvertAll(o => o.PixelCount));
         }
     }
 }

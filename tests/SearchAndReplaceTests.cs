@@ -65,7 +65,9 @@ namespace Tests
             Assert.Equal("http://x.org/a\r\nb.png".Replace("\r\n", System.Environment.NewLine), sHtml.ExtractLinks2());
             string sXml = "<root id=\"1\"><item>a</item><item>b</item></root>";
             Assert.Equal("{ \"root\": {\"id\": \"1\",  \"item\": [ \"a\", \"b\" ] }}", sXml.XmlToJson());
+            Assert.Equal("{ \"root\": { }}", "<root/>".XmlToJson());
             Assert.Equal("<Document><Element><id>1</id><name>n</name></Element></Document>", "{\"id\": \"1\", \"name\": \"n\"}".JsonToXml().OuterXml);
+            Assert.Equal("<Document><Element><id>1, 2</id><name>n</name></Element></Document>", "{\"id\": \"1, 2\", \"name\": \"n\"}".JsonToXml().OuterXml);
             Assert.Contains("\r\n  <item>a</item>", sXml.Beautify());
         }
 

@@ -49,17 +49,17 @@ namespace ImageRecognition2
             for (var k = 0; k < 3; k++)
             {
                 // Each weight is the inverse of its channel's total, so a dominant channel is
-                // scaled down and a weak one scaled up. A channel whose sum is zero gives an
-                // infinite weight.
-                channelW.Add(1.0f / mean[k]);
+                // scaled down and a weak one scaled up. A channel whose sum is zero gets weight 0.
+                channelW.Add(mean[k] == 0 ? 0 : 1.0f / mean[k]);
             }
             // Normalising by the sum of the inverses makes the three weights add up to 3, so a
             // neutral picture keeps its brightness. Example: sums 100, 200, 400 give inverses
-            // 0.01, 0.005, 0.0025, sum 0.0175, weights about 1.71, 0.86, 0.43.
+            // 0.01, 0.005, 0.0025, sum 0.0175, weights about 1.71, 0.86, 0.43. A black picture
+            // keeps weights of 1.
             var s = channelW[0] + channelW[1] + channelW[2];
             for (var k = 0; k < 3; k++)
             {
-                channelW[k] = channelW[k] * (3 / s);
+                channelW[k] = s == 0 ? 1 : channelW[k] * (3 / s);
             }
 
             int height = bmp.Height;

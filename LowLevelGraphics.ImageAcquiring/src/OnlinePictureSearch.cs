@@ -889,6 +889,7 @@ namespace LowLevelGraphics.ImageAcquiring
                     {
                         FileDownloadedEvent(strm, new EventArgs());
                     }
+                    response.Close();
                 }
                 catch (Exception ex)
                 {
@@ -1031,6 +1032,7 @@ namespace LowLevelGraphics.ImageAcquiring
                     {
                         FileDownloadedEvent(strm, new EventArgs());
                     }
+                    response.Close();
                 }
                 catch (Exception ex)
                 {

@@ -66,9 +66,9 @@ namespace LowLevelGraphics
             {
                 float dScaledSigma = dSigma / 100f;
                 dDivident = Math.Exp((-Math.Pow((-(_nSize / 2)), 2)) / (2 * Math.Pow(dScaledSigma, 2)));
-                // Each row runs from -n/2 to n/2+1 using integer division, so it holds n+2 values
-                // when n is odd. For n=3 that is -1..2, four values, and 44 in total.
-                for (dValue = -(_nSize / 2); dValue <= (_nSize / 2 + 1); dValue++)
+                // Each row runs from -n/2 to n/2 using integer division, so it holds n values
+                // when n is odd. For n=3 that is -1..1, three values, and 33 in total.
+                for (dValue = -(_nSize / 2); dValue <= (_nSize / 2); dValue++)
                 {
                     // These values are unnormalised Gaussian heights, with 1 at the centre;
                     // callers must normalise them themselves.

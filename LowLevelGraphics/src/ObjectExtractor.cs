@@ -142,7 +142,7 @@ namespace LowLevelGraphics
                     // of a row is compared with the last pixel of the row above.
                     colorLast = color;
                     color = bitmap.GetPixel(x, y);
-                    dbl = ColorFunctions.DistanceSquared(colorLast, color);
+                    dbl = calculation == null ? ColorFunctions.DistanceSquared(colorLast, color) : Math.Pow(CalcDistance(calculation, ref colorLast, ref color), 2);
                     if (color == colorBackGround && m_bExcludeDominantColor)
                     {
                         if (bObjectFound)

@@ -129,11 +129,11 @@ namespace LowLevelGraphics
         }
 
         /// <summary>
-        /// Both shift operators pass _nBits unchanged, so the direction does not change the result.
+        /// The right shift passes a negative count, which ImageBitShift shifts to the right.
         /// </summary>
         public static UnsafeBitmap operator >>(UnsafeBitmap24 _b1, int _nBits)
         {
-            return new ImageBitShift(_nBits).ExecuteCloned(_b1);
+            return new ImageBitShift(-_nBits).ExecuteCloned(_b1);
         }
 
         public static UnsafeBitmap operator <<(UnsafeBitmap24 _b1, int _nBits)

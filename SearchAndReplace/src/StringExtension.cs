@@ -88,10 +88,9 @@ namespace SearchAndReplace
                         sbJSON.Append(" ], ");
                     }
                 }
-                // Strips the final trailing ", ". If an element has no attributes or children,
-                // this instead removes the opening "{" and a preceding character, which gives
-                // malformed output.
-                sbJSON.Remove(sbJSON.Length - 2, 2);
+                // Strips the final trailing ", "; an element with no attributes or children has none.
+                if (childNodeNames.Count > 0)
+                    sbJSON.Remove(sbJSON.Length - 2, 2);
                 sbJSON.Append(" }");
             }
 
@@ -917,9 +916,9 @@ namespace SearchAndReplace
             xdoc.LoadXml("<Document />");
             var root = xdoc.SelectSingleNode("Document");
             current = root;
-            // Puts a line break after every comma and brace, and around closing brackets, so each
-            // token lands on its own line. Commas inside string values are split as well.
-            json = json.Replace(",", ",\r");
+            // Puts a line break after every comma outside a string value and after every brace,
+            // and around closing brackets, so each token lands on its own line.
+            json = Regex.Replace(json, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)", ",\r");
             json = json.Replace("{", "{\r");
             json = json.Replace("}", "\r}\r");
             json = json.Replace("[", "[\r");

@@ -273,14 +273,14 @@ namespace CommonLib.IO
         /// </summary>
         public static bool IsEmpty(string _sFile, bool _bIncludeWhitespaces)
         {
-            bool bContainsWS = false;
+            bool bContainsWS = true;
             if (File.Exists(_sFile))
             {
                 FileInfo fi = new FileInfo(_sFile);
                 long nLen = fi.Length;
 
-                // In whitespace mode the result is true as soon as any whitespace character
-                // appears, even when other text is present too.
+                // In whitespace mode a file that holds only whitespace, or nothing, counts as
+                // empty.
                 if (_bIncludeWhitespaces)
                 {
                     using (StreamReader sr = new StreamReader(_sFile))
@@ -289,8 +289,8 @@ namespace CommonLib.IO
 
                         foreach (char c in buffer)
                         {
-                            if (Char.IsWhiteSpace(c))
-                                bContainsWS = true;
+                            if (!Char.IsWhiteSpace(c))
+                                bContainsWS = false;
                         }
                     }
                 }

@@ -1,5 +1,5 @@
 using System;
-
+using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Security.Permissions;
@@ -831,14 +831,13 @@ namespace CommonLib.Logging {
         public static Boolean WriteLine(String _sFormat, Double _dValue, params Object[] _aObject)
         {
             // The value is formatted with the current culture and becomes argument {0}. The params
-            // array is passed as a single object in argument {1}, not spread across {1}, {2} and
-            // so on.
-            return CDebugLog.WriteLine(String.Format(_sFormat, _dValue.ToString(), _aObject));
+            // array is spread across {1}, {2} and so on.
+            return CDebugLog.WriteLine(String.Format(_sFormat, new Object[] { _dValue.ToString() }.Concat(_aObject).ToArray()));
         }
 
         public static Boolean WriteLine(String _sFormat, Int32 _nValue, params Object[] _aObject)
         {
-            return CDebugLog.WriteLine(String.Format(_sFormat, _nValue.ToString(), _aObject));
+            return CDebugLog.WriteLine(String.Format(_sFormat, new Object[] { _nValue.ToString() }.Concat(_aObject).ToArray()));
         }
 
 

@@ -23,16 +23,14 @@ namespace CommonLib.Logging
 
         public CMDA()
         {
-            // Maps each mode to the value written to the COMPLUS_MDA environment variable. Some
-            // mapped values carry the full "name=value" text and some have stray spaces, so they
-            // differ from the plain enum names that MDAMode compares against.
-            m_aMDA_Mode.Add(MDA_MODE.COMPLUS_MDA_0,"COMPLUS_MDA=0");
-            m_aMDA_Mode.Add(MDA_MODE.COMPLUS_MDA_0_GC_UNMANAGED_TO_MANAGED,"COMPLUS_MDA =0;gcUnmanagedToManaged");
-            m_aMDA_Mode.Add(MDA_MODE.COMPLUS_MDA_GC_UNMANAGED_TO_MANAGED,"COMPLUS_MDA=gcUnmanagedToManaged");
+            // Maps each mode to the value written to the COMPLUS_MDA environment variable.
+            m_aMDA_Mode.Add(MDA_MODE.COMPLUS_MDA_0,"0");
+            m_aMDA_Mode.Add(MDA_MODE.COMPLUS_MDA_0_GC_UNMANAGED_TO_MANAGED,"0;gcUnmanagedToManaged");
+            m_aMDA_Mode.Add(MDA_MODE.COMPLUS_MDA_GC_UNMANAGED_TO_MANAGED,"gcUnmanagedToManaged");
             m_aMDA_Mode.Add(MDA_MODE.DEACTIVATE_ALL_MDA,"0");
             m_aMDA_Mode.Add(MDA_MODE.MANAGED_DEBUGGER,"managedDebugger");
             m_aMDA_Mode.Add(MDA_MODE.READ_MDA_FROM_CONFIG,"1");
-            m_aMDA_Mode.Add(MDA_MODE.UNMANAGED_DEBUGGER,"unmanagedDebugger ");
+            m_aMDA_Mode.Add(MDA_MODE.UNMANAGED_DEBUGGER,"unmanagedDebugger");
             }
         /// <summary>
         /// gets the MDA extension
@@ -85,10 +83,9 @@ namespace CommonLib.Logging
                     return MDA_MODE.UNKNOWN;
                 foreach(MDA_MODE oMode in Enum.GetValues(typeof(MDA_MODE)))
                 {
-                    // Compares with the enum name ignoring case, not with the mapped values that
-                    // EnableMDA writes. A mode set through the setter therefore reads back as
-                    // UNKNOWN unless its mapped value happens to equal its own name.
-                    if(oMode.ToString().ToLower() == sMode.ToLower())
+                    // Compares with the mapped values that EnableMDA writes, ignoring case; "0"
+                    // reads back as DEACTIVATE_ALL_MDA, the first mode that writes it.
+                    if(m_aMDA_Mode.ContainsKey(oMode) && m_aMDA_Mode[oMode].ToLower() == sMode.ToLower())
                         return oMode;
                 }
                 return MDA_MODE.UNKNOWN;

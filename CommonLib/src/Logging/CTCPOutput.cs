@@ -21,6 +21,7 @@ namespace CommonLib.Logging
 				CTCPClient tcpclient = new CTCPClient();
 				tcpclient.Connect(m_sHost, Port);
 				tcpclient.Send(_sText);
+				tcpclient.Close();
 				return true;
 			}
 			catch (Exception ex)

@@ -42,6 +42,10 @@ namespace CommonLib.Networking
 			// chars become '?'.
 			m_TcpClient.GetStream().Write(System.Text.Encoding.ASCII.GetBytes(sText), 0, sText.Length);
 		}
+		public void Close()
+		{
+			m_TcpClient.Close();
+		}
 		#endregion
 		#region Members
 		private System.Net.Sockets.TcpClient m_TcpClient = new System.Net.Sockets.TcpClient();

@@ -158,15 +158,19 @@ namespace ImageRecognition2.Forms
         {
             Size iSize = pictureBoxLeft.BackgroundImage.Size;
             // Crops the left picture's width by the number in tbLeft. Example: width 800 and "20"
-            // give 780. Convert.ToInt16 throws on text that is not a whole number.
-            pictureBoxLeft.BackgroundImage = BitmapFunctions.GetPicturePart(pictureBoxLeft.BackgroundImage, new Rectangle(0, 0, (iSize.Width - Convert.ToInt16(tbLeft.Text)), iSize.Height));
+            // give 780. Text that is not a whole number, or that leaves no width, changes nothing.
+            short nPixels;
+            if (!Int16.TryParse(tbLeft.Text, out nPixels) || iSize.Width - nPixels <= 0) return;
+            pictureBoxLeft.BackgroundImage = BitmapFunctions.GetPicturePart(pictureBoxLeft.BackgroundImage, new Rectangle(0, 0, (iSize.Width - nPixels), iSize.Height));
         }
 
         private void cbLeftRight_Click(object sender, EventArgs e)
         {
             Size iSize = pictureBoxLeft.BackgroundImage.Size;
             // Widens the crop rectangle by the tbLeft value beyond the picture's current width.
-            pictureBoxLeft.BackgroundImage = BitmapFunctions.GetPicturePart(pictureBoxLeft.BackgroundImage, new Rectangle(0, 0, (iSize.Width + Convert.ToInt16(tbLeft.Text)), iSize.Height));
+            short nPixels;
+            if (!Int16.TryParse(tbLeft.Text, out nPixels) || iSize.Width + nPixels <= 0) return;
+            pictureBoxLeft.BackgroundImage = BitmapFunctions.GetPicturePart(pictureBoxLeft.BackgroundImage, new Rectangle(0, 0, (iSize.Width + nPixels), iSize.Height));
         }
 
         private void cbLeftDown_Click(object sender, EventArgs e)

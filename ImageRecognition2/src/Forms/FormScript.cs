@@ -18,7 +18,7 @@ namespace ImageRecognition2.Forms
     {
         /// <summary>
         /// Shared by every FormScript instance: filters added in one window stay in the list
-        /// executed by another, and nothing in this form ever removes them.
+        /// executed by another, until Delete clears it.
         /// </summary>
         private static List<IFilter> aFilter = new List<IFilter>();
         /// <summary>
@@ -196,6 +196,7 @@ namespace ImageRecognition2.Forms
         private void cbDelete_Click(object sender, EventArgs e)
         {
             textBox1.Clear();
+            aFilter.Clear();
         }
 
         private void cbPropertyGrid_Click(object sender, EventArgs e)

@@ -39,9 +39,11 @@ namespace ImageRecognition2.Forms {
 
             if(chkbPreview.Checked) {
                 // The preview is drawn on a clone of the stored original, so m_ImageOriginal
-                // itself stays unmarked; the clone is not kept or shown here.
-                Graphics graphics = Graphics.FromImage((Bitmap)m_ImageOriginal.Clone());
+                // itself stays unmarked; the clone is shown in the dialog's picture box.
+                Bitmap preview = (Bitmap)m_ImageOriginal.Clone();
+                Graphics graphics = Graphics.FromImage(preview);
                 graphics.DrawRectangle(Pens.Red, rect);
+                pictureBox1.BackgroundImage = preview;
             }
         }
 

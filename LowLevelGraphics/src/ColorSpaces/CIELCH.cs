@@ -85,12 +85,12 @@ namespace LowLevelGraphics.ColorSpaces
             m_H = dHab;
         }
         /// <summary>
-        /// Builds the result from the held m_Color through CIELuv, so changes made to L, C or H do
-        /// not affect the returned color.
+        /// Builds the result from L, C and H through CIELab: a = C cos H, b = C sin H.
         /// </summary>
         public override System.Drawing.Color ToColor()
         {
-            return new ColorSpaces.CIELuv(m_Color).ToColor();
+            double dH = m_H * Math.PI / 180.0;
+            return new ColorSpaces.CIELab(m_L, m_C * Math.Cos(dH), m_C * Math.Sin(dH)).ToColor();
         }
         public override string ToString()
         {

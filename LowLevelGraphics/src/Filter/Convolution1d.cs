@@ -65,9 +65,8 @@ namespace LowLevelGraphics.Filter
 
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
-            // With m = 2 only m_aKernel[0] and m_aKernel[1] take part, so the kernel needs at
-            // least two entries.
-            int m = 2;
+            // Every kernel entry takes part.
+            int m = m_aKernel.Length;
             switch (m_bVertical)
             {
                 case CONV1DMODE.VERTICAL:

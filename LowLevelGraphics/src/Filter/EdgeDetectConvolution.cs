@@ -162,6 +162,16 @@ namespace LowLevelGraphics.Filter
             // filter works in place.
             conv.Execute(bmSrc);
 
+            // thresholding: channel values below the threshold become 0
+            for (int y = 0; y < bmSrc.Height; y++)
+            {
+                for (int x = 0; x < bmSrc.Width; x++)
+                {
+                    System.Drawing.Color c = bmSrc.GetPixel(x, y);
+                    bmSrc.SetPixel(x, y, System.Drawing.Color.FromArgb(c.A, c.R < m_nThreshold ? 0 : c.R, c.G < m_nThreshold ? 0 : c.G, c.B < m_nThreshold ? 0 : c.B));
+                }
+            }
+
             // The clone is never read and is disposed here; the result lives in _bitmap.
             bitmap.Dispose();
             return _bitmap;

@@ -62,9 +62,8 @@ namespace LowLevelGraphics.Filter
 
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
-            // Calls with constant 0, so the shift amount is 0 and the configured fields are not
-            // used here.
-            DoBitShift(_bitmap, 0, true, true, 0f, 1f);
+            // A negative BitShiftLeft shifts to the right by its amount.
+            DoBitShift(_bitmap, Math.Abs(m_nBitShiftLeft), m_nBitShiftLeft >= 0, m_bWrap, 0f, 1f);
             return _bitmap;
         }
 
@@ -126,9 +125,8 @@ namespace LowLevelGraphics.Filter
                         if (nRes > 255) nRes = 255;
                         if (nRes < 0) nRes = 0;
 
-                        // No alpha bits are set, so Color.FromArgb gives a fully transparent pixel
-                        // in this branch.
-                        nRetVal = (uint)(nRes + (nRes << 16) + (nRes << 8));
+                        // Alpha set to 0xFF so the grey pixel is opaque.
+                        nRetVal = (uint)(0xFF000000 | nRes + (nRes << 16) + (nRes << 8));
                         bmpRetVal.SetPixel(x1, y, Color.FromArgb((int)nRetVal));
                     }
                     else if (bWrap == true)
@@ -150,13 +148,11 @@ namespace LowLevelGraphics.Filter
                         else
                         {
                             nRes = 0;
-                            // Rotate right by n is a rotate left by 8 - n. nConstant is changed in
-                            // place and keeps the new value for later pixels.
-                            nConstant = 8 - nConstant;
-                            nT2 = aConstants[nConstant] &
+                            // Rotate right by n is a rotate left by 8 - n.
+                            nT2 = aConstants[8 - nConstant] &
                                                      x;
-                            nT2 >>= 8 - nConstant;
-                            nRes = x << nConstant;
+                            nT2 >>= nConstant;
+                            nRes = x << (8 - nConstant);
                             nRes |= nT2;
                         }
                         nRes &= 0xFF;

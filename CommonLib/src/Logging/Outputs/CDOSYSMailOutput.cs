@@ -72,7 +72,8 @@ namespace CommonLib.Logging.Outputs
 		public override bool Write(string _sText)
 		{
 			System.Web.Mail.SmtpMail.Send(m_MailMessage);
-			return base.Write(_sText);
+			base.Write(_sText);
+			return true;
 		}
 		#endregion
 		#region Helper methods

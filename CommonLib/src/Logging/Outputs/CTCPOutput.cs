@@ -42,6 +42,7 @@ namespace CommonLib.Logging.Outputs
                 //Connection
                 oTCPClient.Connect(this.m_sHost, this.Port);
                 oTCPClient.Send(_sText);
+                oTCPClient.Close();
                 return true;
             }
             catch (Exception e)

@@ -100,7 +100,8 @@ namespace LowLevelGraphics.Drawing.FloodFillModes {
 			// The byte offsets above assume 4 bytes per pixel, so the bitmap is locked as 32bpp ARGB.
 			BitmapData data = img.InternalBitmap.LockBits( new Rectangle( 0, 0, img.Width, img.Height ), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb );
 			Color orgColor = GetPixel( pos, data );
-			FillPixel( pos, data, color, orgColor );
+			// A pixel that already has the fill colour's RGB is left alone, since filled pixels would match it again.
+			if( orgColor != Color.FromArgb( color.R, color.G, color.B ) ) FillPixel( pos, data, color, orgColor );
 			img.InternalBitmap.UnlockBits( data );
 			return img;
 		}
