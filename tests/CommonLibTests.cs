@@ -234,6 +234,10 @@ namespace Tests
             Assert.Equal(4, nCount);
             Assert.Equal(new object[] { 1, 2, 5, 8 }, IsoIter.Sort(aNumber).Cast<object>());
             Assert.Equal(new object[] { 1, 8, 2, 5 }, IsoIter.Reverse(aNumber).Cast<object>());
+            string sFile = Path.Combine(NewDir("lines"), "lines.txt");
+            File.WriteAllLines(sFile, new[] { "a", "b" });
+            foreach (object o in Iter.LinesOf(sFile)) { Assert.Equal("a", o); break; }
+            new FileStream(sFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
         }
 
         [Fact]
@@ -391,6 +395,12 @@ namespace Tests
             Assert.Equal(MDA_MODE.COMPLUS_MDA_GC_UNMANAGED_TO_MANAGED, mda.MDAMode);
             Assert.True(mda.EnableMDA(false, true));
             Assert.False(mda.IsMDAEnabled);
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\.NETFramework"))
+                key.DeleteValue("MDA");
+            Assert.False(mda.IsMDAEnabled);
+            string sFile = Path.Combine(NewDir("mda"), "mda.reg");
+            Assert.True(mda.CreateMDALogRegistryFile(sFile, true));
+            Assert.Equal(new[] { "Windows Registry Editor Version 5.00", "", @"[HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\.NETFramework]", "\"MDA\"=\"1\"" }, File.ReadAllLines(sFile));
         }
 
         [Fact]

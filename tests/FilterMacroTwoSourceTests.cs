@@ -121,6 +121,15 @@ namespace Tests
             using (Graphics g = Graphics.FromImage(depth)) g.Clear(Color.Black);
             UnsafeBitmap anaglyph = new StereoFromStillAndDepthmap(still, depth, true).Execute(Flat(0));
             Assert.Equal(Color.FromArgb(10, 200, 50).ToArgb(), anaglyph.GetPixel(15, 1).ToArgb());
+            // a depth map that is locked can't be read: no earlier anaglyph is given instead
+            UnsafeBitmap locked = depth;
+            Assert.Null(new StereoFromStillAndDepthmap(still, depth, true).Execute(Flat(0)));
+            locked.Dispose();
+            // the stereo mode gives its view of a new still
+            using (Graphics g = Graphics.FromImage(still)) g.Clear(Color.FromArgb(90, 20, 30));
+            StereoFromStillAndDepthmap stereo = new StereoFromStillAndDepthmap(still, depth, false);
+            try { Assert.Equal(Color.FromArgb(90, 20, 30).ToArgb(), stereo.Execute(Flat(0)).GetPixel(15, 1).ToArgb()); }
+            finally { stereo.CreateAnaglyph = true; }
         }
 
         [Fact]

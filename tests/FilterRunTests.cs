@@ -191,6 +191,43 @@ namespace Tests
             Assert.Equal(51, result.GetPixel(4, 0).R);
         }
             [Fact]
+        public void CornerAndSusanCompareThePictureAsItWasGiven()
+        {
+            // the corner mark of (2,1) beside the white pixel is no neighbour of (3,1)
+            UnsafeBitmap corner = new Corner().Execute(Filled(5, 3, Color.Black, new Point(1, 1)));
+            Assert.Equal(Color.White.ToArgb(), corner.GetPixel(2, 1).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), corner.GetPixel(3, 1).ToArgb());
+            // Susan marks a pixel only when its brightness differs from the centre by about 0.37 or more
+            Bitmap dark = Filled(10, 10, Color.Black, new Point(6, 4));
+            dark.SetPixel(3, 4, Color.FromArgb(26, 26, 26));
+            UnsafeBitmap susan = new Susan().Execute(dark);
+            Assert.Equal(Color.Black.ToArgb(), susan.GetPixel(3, 4).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), susan.GetPixel(6, 4).ToArgb());
+        }
+
+        [Fact]
+        public void DarknessAndCommonestFilterChangeEachPixelByTheirSettings()
+        {
+            Assert.Equal(Color.FromArgb(245, 245, 245).ToArgb(), new Darkness().Execute(Filled(2, 2, Color.White)).GetPixel(1, 1).ToArgb());
+            // only (1,1) lies inside the 4x4 picture's border; it takes the nearest colour of its window
+            Bitmap bmp = Filled(4, 4, Color.Black);
+            bmp.SetPixel(1, 1, Color.FromArgb(255, 0, 0));
+            bmp.SetPixel(2, 2, Color.FromArgb(250, 0, 0));
+            bmp.SetPixel(1, 2, Color.FromArgb(200, 0, 0));
+            Assert.Equal(250, new CommonestFilter().Execute((Bitmap)bmp.Clone()).GetPixel(1, 1).R);
+            Assert.Equal(200, new CommonestFilter { SizeX = 1 }.Execute(bmp).GetPixel(1, 1).R);
+        }
+
+        [Fact]
+        public void ConnectedPixelLinesDrawsTheTracedPointsOnTheStraightLine()
+        {
+            // each trace of a black column runs over rows 1 to 3; its straight line between them holds row 2
+            UnsafeBitmap lines = new ConnectedPixelLines().Execute(Filled(3, 5, Color.Black));
+            Assert.Equal(Color.Blue.ToArgb(), lines.GetPixel(1, 2).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), lines.GetPixel(1, 1).ToArgb());
+        }
+
+        [Fact]
         public void CoarsePaintsEachBlockInItsOwnTopLeftColour()
         {
             Bitmap bmp = Filled(4, 4, Color.Black);

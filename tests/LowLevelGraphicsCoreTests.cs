@@ -67,6 +67,11 @@ namespace Tests
 
             UnsafeBitmap energy = Filled(2, 2, PixelFormat.Format24bppRgb, Color.FromArgb(50, 50, 50));
             Assert.NotEqual(Color.FromArgb(50, 50, 50).ToArgb(), new DualEnergy().Process(energy, energy).GetPixel(1, 1).ToArgb());
+            // the high energy picture takes part
+            UnsafeBitmap low = Filled(2, 2, PixelFormat.Format24bppRgb, Color.FromArgb(50, 50, 50));
+            int nSame = new DualEnergy().Process(low, (UnsafeBitmap)low.Clone()).GetPixel(1, 1).ToArgb();
+            low = Filled(2, 2, PixelFormat.Format24bppRgb, Color.FromArgb(50, 50, 50));
+            Assert.NotEqual(nSame, new DualEnergy().Process(low, Filled(2, 2, PixelFormat.Format24bppRgb, Color.FromArgb(100, 100, 100))).GetPixel(1, 1).ToArgb());
         }
 
         [Fact]
@@ -110,6 +115,8 @@ namespace Tests
         {
             Assert.Equal(Color.White.ToArgb(), new LowLevelGraphics.ColorSpaces.YCbCr(Color.White).ToColor().ToArgb());
             Assert.Equal(Color.FromArgb(200, 100, 50).ToArgb(), new LowLevelGraphics.ColorSpaces.YCbCr(Color.FromArgb(200, 100, 50)).ToColor().ToArgb());
+            LowLevelGraphics.ColorSpaces.IRgBy red = new LowLevelGraphics.ColorSpaces.IRgBy(Color.Red);
+            Assert.Equal(new[] { Math.Log(256) / 3, Math.Log(256), -Math.Log(256) / 2 }, new[] { red.I, red.Rg, red.By });
             LowLevelGraphics.ColorSpaces.CIELCH lch = new LowLevelGraphics.ColorSpaces.CIELCH(Color.FromArgb(200, 100, 50));
             Color fromLch = new LowLevelGraphics.ColorSpaces.CIELCH(lch.L, lch.C, lch.H).ToColor();
             Assert.True(Math.Abs(fromLch.R - 200) <= 1 && Math.Abs(fromLch.G - 100) <= 1 && Math.Abs(fromLch.B - 50) <= 1, fromLch.ToString());

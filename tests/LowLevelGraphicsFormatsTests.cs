@@ -380,6 +380,7 @@ namespace Tests
             Blob[] aBlob = new BlobExtractor(bitmap).Detect();
             Assert.Equal(2, aBlob.Length);
             Assert.Equal(14, aBlob[1].Points.Count);
+            Assert.Equal(new[] { 8, 4, 14 }, new[] { aBlob[1].Width, aBlob[1].Height, aBlob[1].PixelCount });
         }
 
         [Fact]

@@ -15,6 +15,8 @@ namespace Tests
             Assert.Equal("quick", "The quick fox".MID(4, 9));
             Assert.Equal("abcdef", "abef".InsertAt(2, "cd"));
             Assert.Equal("abXYef", "abcdef".ReplaceAt(2, 2, "XY"));
+            Assert.Equal("abXef", "abcdef".ReplaceAt(2, 2, "X"));
+            Assert.Equal("abXYZef", "abcdef".ReplaceAt(2, 2, "XYZ"));
             Assert.Equal("(bc)", "a(bc)d".Between("(", ")"));
         }
 
@@ -23,6 +25,7 @@ namespace Tests
         {
             Assert.Equal("bc", "a(bc)d".Between("(", ")", true, false, true));
             Assert.Equal("ab", "x<<ab>>y".Between("<<", ">>", false));
+            Assert.Equal("b", "a'b'c".Between("'", "'", true, false, true));
         }
 
         [Fact]
@@ -68,6 +71,7 @@ namespace Tests
             Assert.Equal("{ \"root\": { }}", "<root/>".XmlToJson());
             Assert.Equal("<Document><Element><id>1</id><name>n</name></Element></Document>", "{\"id\": \"1\", \"name\": \"n\"}".JsonToXml().OuterXml);
             Assert.Equal("<Document><Element><id>1, 2</id><name>n</name></Element></Document>", "{\"id\": \"1, 2\", \"name\": \"n\"}".JsonToXml().OuterXml);
+            Assert.Equal("<Document><Element><ids><Element>1</Element><Element>a</Element></ids></Element></Document>", "{\"ids\": [1, \"a\"]}".JsonToXml().OuterXml);
             Assert.Contains("\r\n  <item>a</item>", sXml.Beautify());
         }
 

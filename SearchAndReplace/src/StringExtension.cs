@@ -296,14 +296,12 @@ namespace SearchAndReplace
 
         public static string ReplaceAt(this string s, int _nIndex, int _nLength, string _sNewValue)
         {
-            // The inserted text is the first _nLength characters of _sNewValue, and it replaces
-            // the same number of characters of s. It throws if _sNewValue is shorter than
-            // _nLength.
-            string sOldValue = _sNewValue.Substring(0, _nLength);
+            // The _nLength characters of s at _nIndex are replaced by the whole of _sNewValue.
+            string sOldValue = s.Substring(_nIndex, _nLength);
             string sText = s;
             string sFirstPart = sText.Left(_nIndex);
             string sSecondPart = sText.Right(s.Length - _nIndex - sOldValue.Length);
-            s = sFirstPart.ToString() + sOldValue + sSecondPart.ToString();
+            s = sFirstPart.ToString() + _sNewValue + sSecondPart.ToString();
             return s;
         }
 
@@ -615,9 +613,9 @@ namespace SearchAndReplace
             {
                 if (nStart != -1)
                 {
-                    // With bUseStartPos, the end is searched from the start match on, so an end
-                    // marker before the start is skipped.
-                    nEnd = sText.IndexOf(sEnd, nStart);
+                    // With bUseStartPos, the end is searched after the start marker, so an end
+                    // marker before the start, or the start marker itself, is skipped.
+                    nEnd = sText.IndexOf(sEnd, nStart + sStart.Length);
                 }
             }
             else
@@ -984,6 +982,13 @@ namespace SearchAndReplace
                         // as text.
                         node = xdoc.CreateElement(leftSide);
                         node.InnerText = rightSide;
+                        current.AppendChild(node);
+                    }
+                    else
+                    {
+                        // A value without a key, such as an array item, becomes an "Element".
+                        node = xdoc.CreateElement("Element");
+                        node.InnerText = sLine.TrimEnd(',').Trim().Trim('"');
                         current.AppendChild(node);
                     }
                 }

@@ -11,7 +11,7 @@ namespace CommonLib.Iterators
 	/// Iterates the lines of a text reader; it is its own enumerator, so only one pass can run at a
 	/// time.
 	/// </summary>
-	internal class IterLinesOf : IDirectIterator
+	internal class IterLinesOf : IDirectIterator, IDisposable
 	{
 		#region Members
 		protected StreamReader		m_StreamReader;
@@ -128,6 +128,18 @@ namespace CommonLib.Iterators
 					}
 				}
 				return false;
+			}
+		}
+		/// <summary>
+		/// Closes a reader opened from a file name, as foreach does when a loop is left early;
+		/// Reset opens it again.
+		/// </summary>
+		public void Dispose()
+		{
+			if (m_sFileName != null && m_StreamReader != null)
+			{
+				m_StreamReader.Close();
+				m_StreamReader = null;
 			}
 		}
 		#endregion

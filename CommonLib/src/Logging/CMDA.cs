@@ -51,10 +51,9 @@ namespace CommonLib.Logging
             {
                 RegistryKey LocMachine = Registry.LocalMachine;
                 RegistryKey MDAKey = LocMachine.OpenSubKey(@"Software\Microsoft\.NETFramework");
-                // Throws if the key or the "MDA" value is missing, since neither result is checked
-                // for null before use.
-                object oValue = MDAKey.GetValue("MDA");
-                m_bIsMDAEnabled = oValue.ToString() == "1";
+                // A missing key or "MDA" value reads as not enabled.
+                object oValue = MDAKey?.GetValue("MDA");
+                m_bIsMDAEnabled = oValue != null && oValue.ToString() == "1";
                 return m_bIsMDAEnabled;
             }
         }
@@ -173,19 +172,17 @@ namespace CommonLib.Logging
             string sMDA = string.Empty;
             if(_bEnable)
             {
-                sMDA = "MDA = 1";
+                sMDA = "1";
             }
             else
             {
-                sMDA = "MDA = 0";
+                sMDA = "0";
             }
-            // In a verbatim string "\r\n" stays as literal backslash characters and the line
-            // breaks and indentation are written exactly as they appear. Only "{0}" is replaced,
-            // with text such as "MDA = 1".
+            // "{0}" is replaced with the value, "1" or "0".
             string sMDARegistryFormat =
-              @"Windows Registry Editor Version 5.00\r\n
-                [HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\.NETFramework]\r\n
-                \""MDA\""=\""{0}\""\r\n";
+              "Windows Registry Editor Version 5.00\r\n\r\n" +
+              "[HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\.NETFramework]\r\n" +
+              "\"MDA\"=\"{0}\"\r\n";
             sMDARegistryFormat = sMDARegistryFormat.Replace("{0}",sMDA);
             using(StreamWriter sw = new StreamWriter(_sFileName))
             {

@@ -118,13 +118,12 @@ namespace LowLevelGraphics.ColorSpaces {
 		/// Calculates the channel values
 		/// </summary>
 		protected override void CalcValues() {
-			// Math.Log of 0 is negative infinity, so any zero channel carries infinities into I,
-			// Rg, By and Hue.
-			m_I = ( System.Math.Log( (double)m_Color.R ) + System.Math.Log( (double)m_Color.B ) 
-				+ System.Math.Log( (double)m_Color.G ) ) / 3;
-			m_Rg = System.Math.Log( (double)m_Color.R ) - System.Math.Log( (double)m_Color.G );
-			m_By = System.Math.Log( (double)m_Color.B ) 
-				- ( System.Math.Log( (double)m_Color.G ) + System.Math.Log( (double)m_Color.R ) ) / 2;
+			// Each channel is taken as log(c + 1), so a zero channel gives 0, not an infinity.
+			m_I = ( System.Math.Log( (double)m_Color.R + 1 ) + System.Math.Log( (double)m_Color.B + 1 ) 
+				+ System.Math.Log( (double)m_Color.G + 1 ) ) / 3;
+			m_Rg = System.Math.Log( (double)m_Color.R + 1 ) - System.Math.Log( (double)m_Color.G + 1 );
+			m_By = System.Math.Log( (double)m_Color.B + 1 ) 
+				- ( System.Math.Log( (double)m_Color.G + 1 ) + System.Math.Log( (double)m_Color.R + 1 ) ) / 2;
 			// Atan2 gives radians in -pi..pi; the scaling turns that into degrees in -180..180.
 			m_Hue = System.Math.Atan2( m_Rg, m_By ) * 360 / System.Math.PI / 2;
 		}

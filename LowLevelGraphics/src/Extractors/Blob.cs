@@ -98,6 +98,10 @@ namespace LowLevelGraphics.Extractors
       {
         return m_nPixelCount;
       }
+      internal set
+      {
+        m_nPixelCount = value;
+      }
     }
     #endregion
 

@@ -260,7 +260,13 @@ namespace LowLevelGraphics.Extractors
       {
         if (labelTable[nLabel] == nLabel)
         {
-          // Roots get consecutive blob numbers from 1.
+          // Roots get consecutive blob numbers from 1, and their extents and mass move to that
+          // number. It is never above the label, so no entry still to be read is overwritten.
+          xMinTable[nCountBlob] = xMinTable[nLabel];
+          xMaxTable[nCountBlob] = xMaxTable[nLabel];
+          yMinTable[nCountBlob] = yMinTable[nLabel];
+          yMaxTable[nCountBlob] = yMaxTable[nLabel];
+          massTable[nCountBlob] = massTable[nLabel];
           labelTable[nLabel] = nCountBlob++;
         }
         else
@@ -278,6 +284,11 @@ namespace LowLevelGraphics.Extractors
         // One blob is created per label including label 0. Indices past the number of roots are
         // left empty and removed below.
         blob = new Blob(nLabel);
+        if (nLabel > 0 && nLabel < nCountBlob)
+        {
+          blob.SpannedRectangle = Rectangle.FromLTRB(xMinTable[nLabel], yMinTable[nLabel], xMaxTable[nLabel] + 1, yMaxTable[nLabel] + 1);
+          blob.PixelCount = massTable[nLabel];
+        }
         blobList.Add(blob);
       }
 

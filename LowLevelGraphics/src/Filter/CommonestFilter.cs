@@ -13,6 +13,8 @@ namespace LowLevelGraphics.Filter
 
         internal CommonestFilter(CommonestFilter _commonestFilter)
         {
+            m_nSizeX = _commonestFilter.m_nSizeX;
+            m_nSizeY = _commonestFilter.m_nSizeY;
         }
 
         public int SizeX
@@ -49,7 +51,8 @@ namespace LowLevelGraphics.Filter
             int height = _bitmap.Height;
             int x = 0;
             int y = 0;
-            int nRadius = 0;
+            int nRadiusX = 0;
+            int nRadiusY = 0;
 
             Color dColorMax = Color.Transparent;
 
@@ -57,22 +60,20 @@ namespace LowLevelGraphics.Filter
             Color pixel = Color.Transparent;
             Color dColorInRange = Color.Transparent;
 
-            // The radius is fixed at 7; SizeX and SizeY are not read here.
-            nRadius = 7;
-            // The loop bounds leave an unprocessed border of 7 pixels at the top and left and 8 at
-            // the bottom and right; images smaller than 16 pixels in a dimension are returned
-            // unchanged.
-            for (y = nRadius; y < (height - nRadius - 1); y++)
+            // The window is SizeX by SizeY pixels around the centre.
+            nRadiusX = m_nSizeX / 2;
+            nRadiusY = m_nSizeY / 2;
+            // The loop bounds leave an unprocessed border of one radius at the top and left and
+            // one more pixel at the bottom and right.
+            for (y = nRadiusY; y < (height - nRadiusY - 1); y++)
             {
-                for (x = nRadius; x < (width - nRadius - 1); x++)
+                for (x = nRadiusX; x < (width - nRadiusX - 1); x++)
                 {
                     pixel = ubPreProcess.GetPixel(x, y);
                     nDistanceMeasurement = int.MaxValue;
-                    // Offsets run from -7 to 6, so the window is 14x14 and asymmetric around the
-                    // centre.
-                    for (int s = -nRadius; s < nRadius; s++)
+                    for (int s = -nRadiusY; s <= nRadiusY; s++)
                     {
-                        for (int t = -nRadius; t < nRadius; t++)
+                        for (int t = -nRadiusX; t <= nRadiusX; t++)
                         {
                             int m_x = x + t;
                             int m_y = y + s;

@@ -122,13 +122,15 @@ namespace LowLevelGraphics.Filter
                     // In detect-only mode the lines are still traced, but nothing is drawn.
                     if ( !m_bDetectOnly )
                     {
-                        // MatchBresenham returns -1 for an empty trace, so the drawing loop below
-                        // does not run for it.
+                        // MatchBresenham returns -1 for an empty trace, so nothing is drawn for it.
                         int nLines = this.MatchBresenham ( _bitmap, calc, line );
 
-                        for ( int i = 0 ; i < nLines ; i++ )
+                        // The traced points that lie on the straight line are drawn.
+                        List<Point> aOnLine = nLines > 0 ? new List<Point> ( Bresenham.RenderLine ( line [ 0 ].Key, line [ line.Count - 1 ].Key ) ) : new List<Point> ( );
+                        for ( int i = 0 ; i < line.Count ; i++ )
                         {
-                            _bitmap.SetPixel ( line [ i ].Key.X, line [ i ].Key.Y, Color.Blue );
+                            if ( aOnLine.Contains ( line [ i ].Key ) )
+                                _bitmap.SetPixel ( line [ i ].Key.X, line [ i ].Key.Y, Color.Blue );
                         }
                     }
                 }

@@ -63,6 +63,8 @@ namespace LowLevelGraphics.Filter
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
             UnsafeBitmap UnsafeInputImage = _bitmap;
+            // Neighbours are read from this copy, so the marks written below are not compared.
+            UnsafeBitmap bitmapCloned = (UnsafeBitmap)_bitmap.Clone();
             // Offsets of the 8 neighbours, indexed 0 to 7.
             List<Point> pl = Definitions.EnvironmentPointList;
             int[] colResult = new int[8];
@@ -82,7 +84,7 @@ namespace LowLevelGraphics.Filter
                     colorSrc = UnsafeInputImage.GetPixel(x, y);
                     for (int i = 0; i < 8; i++)
                     {
-                        col8[i] = UnsafeInputImage.GetPixel(x + pl[i].X, y + pl[i].Y);
+                        col8[i] = bitmapCloned.GetPixel(x + pl[i].X, y + pl[i].Y);
                         // Distance from the center pixel to each neighbour; after sorting, index 0
                         // is the nearest and index 7 the farthest.
                         colResult[i] = (int)ColorFunctions.Distance2(colorSrc, col8[i]);
@@ -99,8 +101,6 @@ namespace LowLevelGraphics.Filter
                         // Points collect across calls to Execute; the list is not cleared here.
                         m_aPoint.Add(new Point(x, y));
                         graphics.DrawRectangle(Pens.Red, x, y, 3, 3);
-                        // Pixels are overwritten in place, so later neighbourhoods read already
-                        // marked pixels above and to the left.
                         UnsafeInputImage.SetPixel(x, y, m_ColorForeground);
                     }
                     else

@@ -8,8 +8,8 @@ using System.Drawing;
 namespace LowLevelGraphics.Filter
 {
     /// <summary>
-    /// Darkens each channel by subtracting (c*amount) mod 255, floored at 0. With amount 10 and R =
-    /// 30 that is 300 % 255 = 45, and 30 − 45 gives 0.
+    /// Darkens each channel by subtracting c*amount/255, floored at 0. With amount 10, R = 255
+    /// becomes 245 and R = 30 becomes 29.
     /// </summary>
     public class Darkness : BaseImageFilter
     {
@@ -58,9 +58,9 @@ namespace LowLevelGraphics.Filter
                 {
                     col1 = bitmap.GetPixel(y, x);
                     bitmap.SetPixel(y, x,
-                                    Color.FromArgb(Math.Max(col1.R - ((col1.R*m_nAmount)%255), 0),
-                                                   Math.Max(col1.G - ((col1.G*m_nAmount)%255), 0),
-                                                   Math.Max(col1.B - ((col1.B*m_nAmount)%255), 0)));
+                                    Color.FromArgb(Math.Max(col1.R - ((col1.R*m_nAmount)/255), 0),
+                                                   Math.Max(col1.G - ((col1.G*m_nAmount)/255), 0),
+                                                   Math.Max(col1.B - ((col1.B*m_nAmount)/255), 0)));
                 }
             return _bitmap;
         }

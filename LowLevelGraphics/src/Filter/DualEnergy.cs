@@ -68,8 +68,9 @@ namespace LowLevelGraphics.Filter
       double[] pixelsDouble = Array.ConvertAll(o, Convert.ToDouble);
       Image = pixelsDouble;
 
+      // The low energy comes from the first picture, the high energy from the second.
       double[] il = (double[])pixelsDouble.Clone();
-      double[] ih = (double[])pixelsDouble.Clone();
+      double[] ih = Array.ConvertAll(bmp.GetPixels(x => x), Convert.ToDouble);
 
       double[] pl = new double[length];
       double[] ph = new double[length];

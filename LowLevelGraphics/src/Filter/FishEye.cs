@@ -103,7 +103,7 @@ namespace LowLevelGraphics.Filter
 
             int nSrcStride = fSrcBitmapData.Stride;
             // Padding bytes at the end of each row: stride minus the pixel bytes, 3 per pixel for
-            // 24-bit and 1 per pixel for 8-bit. The 8-bit loop advances by it after every row.
+            // 24-bit and 1 per pixel for 8-bit.
             int nOutStride = nSrcStride - ((fPixelFormat != PixelFormat.Format8bppIndexed) ? inWidth * 3 : inWidth);
             Color fPixel = Color.Transparent;
 
@@ -145,10 +145,9 @@ namespace LowLevelGraphics.Filter
                         }
                         else
                         {
-                            *pOut = *(pSrc + (j * nSrcStride + i));
+                            *(pOut + (j + inMiddleY) * nSrcStride + (i + inMiddleX)) = *(pSrc + (j + inMiddleY) * nSrcStride + (i + inMiddleX));
                         }
                     }
-                    pOut += nOutStride;
                 }
             }
             else

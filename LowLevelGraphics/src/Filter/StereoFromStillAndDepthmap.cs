@@ -35,26 +35,41 @@ namespace LowLevelGraphics.Filter
             set { m_bCreateAnaglyph = value; }
         }
 
+        /// <summary>
+        /// The views of the stereo mode: Channel1 is shifted right, Channel2 left.
+        /// </summary>
+        public static Bitmap Channel1
+        {
+            get { return b_CH1; }
+        }
+
+        public static Bitmap Channel2
+        {
+            get { return b_CH2; }
+        }
+
         #endregion
 
         #region IImageFilter Members
 
         /// <summary>
         /// _bitmap is not read. The sources are the still and depth map given to the constructor.
+        /// A failed generation returns null.
         /// </summary>
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
             if (m_bCreateAnaglyph)
             {
-                GenerateAnaglyph(m_BitmapStill, m_BitmapDepthMap);
+                if (!GenerateAnaglyph(m_BitmapStill, m_BitmapDepthMap)) return null;
             }
             else
             {
-                GenerateStereoscopic(m_BitmapStill, m_BitmapDepthMap);
+                // In stereo mode the right-shifted view is returned; both are in Channel1 and
+                // Channel2.
+                if (!GenerateStereoscopic(m_BitmapStill, m_BitmapDepthMap)) return null;
+                return b_CH1;
             }
 
-            // In stereo mode the two views are left in b_CH1 and b_CH2; only b_Anaglyph is
-            // returned.
             return b_Anaglyph;
         }
 
@@ -476,7 +491,8 @@ namespace LowLevelGraphics.Filter
             UnsafeBitmap still = new UnsafeBitmap(_bitmap1.Size), depthMap = new UnsafeBitmap(_bitmap2.Size);
             BitmapFunctions.Copy(_bitmap1, still);
             BitmapFunctions.Copy(_bitmap2, depthMap);
-            GenerateAnaglyph(still.InternalBitmap, depthMap.InternalBitmap);
+            // A failed generation returns null instead of an earlier anaglyph.
+            if (!GenerateAnaglyph(still.InternalBitmap, depthMap.InternalBitmap)) return null;
             return b_Anaglyph;
         }
         #endregion

@@ -74,10 +74,10 @@ namespace LowLevelGraphics.Filter
                             Point p = new Point(uX, uY);
                             cColor = gMod.GetGrayPixel(uX, uY);
                             double absVal = Math.Abs(cColor.GetBrightness() - cMid.GetBrightness());
-                            // The exponent is minus the sign of the brightness difference, so
-                            // powVal is only about 0.37, 2.72, or NaN when the difference is 0;
-                            // NaN fails the <= test.
-                            double powVal = Math.Pow(Math.E, -(cColor.GetBrightness() - cMid.GetBrightness()) / absVal);
+                            // The exponent is minus the brightness difference in units of t, so
+                            // powVal is 1 for equal brightness and at most about 0.37 from a
+                            // difference of t on.
+                            double powVal = Math.Pow(Math.E, -absVal / t);
 
                             // A point is classified only the first time any centre's mask reaches
                             // it; later centres leave it as it was.
