@@ -102,9 +102,6 @@ namespace LowLevelGraphics.Filter
                 fPixelFormat);
 
             int nSrcStride = fSrcBitmapData.Stride;
-            // Padding bytes at the end of each row: stride minus the pixel bytes, 3 per pixel for
-            // 24-bit and 1 per pixel for 8-bit.
-            int nOutStride = nSrcStride - ((fPixelFormat != PixelFormat.Format8bppIndexed) ? inWidth * 3 : inWidth);
             Color fPixel = Color.Transparent;
 
             byte* pSrc = (byte*)fSrcBitmapData.Scan0.ToPointer();
