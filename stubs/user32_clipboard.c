@@ -6,7 +6,8 @@
  * the X ClientMessage Mono's own PostMessage uses ("_SWF_PostMessageAtom", data = hwnd, msg,
  * wParam, lParam). A thread watches the CLIPBOARD selection (XFixes) and sends
  * WM_DRAWCLIPBOARD to the first viewer of the chain each time the clipboard is set (owner
- * changes carrying the same selection timestamp are one setting).
+ * changes less than 50 ms apart are one setting: Mono clears and sets the owner several times
+ * for one Clipboard.SetText, and the server's clock may tick between them).
  * Built by CommonLib/CommonLib.csproj; mapped by CommonLib.dll.config.
  */
 #include <X11/Xlib.h>
@@ -62,14 +63,17 @@ static void *watch_clipboard(void *arg)
     for (;;)
     {
         XNextEvent(display, &ev);
-        if (ev.type == eventBase + XFixesSelectionNotify &&
-            ((XFixesSelectionNotifyEvent *)&ev)->selection_timestamp != lastSet)
+        if (ev.type == eventBase + XFixesSelectionNotify)
         {
-            lastSet = ((XFixesSelectionNotifyEvent *)&ev)->selection_timestamp;
-            pthread_mutex_lock(&s_lock);
-            if (s_firstViewer != 0)
-                post(display, (long)s_firstViewer, WM_DRAWCLIPBOARD, 0, 0);
-            pthread_mutex_unlock(&s_lock);
+            Time set = ((XFixesSelectionNotifyEvent *)&ev)->selection_timestamp;
+            if (lastSet == CurrentTime || set - lastSet >= 50)
+            {
+                pthread_mutex_lock(&s_lock);
+                if (s_firstViewer != 0)
+                    post(display, (long)s_firstViewer, WM_DRAWCLIPBOARD, 0, 0);
+                pthread_mutex_unlock(&s_lock);
+            }
+            lastSet = set;
         }
     }
     return NULL;

@@ -22,6 +22,9 @@ namespace Tests
             using (Bitmap bitmap = new Bitmap(40, 30)) bitmap.Save(Path.Combine(m_sDir, "a.png"), ImageFormat.Png);
             File.WriteAllText(Path.Combine(m_sDir, "b.txt"), "b");
             File.WriteAllText(Path.Combine(m_sDir, "sub", "c.txt"), "c");
+            // windows and pictures other tests left to the finalizer go before the dialog shows
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         public void Dispose()
