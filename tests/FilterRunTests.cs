@@ -200,9 +200,33 @@ namespace Tests
             // Susan marks a pixel only when its brightness differs from the centre by about 0.37 or more
             Bitmap dark = Filled(10, 10, Color.Black, new Point(6, 4));
             dark.SetPixel(3, 4, Color.FromArgb(26, 26, 26));
-            UnsafeBitmap susan = new Susan().Execute(dark);
+            Susan finder = new Susan();
+            UnsafeBitmap susan = finder.Execute(dark);
             Assert.Equal(Color.Black.ToArgb(), susan.GetPixel(3, 4).ToArgb());
             Assert.Equal(Color.White.ToArgb(), susan.GetPixel(6, 4).ToArgb());
+            Assert.Contains(new Point(6, 4), finder.Points);
+            Assert.DoesNotContain(new Point(3, 4), finder.Points);
+        }
+
+        [Fact]
+        public void FastSegmentation2RunsOnlyThePassesOfItsMode()
+        {
+            // two rows of near greys: only the vertical pass joins them
+            Bitmap bmp = Filled(4, 2, Color.FromArgb(100, 100, 100));
+            for (int x = 0; x < 4; x++) bmp.SetPixel(x, 1, Color.FromArgb(106, 106, 106));
+            UnsafeBitmap rows = new FastSegmentation2 { FastSegmentationMode = FASTSEGMENTATION_MODE.HORIZONTAL }.Execute((Bitmap)bmp.Clone());
+            Assert.NotEqual(rows.GetPixel(2, 0).ToArgb(), rows.GetPixel(2, 1).ToArgb());
+            UnsafeBitmap both = new FastSegmentation2().Execute(bmp);
+            Assert.Equal(both.GetPixel(2, 0).ToArgb(), both.GetPixel(2, 1).ToArgb());
+        }
+
+        [Fact]
+        public void FlatFieldCorrectsAlikeOnEachRunAndKeepsItsBackground()
+        {
+            FlatField flatField = new FlatField { BackgroundImage = Filled(8, 8, Color.FromArgb(50, 50, 50), new Point(4, 4)) };
+            int nFirst = flatField.Execute(Filled(8, 8, Color.FromArgb(100, 100, 100))).GetPixel(4, 4).R;
+            Assert.Equal(nFirst, flatField.Execute(Filled(8, 8, Color.FromArgb(100, 100, 100))).GetPixel(4, 4).R);
+            Assert.Equal(Color.White.ToArgb(), flatField.BackgroundImage.GetPixel(4, 4).ToArgb());
         }
 
         [Fact]

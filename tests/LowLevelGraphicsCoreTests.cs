@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Linq;
 using LowLevelGraphics;
 using LowLevelGraphics.Filter;
 using LowLevelGraphics.Histograms;
@@ -93,6 +94,18 @@ namespace Tests
             Assert.Equal(20, hsv.H, 3);
             Assert.Equal(Color.FromArgb(200, 100, 50).ToArgb(), hsv.ToColor().ToArgb());
             Assert.Equal(Color.White.ToArgb(), new LowLevelGraphics.ColorSpaces.HSV(Color.White).ToColor().ToArgb());
+            // HSI's hue is in degrees too, on both sides of G == B
+            Assert.Equal(new[] { 0.0, 60, 240 }, new[] { Color.Red, Color.Yellow, Color.Blue }.Select(c => Math.Round(new LowLevelGraphics.ColorSpaces.HSI(c).H, 3)));
+        }
+
+        [Fact]
+        public void FrequencyAndWaveletFiltersReturnTheirPicture()
+        {
+            UnsafeBitmap grey = Filled(8, 8, PixelFormat.Format24bppRgb, Color.FromArgb(100, 100, 100));
+            Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), ImageFilters.menuItem22_Click(grey, 250).GetPixel(1, 1).ToArgb());
+            Assert.Null(ImageFilters.menuItem22_Click(grey, 251));
+            Assert.Equal(new Size(8, 8), ImageFilters.menuItem45_Click(grey, 10).Size);
+            Assert.Null(ImageFilters.menuItem45_Click(grey, 0));
         }
 
         [Fact]

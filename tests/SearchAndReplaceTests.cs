@@ -45,6 +45,8 @@ namespace Tests
             Assert.Equal(new[] { "The", "quick", "fox", "jumps" }, sText.GetWords(true));
             Assert.Equal(4, sText.WordCount());
             Assert.Equal(new[] { 0, 2 }, StringExtension.Find(new[] { "one", "two", "bone" }, "one", true));
+            Assert.Equal(new[] { 0, 2 }, StringExtension.Find(new[] { "One", "two", "bONE" }, "one", false));
+            Assert.Empty(StringExtension.Find(new[] { "One" }, "one", true));
         }
 
         [Fact]
@@ -56,6 +58,7 @@ namespace Tests
             Assert.Equal("Creme brulee", "Crème brûlée".RemoveDiacritics());
             Assert.Equal("<b>x</b>-<b>x</b>", "<b>1</b>-<b>2</b>".ReplaceBetween("<b>", "</b>", "x"));
             Assert.Equal("dog concat dog", "cat concat cat".ReplaceWord("cat", "dog"));
+            Assert.Equal("x a-b", "a.b a-b".ReplaceWord("a.b", "x"));
             Assert.Equal("#s\r\n// b\r\n#e\r\n", "#s\r\nb\r\n#e".InsertIntoLines("#s", "#e", "// "));
         }
 

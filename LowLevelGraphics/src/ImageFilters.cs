@@ -738,8 +738,8 @@ namespace LowLevelGraphics
 			float cutoff = 0;
 
 			cutoff = nValue;
-			// The ideal filters accept nValue only in 0..250. menuItem21 returns null outside that
-			// range, and menuItem22 returns without producing anything.
+			// The ideal filters accept nValue only in 0..250. menuItem21 and menuItem22 return null
+			// outside that range.
 			if ((nValue > 250) || (nValue < 0))
 			{
 				return null;
@@ -791,7 +791,7 @@ namespace LowLevelGraphics
 		/// </summary>
 		/// <param name="MyBitmap"></param>
 		/// <param name="nValue"></param>
-		public static void menuItem22_Click(UnsafeBitmap MyBitmap, int nValue)
+		public static System.Drawing.Bitmap menuItem22_Click(UnsafeBitmap MyBitmap, int nValue)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -842,7 +842,7 @@ namespace LowLevelGraphics
 			cutoff = nValue;
 			if ((nValue < 0) || (nValue > 250))
 			{
-				return;
+				return null;
 			}
 			else
 			{
@@ -882,6 +882,7 @@ namespace LowLevelGraphics
 							blue = 0;
 						resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 					}
+				return resultingBitmap;
 			}
 		}
 
@@ -890,7 +891,7 @@ namespace LowLevelGraphics
 		/// </summary>
 		/// <param name="MyBitmap"></param>
 		/// <param name="nValue"></param>
-		public static void menuItem23_Click(UnsafeBitmap MyBitmap, int nValue)
+		public static System.Drawing.Bitmap menuItem23_Click(UnsafeBitmap MyBitmap, int nValue)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -987,6 +988,7 @@ namespace LowLevelGraphics
 						blue = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 				}
+			return resultingBitmap;
 		}
 
 		/// <summary>
@@ -994,7 +996,7 @@ namespace LowLevelGraphics
 		/// </summary>
 		/// <param name="MyBitmap"></param>
 		/// <param name="nValue"></param>
-		public static void menuItem24_Click(UnsafeBitmap MyBitmap, int nValue)
+		public static System.Drawing.Bitmap menuItem24_Click(UnsafeBitmap MyBitmap, int nValue)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -1080,6 +1082,7 @@ namespace LowLevelGraphics
 						blue = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 				}
+			return resultingBitmap;
 		}
 
 
@@ -1088,7 +1091,7 @@ namespace LowLevelGraphics
 		/// menuItem25_Click: regularised inverse of the Butterworth low-pass gain, using the square
 		/// root of the regularised denominator.
 		/// </summary>
-		public static void menuItem25_Click(UnsafeBitmap MyBitmap, int nValue)
+		public static System.Drawing.Bitmap menuItem25_Click(UnsafeBitmap MyBitmap, int nValue)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -1174,12 +1177,13 @@ namespace LowLevelGraphics
 						blue = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 				}
+			return resultingBitmap;
 		}
 		/// <summary>
 		/// menuItem26_Click: regularised inverse where the regularising term grows linearly with
 		/// frequency.
 		/// </summary>
-		public static void menuItem26_Click(UnsafeBitmap MyBitmap, int nValue)
+		public static System.Drawing.Bitmap menuItem26_Click(UnsafeBitmap MyBitmap, int nValue)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -1268,6 +1272,7 @@ namespace LowLevelGraphics
 						blue = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 				}
+			return resultingBitmap;
 		}
 
 		#endregion
@@ -1818,7 +1823,7 @@ namespace LowLevelGraphics
 		/// menuItem37_Click: deconvolves the 5x5 box blur by dividing spectra, skipping bins where
 		/// the kernel spectrum is near zero.
 		/// </summary>
-		public static void menuItem37_Click(UnsafeBitmap MyBitmap)
+		public static System.Drawing.Bitmap menuItem37_Click(UnsafeBitmap MyBitmap)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -1954,6 +1959,7 @@ namespace LowLevelGraphics
 						blue = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 				}
+			return resultingBitmap;
 		}
 		#endregion
 
@@ -1962,7 +1968,7 @@ namespace LowLevelGraphics
 		/// <summary>
 		/// menuItem38_Click: Wiener-style deconvolution of the same 5x5 box blur.
 		/// </summary>
-		public static void menuItem38_Click(UnsafeBitmap MyBitmap)
+		public static System.Drawing.Bitmap menuItem38_Click(UnsafeBitmap MyBitmap)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -2118,6 +2124,7 @@ namespace LowLevelGraphics
 						blue = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 				}
+			return resultingBitmap;
 		}
 		#endregion
 
@@ -2126,7 +2133,7 @@ namespace LowLevelGraphics
 		/// Дискретное вейвлет-преобразование Хаара
 		/// </summary>
 		/// <param name="MyBitmap"></param>
-		public static void menuItem40_Click(UnsafeBitmap MyBitmap)
+		public static System.Drawing.Bitmap menuItem40_Click(UnsafeBitmap MyBitmap)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -2166,6 +2173,7 @@ namespace LowLevelGraphics
 						avg = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(avg, avg, avg));
 				}
+			return resultingBitmap;
 
 
 		}
@@ -2177,7 +2185,7 @@ namespace LowLevelGraphics
 		/// Дискретное вейвлет-преобразование Хаара - 2
 		/// </summary>
 		/// <param name="MyBitmap"></param>
-		public static void WaveletTransform(UnsafeBitmap MyBitmap)
+		public static System.Drawing.Bitmap WaveletTransform(UnsafeBitmap MyBitmap)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -2211,6 +2219,7 @@ namespace LowLevelGraphics
 						avg = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(avg, avg, avg));
 				}
+			return resultingBitmap;
 
 
 		}
@@ -2222,7 +2231,7 @@ namespace LowLevelGraphics
 		/// Отображение коэффициентов вейвлет-преобразования
 		/// </summary>
 		/// <param name="MyBitmap"></param>
-		public static void menuItem43_Click(System.Drawing.Bitmap MyBitmap)
+		public static System.Drawing.Bitmap menuItem43_Click(System.Drawing.Bitmap MyBitmap)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -2280,13 +2289,14 @@ namespace LowLevelGraphics
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 
 				}
+			return resultingBitmap;
 
 
 		}
 
 
 		// код восстановленного вейвлета с изображением
-		public static void menuItem44_Click(UnsafeBitmap MyBitmap)
+		public static System.Drawing.Bitmap menuItem44_Click(UnsafeBitmap MyBitmap)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -2329,10 +2339,11 @@ namespace LowLevelGraphics
 						blue = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 				}
+			return resultingBitmap;
 		}
 
 		// код вейвлет-фильтрации
-		public static void menuItem45_Click(UnsafeBitmap MyBitmap, int nValue)
+		public static System.Drawing.Bitmap menuItem45_Click(UnsafeBitmap MyBitmap, int nValue)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -2352,7 +2363,7 @@ namespace LowLevelGraphics
 			Maths.DWT1(dataOut, _width, _height);
 			float k = 0;
 			// Detail is scaled only for nValue in 1..199, which gives a factor k from 0.1 to 19.9.
-			// Otherwise nothing after the forward transform runs.
+			// Otherwise nothing after the forward transform runs, and the method returns null.
 			if ((nValue > 0) && (nValue < 200))
 			{
 				k = nValue / 10f;
@@ -2391,14 +2402,16 @@ namespace LowLevelGraphics
 							blue = 0;
 						resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 					}
+				return resultingBitmap;
 			}
+			return null;
 		}
 
 		/// <summary>
 		/// DiscreteWaveletTransform: scales each of the four wavelet quarters by its own weight in
 		/// tenths, then transforms back.
 		/// </summary>
-		public static void DiscreteWaveletTransform(UnsafeBitmap MyBitmap, int ll, int lh1, int hl, int hh)
+		public static System.Drawing.Bitmap DiscreteWaveletTransform(UnsafeBitmap MyBitmap, int ll, int lh1, int hl, int hh)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -2476,6 +2489,7 @@ namespace LowLevelGraphics
 						blue = 0;
 					resultingBitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(red, green, blue));
 				}
+			return resultingBitmap;
 		}
 
 		#endregion
@@ -2486,7 +2500,7 @@ namespace LowLevelGraphics
 		/// Поворот изображения так, чтобы главные оси распределения недобелых пикселей совпали с осями координат
 		/// </summary>
 		/// <param name="MyBitmap"></param>
-		public static void menuItem47_Click(System.Drawing.Bitmap MyBitmap)
+		public static System.Drawing.Bitmap menuItem47_Click(System.Drawing.Bitmap MyBitmap)
 		{
 			int _width = MyBitmap.Width;
 			int _height = MyBitmap.Height;
@@ -2591,6 +2605,7 @@ namespace LowLevelGraphics
 					gray = (int)dataOut[x * _width + y];
 					resultingBitmap.SetPixel(_height - 1 - x, y, System.Drawing.Color.FromArgb(gray, gray, gray));
 				}
+			return resultingBitmap;
 		}
 
 		#endregion

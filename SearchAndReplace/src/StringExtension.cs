@@ -782,8 +782,7 @@ namespace SearchAndReplace
             ArrayList Returnval = new ArrayList();
             for (int nLine = 0; nLine < saString.GetLength(0); nLine++)
             {
-                // Matching is always case-sensitive, and the bCaseSensitive argument is not used.
-                if (saString[nLine].IndexOf(sFind) != -1)
+                if (saString[nLine].IndexOf(sFind, bCaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase) != -1)
                 {
                     Returnval.Add(nLine);
                 }
@@ -898,9 +897,8 @@ namespace SearchAndReplace
         public static string ReplaceWord(this string originalText, string wordToReplace, string replacement) 
         {
             const string pattern = (@"\b{0}\b");
-            // The word is inserted into the pattern without escaping, so regex characters in it
-            // act as pattern syntax.
-            var regex = new Regex(string.Format(pattern, wordToReplace));
+            // The word is escaped, so regex characters in it match themselves.
+            var regex = new Regex(string.Format(pattern, Regex.Escape(wordToReplace)));
             return regex.Replace(originalText, replacement);
         }
 

@@ -105,7 +105,10 @@ namespace LowLevelGraphics.ColorSpaces {
 			//Calc hue
 			double temp = ( m_Color.G == m_Color.B ) ? 0 : ( 2.0 * m_Color.R - m_Color.G - m_Color.B ) / ( m_Color.G - m_Color.B );
 			m_S = ( m_Color.R + m_Color.G + m_Color.B == 0 ) ? 0 : 1 - ( 3.0 / ( m_Color.R + m_Color.G + m_Color.B ) )* ColorFunctions.MinChannel( m_Color );
-			m_H = 0 * ( 90 - System.Math.Atan( temp / System.Math.Sqrt( 3 ) ) );
+			// Hue in degrees: 90 - atan(temp / sqrt(3)), plus 180 when G < B; with G == B it is 0
+			// (red side) or 180 (cyan side).
+			m_H = ( m_Color.G == m_Color.B ) ? ( 2 * m_Color.R < m_Color.G + m_Color.B ? 180 : 0 )
+				: ( m_Color.G < m_Color.B ? 270 : 90 ) - System.Math.Atan( temp / System.Math.Sqrt( 3 ) ) * 180 / System.Math.PI;
 
 			// Intensity is the channel sum over the square root of 3, so white gives 765 / 1.732,
 			// about 441.7.

@@ -80,10 +80,21 @@ namespace LowLevelGraphics.Filter
 
         public override UnsafeBitmap Execute(UnsafeBitmap _bitmap)
         {
-            // Order matters: the vertical pass reads the pixels the horizontal pass has just
-            // painted.
-            FastSegmentation2.Horizontal(_bitmap, r, g, b);
-            FastSegmentation2.Vertical(_bitmap, r, g, b);
+            switch (MODE)
+            {
+                case FASTSEGMENTATION_MODE.HORIZONTAL:
+                    FastSegmentation2.Horizontal(_bitmap, r, g, b);
+                    break;
+                case FASTSEGMENTATION_MODE.VERTICAL:
+                    FastSegmentation2.Vertical(_bitmap, r, g, b);
+                    break;
+                default:
+                    // Order matters: the vertical pass reads the pixels the horizontal pass has
+                    // just painted.
+                    FastSegmentation2.Horizontal(_bitmap, r, g, b);
+                    FastSegmentation2.Vertical(_bitmap, r, g, b);
+                    break;
+            }
             return _bitmap;
         }
 

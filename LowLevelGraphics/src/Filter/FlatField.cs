@@ -85,11 +85,12 @@ namespace LowLevelGraphics.Filter
             // Channel means are taken from the input before it is corrected.
             this.statistics = new LowLevelGraphics.Histograms.Statistics(_bitmap);
 
+            // BackgroundImage must be set and at least as large as the input. A copy of it is
+            // blurred, so the caller's image stays as it is and each Execute blurs it alike.
+            UnsafeBitmap background = (UnsafeBitmap)m_BackgroundImage.Clone();
             for (int i = 0; i < this.m_nGaussianBlurIterations; i++)
             {
-                // BackgroundImage must be set and at least as large as the input. It is blurred in
-                // place, so the caller's image changes and each Execute blurs it further.
-                this.m_GaussianBlur.Execute(m_BackgroundImage);
+                this.m_GaussianBlur.Execute(background);
             }
 
             double meanR = this.statistics.MeanR;
@@ -104,19 +105,19 @@ namespace LowLevelGraphics.Filter
 				{
                     // A zero background channel is skipped to avoid dividing by zero; that channel
                     // keeps its input value.
-                    if (this.m_BackgroundImage[x, y].R != 0)
+                    if (background[x, y].R != 0)
                     {
                         // Result is mean * pixel / background, capped at 255 before the byte cast.
                         // Example: mean 100, pixel 50, background 25 gives 200.
-                        _bitmap[x, y, LowLevelGraphics.ColorSpaces.RGBChannel.R] = (byte)Math.Min(meanR * _bitmap[x, y].R / (double)this.m_BackgroundImage[x, y].R, 255);
+                        _bitmap[x, y, LowLevelGraphics.ColorSpaces.RGBChannel.R] = (byte)Math.Min(meanR * _bitmap[x, y].R / (double)background[x, y].R, 255);
                     }
-                    if (this.m_BackgroundImage[x, y].G != 0)
+                    if (background[x, y].G != 0)
                     {
-                        _bitmap[x, y, LowLevelGraphics.ColorSpaces.RGBChannel.G] = (byte)Math.Min(meanG * _bitmap[x, y].G / (double)this.m_BackgroundImage[x, y].G, 255);
+                        _bitmap[x, y, LowLevelGraphics.ColorSpaces.RGBChannel.G] = (byte)Math.Min(meanG * _bitmap[x, y].G / (double)background[x, y].G, 255);
                     }
-                    if (this.m_BackgroundImage[x, y].B != 0)
+                    if (background[x, y].B != 0)
                     {
-                        _bitmap[x, y, LowLevelGraphics.ColorSpaces.RGBChannel.B] = (byte)Math.Min(meanB * _bitmap[x, y].B / (double)this.m_BackgroundImage[x, y].B, 255);
+                        _bitmap[x, y, LowLevelGraphics.ColorSpaces.RGBChannel.B] = (byte)Math.Min(meanB * _bitmap[x, y].B / (double)background[x, y].B, 255);
                     }
                 }
 			}

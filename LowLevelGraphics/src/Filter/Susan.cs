@@ -107,9 +107,11 @@ namespace LowLevelGraphics.Filter
 
             // Results are written only after the scan, so reading pixels is never affected by
             // earlier writes.
+            // The points marked white are the ones found; Points collects them across calls.
             foreach (KeyValuePair<Point, Color> entry in dictionary)
             {
                 gMod.SetPixel(entry.Key.X, entry.Key.Y, entry.Value);
+                if (entry.Value == Definitions.White) m_aPoint.Add(entry.Key);
             }
 
 
